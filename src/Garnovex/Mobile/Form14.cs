@@ -1,0 +1,949 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+using Objects;
+
+namespace Garnovex.Mobile
+{
+	public class Form14 : Form
+    {
+        private IContainer components;
+        private PictureBox pictureBox1;
+        private Label label3;
+        private Label label2;
+        private Label label5;
+        private Label label4;
+        private string curFirmadNr;
+        private int PageWidth;
+        private int PageHeight;
+        private bool init;
+        private string FormDociden;
+        private bool init1;
+        private DataTable sumSource;
+        private CFPrinting.SmartDevicePrintEngine myLabelPrinter;
+        private StatusBar statusBar1;
+        private Button Newpage;
+        private Button CancelButton;
+        private ComboBox open_Labels;
+        private Button okButton;
+        private ComboBox LabelSelector;
+        private Button Preview;
+
+        public Form14()
+		{
+			InitializeComponent();
+			curFirmadNr = string.Empty;
+			init = true;
+			init1 = true;
+			FormDociden = string.Empty;
+			sumSource = new DataTable();
+		}
+
+        /// <summary>
+        /// Labeller dosyasindaki ayarlari komple port atiyor
+        /// </summary>
+        private void SetPort(int p_fileid)
+		{
+            string query = "select PORTNAME, TURKISHFONT from LABELLER (NOLOCK) where LOGICALREF = " + p_fileid;
+            DataRow dr = Form1.Database.GetDataTable(query).Rows[0];
+            myLabelPrinter.Port = dr["PORTNAME"].ToString().Trim();
+            myLabelPrinter.TurkishFont = (Int16)dr["TURKISHFONT"];
+        }
+
+        /// <summary>
+        /// Setting DataSource raises SelectedIndexChanged while init and init1 are still true, so
+        /// the handlers do nothing during binding. That is why SetPort is called explicitly once
+        /// binding is done.
+        /// </summary>
+        private void Form14_Load(object sender, EventArgs e)
+		{			
+            // Stays set while this form is open and is cleared again in CancelButton_Click.
+            Form1.GonderCekBeklemeyeAl = true;
+            myLabelPrinter = new CFPrinting.SmartDevicePrintEngine();
+			sumSource.Columns.Add("VAT", typeof(double));
+            sumSource.Columns.Add("BASEAMNT", typeof(double));
+            sumSource.Columns.Add("VATAMNT", typeof(double));
+            try
+            {
+				string query = "select LOGICALREF, LABELCODE, PORTNAME, TURKISHFONT from LABELLER (NOLOCK) ";
+                LabelSelector.DataSource = Form1.Database.GetDataTable(query);
+				LabelSelector.DisplayMember = "LABELCODE";
+                LabelSelector.ValueMember = "LOGICALREF";
+				SetPort(Convert.ToInt32(LabelSelector.SelectedValue.ToString().Trim()));
+				init = false;
+            }
+            catch (Exception ex3)
+			{
+                MessageBox.Show(Language.Strings.MSG_5 + ex3.Message);
+            }
+            // If no layout exists for this module and document, the error is swallowed and
+            // PageWidth/PageHeight stay 0, so the page is created as 0 by 0.
+            try
+			{
+                DataTable ex2 = Form1.Database.GetDataTable("SELECT LOGICALREF, DOCUMENTNAME, LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE MODULENR = " + Form1.FormModule.ToString() + " AND DOCIDENTIFIER = " + Form1.FormDociden.ToString());
+				open_Labels.DataSource = ex2;
+				open_Labels.DisplayMember = "DOCUMENTNAME";
+                open_Labels.ValueMember = "LOGICALREF";
+                // The size comes from the first layout row, which is the one the combo shows first
+                // after binding.
+                PageWidth = Convert.ToInt16(ex2.Rows[0]["LABELSWIDTH"].ToString().Trim());
+                PageHeight = Convert.ToInt16(ex2.Rows[0]["LABELSHEIGHT"].ToString().Trim());
+				init1 = false;
+            }
+            catch (Exception ex1)
+			{
+			}
+			// The page is created only here, so a later layout change updates PageHeight for
+			// paging but does not resize this page.
+			myLabelPrinter.CreatePage(PageWidth, PageHeight);
+        }
+
+        /// <summary>
+        /// Builds one print run for the current record and layout. Modules 2, 3, 4, 11, 12 and 15
+        /// print a header plus item lines, 18 and 19 print a card, 20 prints a header plus employee
+        /// lines, and 81 prints Form1.tmpDataTable as lines. Any other module prints only the
+        /// layout's header fields.
+        /// </summary>
+        private void okButton_Click(object sender, EventArgs e)
+		{
+            Cursor.Current = Cursors.WaitCursor;
+            string columnNames = string.Empty;
+            string value = string.Empty;
+            string value1 = string.Empty;
+            string value2 = string.Empty;
+            this.FormDociden = string.Empty;
+            DataRow dr1 = null;
+            DataTable dataTable = null;
+            DataRow dr = null;
+            string queryHead;
+            // Chooses the header table from the module. Only the document modules (2, 3, 4, 11,
+            // 12, 15) set value1/value2, which the line query needs.
+            if (Form1.FormModule == (byte)3 || Form1.FormModule == (byte)2 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)18 || Form1.FormModule == (byte)19 || Form1.FormModule == (byte)20)
+			{
+				switch (Form1.FormModule)
+				{
+					case 4:
+					case 3:
+					case 2:
+                        curFirmadNr = "INVOICE";
+						value1 = "INVOICE";
+						value2 = "INVOICE.LOGICALREF";
+						FormDociden = "INVOICE";
+						break;
+					case 12:
+					case 11:
+                        curFirmadNr = "STFICHE";
+						value1 = "STFICHE";
+						value2 = "STFICHE.LOGICALREF";
+						FormDociden = "STFICHE";
+						break;
+					case 15:
+                        curFirmadNr = "ORFICHE";
+						value1 = "ORFICHE";
+						value2 = "ORFICHE.LOGICALREF";
+						FormDociden = "ORFICHE";
+						break;
+					case 18:
+                        curFirmadNr = "CLCARD";
+						FormDociden = "CLCARD";
+						break;
+					case 19:
+                        curFirmadNr = "ITEMS";
+						FormDociden = "ITEMS";
+						break;
+					case 20:
+                        curFirmadNr = "EMPLOYEE";
+						FormDociden = "EMPLOYEE";
+						break;
+				}
+                // This lookup runs only to check that Form1.callref exists in the chosen table.
+                // Rows[0] throws if there is no such row, and nothing here catches it, so the
+                // print stops before any output.
+                queryHead = "SELECT LOGICALREF FROM " + curFirmadNr + " (NOLOCK) " +
+                    " WHERE LOGICALREF = " + Form1.callref;
+					
+                DataRow dr2 = Form1.Database.GetDataTable(queryHead).Rows[0];
+                Form1.callref = (int)dr2["LOGICALREF"];
+                if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15)
+				{
+					string value3 = string.Empty;
+					string value4 = string.Empty;
+					// Order, stock and invoice headers each expose a different extension column.
+					// value3 is never empty for these six modules, so the comma after it in the
+					// SELECT is always followed by a column.
+					if (Form1.FormModule.Equals((byte)11) || Form1.FormModule.Equals((byte)12) || Form1.FormModule.Equals((byte)15))
+					{
+                        value3 = curFirmadNr + "_EXTENSION.SHIPINFO AS " + FormDociden + "SHIPINFO";
+					}
+					if (Form1.FormModule.Equals((byte)2) || Form1.FormModule.Equals((byte)3) || Form1.FormModule.Equals((byte)4))
+					{
+                        value3 = curFirmadNr + "_EXTENSION.EDOCNO AS " + FormDociden + "EDOCNO";
+					}
+					// Only module 4 adds the payment columns, and value4 carries its own trailing
+					// comma so the CLCARD columns follow directly.
+					if (Form1.FormModule.Equals((byte)4))
+					{
+                        value4 = curFirmadNr + "_EXTENSION.PAYMENTTYPE AS " + FormDociden + "PAYMENTTYPE, " +
+                            curFirmadNr + "_EXTENSION.PAYMENTDATE AS " + FormDociden + "PAYMENTDATE, ";
+					}
+					columnNames = "SELECT *, " + curFirmadNr + ".GROSSTOTAL AS " + FormDociden +
+                        "GROSSTOTAL, " + curFirmadNr + ".NETTOTAL AS " + FormDociden + "NETTOTAL, " + value3 +
+                        ", " + curFirmadNr + ".TOTALDISCOUNTS AS " + FormDociden + "TOTALDISCOUNTS, " +
+                        curFirmadNr + ".TOTALVAT AS " + FormDociden + "TOTALVAT, " +
+                        curFirmadNr + ".DATE_ AS " + FormDociden + "DATE_, " +
+                        curFirmadNr + ".FICHENO AS " + FormDociden + "FICHENO, " +
+                        curFirmadNr + ".DOCODE AS " + FormDociden + "DOCODE, " +
+                        curFirmadNr + ".SPECODE AS " + FormDociden + "SPECODE, " +
+                        curFirmadNr + ".GENEXP1 AS " + FormDociden + "GENEXP1, " +
+                        curFirmadNr + ".GENEXP2 AS " + FormDociden + "GENEXP2, " + value4 +
+                        "CLCARD.CODE AS CLCODE, CLCARD.DEFINITION_ AS CLNAME FROM " + curFirmadNr +
+                        " (NOLOCK) INNER JOIN " + curFirmadNr + "_EXTENSION (NOLOCK) ON " + curFirmadNr +
+                        "_EXTENSION.INVOICEREF = " + curFirmadNr +
+                        ".LOGICALREF INNER JOIN CLCARD (NOLOCK) ON CLCARD.LOGICALREF = CLIENTREF WHERE INVOICEREF = " + Form1.callref;
+				}
+				if (Form1.FormModule == (byte)18)
+				{
+                    columnNames = "SELECT CLCARD.LOGICALREF, CLCARD.CODE, CLCARD.DEFINITION_, CLCARD.ADDR1, CLCARD.ADDR2, CLCARD.CITY, CLCARD.TOWN, CLCARD.TELCODES1, CLCARD.TELCODES2,CLCARD.FAXCODE1, CLCARD.INTERNETADDR, PAYPLANS.CODE AS PAYPLANCODE, SPECODES.DEFINITION_ AS SPECODEDEF, CLRNUMS.ACCOUNTREF, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("CLCARD", true) +
+                        " LEFT OUTER JOIN " + Form1.Database.tableName("PAYPLANS", true) +
+                        " ON PAYPLANS.LOGICALREF = CLCARD.PAYMENTREF LEFT OUTER JOIN " + Form1.Database.tableName("SPECODES", true) +
+                        " ON SPECODES.SPECODE = CLCARD.SPECODE LEFT OUTER JOIN " + Form1.Database.tableName("CLRNUMS", true) +
+                        " ON CLRNUMS.CLCARDREF = CLCARD.LOGICALREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
+                        " WHERE CLCARD.LOGICALREF = " + Form1.callref;
+				}
+				if (Form1.FormModule == (byte)19)
+				{
+                    columnNames = "SELECT ITEMS.LOGICALREF, ITEMS.CODE, ITEMS.NAME, ITEMS.MAINUNIT, UNITSETF.CODE AS UNITSETCODE, ITMUNITA.BARCODE, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("ITEMS", true) +
+                        " LEFT OUTER JOIN " + Form1.Database.tableName("UNITSETF", true) +
+                        " ON UNITSETF.LOGICALREF = ITEMS.UNITSETREF LEFT OUTER JOIN " + Form1.Database.tableName("UNITBARCODE", true) +
+                        " ITMUNITA ON ITMUNITA.ITEMREF = ITEMS.LOGICALREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
+                        " WHERE ITEMS.LOGICALREF = " + Form1.callref;
+				}
+				if (Form1.FormModule == (byte)20)
+				{
+                    columnNames = "SELECT EMPLOYEE.CODE, EMPLOYEE.NAME, EMPLOYEE.SURNAME, DEPARTMENT.NAME AS DEPARTMENTNAME, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("EMPLOYEE", true) +
+                        " LEFT OUTER JOIN " + Form1.Database.tableName("DEPARTMENT", true) +
+                        " ON DEPARTMENT.LOGICALREF = EMPLOYEE.DEPARTMENTREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
+                        " WHERE EMPLOYEE.LOGICALREF = " + Form1.callref;
+				}
+				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)18 || Form1.FormModule == (byte)19 || Form1.FormModule == (byte)20)
+				{
+                    dr1 = Form1.Database.GetDataTable(columnNames).Rows[0];
+				}
+				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15)
+				{
+                    // LINENET is TOTAL minus DISTDISC. For example TOTAL 120 with DISTDISC 20
+                    // gives LINENET 100. It feeds the page subtotals and the VAT summary, and
+                    // LINETOTAL feeds the gross running total. Cancelled rows and line types other
+                    // than 0 and 1 are left out, and module 4 also leaves out billed rows.
+                    value = "SELECT " + value1 +
+                        "_TRANSACTIONS.*, ITEMS.CODE, ITEMS.NAME, UNITSETF.CODE AS UNITCODE, " + value1 +
+                        "_TRANSACTIONS.VAT AS VATRATE, " + value1 +
+                        "_TRANSACTIONS.TOTAL - " + value1 +
+                        "_TRANSACTIONS.DISTDISC AS LINENET, " + value1 +
+                        "_TRANSACTIONS.TOTAL AS LINETOTAL FROM " + value1 +
+                        "_TRANSACTIONS (NOLOCK) LEFT OUTER JOIN ITEMS (NOLOCK) ON " + value1 +
+                        "_TRANSACTIONS.STOCKREF = ITEMS.LOGICALREF LEFT OUTER JOIN UNITSETF (NOLOCK) ON " + value1 +
+                        "_TRANSACTIONS.USREF = UNITSETF.LOGICALREF INNER JOIN " + value1 +
+                        " (NOLOCK) ON " + value1 +
+                        ".LOGICALREF = " + value1 +
+                        "_TRANSACTIONS.INVOICEREF WHERE " + value2 +
+                        " = " + Form1.callref +
+                        " AND " + value1 +
+                        "_TRANSACTIONS.CANCELLED = 0 AND " + value1 +
+                        "_TRANSACTIONS.LINETYPE IN (0, 1)" +
+                        (Form1.FormModule == 4 ? " AND " + value1 + "_TRANSACTIONS.BILLED = 0" : "") +
+                        (Form1.FormModule == 15 ? " ORDER BY LINENO_" : " ORDER BY RENDERNO");
+				}
+				if (Form1.FormModule == (byte)20)
+				{
+                    value = "SELECT * FROM " + Form1.Database.tableName("EMPLOYEELINES", true) +
+                        " LEFT OUTER JOIN " + Form1.Database.tableName("EMPLOYEE", true) +
+                        " ON EMPLOYEE.LOGICALREF = EMPLOYEEREF LEFT OUTER JOIN " + Form1.Database.tableName("DEPARTMENT", true) +
+                        " ON DEPARTMENT.LOGICALREF = EMPLOYEE.DEPARTMENTREF WHERE EMPLOYEEREF = " + Form1.callref;
+				}
+				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)20)
+				{
+					dataTable = Form1.Database.GetDataTable(value);
+				}
+			}
+			if (Form1.FormModule == (byte)81)
+			{
+				dataTable = Form1.tmpDataTable;
+			}
+            // SEQUENCE groups the layout elements. 1 holds line and header fields, 2 the
+            // carried-over total on a new page, 3 the page subtotal, 4 the running gross total and
+            // 6 the VAT summary rows. LINENR of the first element in a group is the row where that
+            // group starts.
+            DataTable labelElements = Form1.Database.GetDataTable("SELECT LABELSELEMENTS.LOGICALREF, LABELSELEMENTS.LABELSREF, SEQUENCE, LINENR, DEVICEX, DEVICEY, DEVICEFONTSIZE, FORBOLD, FIELDID, DATATYPE, LABELSELEMENTS.FORMATED, LABELSSET.MODULENR, LABELSSET.DOCIDENTIFIER, FIELDNAME FROM LABELSELEMENTS (NOLOCK) INNER JOIN LABELSSET (NOLOCK) ON LABELSELEMENTS.LABELSREF = LABELSSET.LOGICALREF WHERE LABELSELEMENTS.LABELSREF = " + open_Labels.SelectedValue);
+            DataRow[] elementsOne = labelElements.Select("SEQUENCE = 1");
+            short firstLine = 0;
+			// A layout without that sequence leaves the row at 0. With thirdLine 0 the page-break
+			// test never matches, because val starts at firstLine.
+			try
+			{
+                firstLine = (Int16)elementsOne[0]["LINENR"];
+			}
+			catch (Exception ex13)
+			{
+			}
+            DataRow[] elementsTwo = labelElements.Select("SEQUENCE = 2");
+			DataRow[] elementsThree = labelElements.Select("SEQUENCE = 3");
+            short thirdLine = 0;
+			try
+			{
+                thirdLine = (Int16)elementsThree[0]["LINENR"];
+			}
+			catch (Exception ex12)
+			{
+			}
+            DataRow[] elementsFour = labelElements.Select("SEQUENCE = 4");
+            short fourthLine = 0;
+			try
+			{
+                fourthLine = (Int16)elementsFour[0]["LINENR"];
+			}
+			catch (Exception ex14)
+			{
+			}
+            DataRow[] elementsLast = labelElements.Select("SEQUENCE = 6");
+            short lastLine = 0;
+			try
+			{
+                lastLine = (Int16)elementsLast[0]["LINENR"];
+			}
+			catch (Exception ex7)
+			{
+			}
+			// Module 81 has no document header. Its fields are filled first from the firm output
+			// row and then from the customer card. If the card lookup fails, dr keeps the firm row
+			// and the second pass writes from it again.
+			if (Form1.FormModule == 81)
+			{
+                dr = Form1.Database.GetDataTable("SELECT FORMATOUTPUT FROM L_CAPIDIV WHERE NR = " + Form1.Database.Firmnr).Rows[0];
+                customColumnSetData(labelElements.Select("FIELDNAME <> ''"), dr);
+				try
+				{
+                    dr = Form1.Database.GetDataTable("SELECT * FROM " + Form1.Database.tableName("CLCARD", false) + " WHERE LOGICALREF = " + Form1.callClcardRef).Rows[0];
+				}
+				catch (Exception)
+				{
+				}
+                customColumnSetData(labelElements.Select("FIELDNAME <> ''"), dr);
+			}
+            // In module 81 dr1 is still null, so every field lookup here throws and that field is
+            // skipped.
+            customColumnSetData(labelElements.Select("FIELDNAME <> ''"), dr1);
+			// The VAT summary is rebuilt on every print, so a second print does not add the
+			// previous totals again.
+			sumSource.Clear();
+            // val is the physical row of the next line. tst is the net total of the whole document
+            // and is never reset. tst2 is the gross total of the current page only.
+            short val = firstLine;
+            double tst = 0.0;
+            double tst2 = 0.0;
+            if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15 || Form1.FormModule == 20)
+			{
+				foreach (DataRow tst1 in dataTable.Rows)
+				{
+					// Page break. The net total so far is written at the sequence 3 position and
+					// the rows below the break are filled with the MSG_25 marker. The page is
+					// printed, and after the user confirms, the header (sequence 1) is written
+					// again with the carried total at the sequence 2 position. Lines then continue
+					// at firstLine. For example, with firstLine 5 and thirdLine 15, rows 5 to 14
+					// hold ten lines per page.
+					if (val == thirdLine)
+					{
+						myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsThree[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEY"].ToString()), 1, tst.ToString().Trim());
+						for (int i = thirdLine + 1; i < PageHeight; i++)
+						{
+                            myLabelPrinter.WriteToLogicalPage(1, i, 55, 0, Language.Strings.MSG_25);
+						}
+                        myLabelPrinter.Print();
+                        myLabelPrinter.NewPage();
+                        MessageBox.Show(Language.Strings.MSG_26);
+                        // Only sequence 1 elements with FIELDID 'F', 'T' or 'D' produce output
+                        // here. Fields of other sequences are written once, before the first line.
+                        customColumnSetData(labelElements.Select("SEQUENCE = 1"), dr1);
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsTwo[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEY"].ToString()), 1, tst.ToString().Trim());
+                        val = firstLine;
+                        tst2 = 0.0;
+					}
+					if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15)
+					{
+                        aggregateSumTotalData(tst1);
+						writeDataTable(elementsOne, tst1, val);
+						val++;
+						tst += (double)tst1["LINENET"];
+						// The sequence 4 field is rewritten after every line, so the printed value
+						// is the gross total at the last line of the page.
+						if (fourthLine != 0)
+						{
+							tst2 += (double)tst1["LINETOTAL"];
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsFour[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsFour[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsFour[0]["DEVICEY"].ToString()), 1, tst2.ToString().Trim());
+						}
+					}
+					if (Form1.FormModule == 20)
+					{
+                        writeDataTable(elementsOne, tst1, val);
+						val++;
+					}
+				}
+				if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15)
+				{
+                    // The VAT summary is written only for document modules. It starts at lastLine
+                    // and uses one row per distinct VAT rate.
+                    customWriteTableMain(elementsLast, lastLine);
+				}
+			}
+			if (Form1.FormModule == 81)
+			{
+				foreach (DataRow dr4 in dataTable.Rows)
+				{
+					// Module 81 breaks when the row reaches the page height and restarts at row 2,
+					// without subtotals or a reprinted header.
+					if (val == PageHeight)
+					{
+                        myLabelPrinter.Print();
+                        myLabelPrinter.NewPage();
+                        MessageBox.Show(Language.Strings.MSG_26);
+						val = 2;
+					}
+					writeDataTable(elementsOne, dr4, val);
+					val++;
+				}
+			}
+            // Prints whatever remains on the page. NewPage then clears it, so the next print
+            // starts empty.
+            myLabelPrinter.Print();
+            myLabelPrinter.NewPage();
+            Cursor.Current = Cursors.Default;
+		}
+
+        /// <summary>
+        /// Writes header-type fields at their own DEVICEX/DEVICEY position. FIELDID 'F' is a column
+        /// of dr, 'T' is the literal text in FIELDNAME, and 'D' is a computed value chosen by
+        /// FIELDNAME. An element that throws, such as an empty FIELDID, a missing column or a null
+        /// dr, is skipped alone, and the loop goes on.
+        /// </summary>
+        private void customColumnSetData(DataRow[] dataRows, DataRow dr)
+		{
+            DataColumn col = null;
+            string value = "";
+			foreach (DataRow item in dataRows)
+			{
+                byte value2 = 0;
+                if (item["FORBOLD"].ToString().Trim() == "1")
+				{
+					value2 = 1;
+				}
+				try
+				{
+                    if (item["FIELDID"].ToString()[0] == 'F')
+					{
+						col = new DataColumn(item["FIELDNAME"].ToString());
+                        value = dr[col.ColumnName.Trim()].ToString().Trim();
+                        // DATATYPE 4 prints as dd.MM.yyyy, 2 as a number rounded to two decimals
+                        // in N format, and 5 through TimeCalc of an integer. A non-date value with
+                        // type 4 throws, and that field is skipped.
+                        if (item["DATATYPE"].ToString().Trim() == "4")
+						{
+                            DateTime tst4 = Convert.ToDateTime(value);
+                            value = tst4.ToString("dd.MM.yyyy");
+						}
+						if (item["DATATYPE"].ToString().Trim() == "2" && value.Length != 0)
+						{
+                            value = string.Format("{0:N}", Form1.Database.RoundToNearest(Convert.ToDouble(value), 2));
+						}
+						if (item["DATATYPE"].ToString().Trim() == "5")
+						{
+							value = Form1.Database.TimeCalc(Convert.ToInt32(value));
+						}
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, value);
+					}
+					if (item["FIELDID"].ToString()[0] == 'T')
+					{
+                        value = item["FIELDNAME"].ToString().Trim();
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, value);
+					}
+					if (item["FIELDID"].ToString()[0] == 'D')
+					{
+                        // PRINTTIME prints the amount in words of the header GROSSTOTAL alias.
+                        // That alias exists only when FormDociden was set by a document module,
+                        // otherwise the lookup throws and the field is skipped.
+                        if (item["FIELDNAME"].ToString().Trim() == "PRINTTIME")
+						{
+							SayiOkuma sayiOkuma = new SayiOkuma();
+                            string concat = FormDociden + "GROSSTOTAL";
+                            string value3 = sayiOkuma.Yazileyaz(string.Format("{0:N}", dr[concat]), Form1.decimalsymbol, "TL", "KURUS");
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, value3);
+						}
+						if (item["FIELDNAME"].ToString().Trim() == "DATE")
+						{
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, Convert.ToDateTime(DateTime.Now).ToString("dd.MM.yyyy"));
+						}
+						if (item["FIELDNAME"].ToString().Trim() == "TIME")
+						{
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, Convert.ToDateTime(DateTime.Now).ToString("HH:mm"));
+						}
+                        // Balance from uncancelled CLFLINE rows in the header's currency. Sign 0
+                        // adds to debit and sign 1 to credit, and only the difference is printed.
+                        // For example, DBAL 500 and CBAL 200 print 300 as BORCLU. When the two are
+                        // equal the text is empty.
+                        if (item["FIELDNAME"].ToString().Trim() == "SALDO" && Form1.OfforOnSum)
+						{
+							col = new DataColumn("CLIENTREF");
+							value = dr[col.ColumnName.Trim()].ToString().Trim();
+							try
+							{
+								short tst5 = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM " + curFirmadNr + " (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
+								DataRow tst6 = Form1.Database.GetDataTable("SELECT LOGICALREF,FIRMADNMNR FROM CLCARD (NOLOCK) WHERE LOGICALREF = " + value + "").Rows[0];
+								string tst7 = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL, 1 AS ISVALID FROM CLFLINE (NOLOCK) WHERE CLIENTREF = " + (int)tst6["LOGICALREF"] + " AND TRCURR = " + tst5 + " AND CANCELLED = 0";
+								tst6 = null;
+								DataRow tst9 = Form1.Database.GetDataTable(tst7).Rows[0];
+								string text = string.Empty;
+								if ((double)tst9["CBAL"] > (double)tst9["DBAL"] && (int)tst9["ISVALID"] == 1)
+								{
+									text = string.Format("{0:C}", (double)tst9["CBAL"] - (double)tst9["DBAL"]) + " TL - ALACAKLI";
+								}
+								if ((double)tst9["DBAL"] > (double)tst9["CBAL"] && (int)tst9["ISVALID"] == 1)
+								{
+									text = string.Format("{0:C}", (double)tst9["DBAL"] - (double)tst9["CBAL"]) + " TL - BORCLU";
+								}
+                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, text);
+							}
+							catch
+							{
+							}
+						}
+						// The client balance is read only when online and when RemoteRdaQueryCheck
+						// has filled the local TL table with DBAL/CBAL. Otherwise nothing is
+						// written.
+						if (item["FIELDNAME"].ToString().Trim() == "CLIENTBALANCE")
+						{
+							col = new DataColumn("CLIENTREF");
+							value = dr[col.ColumnName.Trim()].ToString().Trim();
+                            int param1 = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM INVOICE (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
+                            string tst7 = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL FROM LG_" + Form1.Database.Firmnr + "_" + Form1.Database.Firmdnmnr + "_CLFLINE CLFLINE INNER JOIN LG_" + Form1.Database.Firmnr + "_CLCARD CLCARD ON CLCARD.LOGICALREF = CLFLINE.CLIENTREF WHERE CLFLINE.CANCELLED = 0 AND CLFLINE.CLIENTREF = " + value + " AND CLFLINE.TRCURR = " + param1 + " GROUP BY CLFLINE.CLIENTREF";
+							if (Form1.globalVal.OffOrOnline && Form1.RemoteRdaQueryCheck(tst7, "TL"))
+							{
+								try
+								{
+									string text2 = string.Empty;
+                                    DataRow tst8 = Form1.Database.GetDataTable("SELECT DBAL, CBAL FROM TL").Rows[0];
+									if ((double)tst8["CBAL"] > (double)tst8["DBAL"])
+									{
+										text2 = string.Format("{0:C}", (double)tst8["CBAL"] - (double)tst8["DBAL"]) + " TL - ALACAKLI";
+									}
+									if ((double)tst8["DBAL"] > (double)tst8["CBAL"])
+									{
+										text2 = string.Format("{0:C}", (double)tst8["DBAL"] - (double)tst8["CBAL"]) + " TL - BORCLU";
+									}
+                                    myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, text2);
+								}
+								catch (Exception)
+								{
+								}
+							}
+						}
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+        }
+
+        /// <summary>
+        /// Writes one table line at row val. For 'F' fields the row goes in the second argument and
+        /// DEVICEX in the third, while 'T' fields keep their fixed DEVICEX/DEVICEY. A failing
+        /// element is skipped without affecting the others.
+        /// </summary>
+        private void writeDataTable(DataRow[] dataRows, DataRow dr, short val)
+		{
+            DataColumn col = null;
+            string value = "";
+            short value2 = val;
+            foreach (DataRow item in dataRows)
+			{
+                byte valBld = 0;
+                if (item["FORBOLD"].ToString().Trim() == "1")
+				{
+					valBld = 1;
+				}
+				try
+				{
+                    if (item["FIELDID"].ToString()[0] == 'F')
+					{
+                        // The group code comes from the item behind STOCKREF. The first CODE row
+                        // returned is printed, and any lookup failure skips only this field.
+                        if (item["FIELDNAME"].ToString().Trim() == "GRPCODE")
+						{
+                            col = new DataColumn("STOCKREF");
+                            value = dr[col.ColumnName.Trim()].ToString().Trim();
+                            string str1 = "SELECT MAINGROUP, SUBGROUP FROM ITEMS (NOLOCK) WHERE LOGICALREF = " + value;
+							try
+							{
+                                DataRow dr1 = Form1.Database.GetDataTable(str1).Rows[0];
+                                str1 = "SELECT CODE FROM GRPCODE (NOLOCK) WHERE CARDTYPE = 4 AND SPECODE = '' AND LOGICALREF = " + (int)dr1["MAINGROUP"] + " OR LOGICALREF = " + (int)dr1["SUBGROUP"] + "";
+                                dr1 = Form1.Database.GetDataTable(str1).Rows[0];
+								myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), value2, Convert.ToInt16(item["DEVICEX"].ToString()), valBld, (string)dr1["CODE"]);
+								continue;
+							}
+							catch (Exception)
+							{
+								continue;
+							}
+						}
+                        // These five names print the BARCODE column of a given row of the item
+                        // query. The row index comes from the field name: BARKOD 0, STRBARKOD 1,
+                        // URUNNOT 2, GRCODE1 3, GRCODE2 4. An item with fewer rows throws here,
+                        // and the field is left blank.
+                        if (item["FIELDNAME"].ToString().Trim() == "BARKOD" || item["FIELDNAME"].ToString().Trim() == "STRBARKOD" || item["FIELDNAME"].ToString().Trim() == "URUNNOT" || item["FIELDNAME"].ToString().Trim() == "GRCODE1" || item["FIELDNAME"].ToString().Trim() == "GRCODE2")
+						{
+                            col = new DataColumn("STOCKREF");
+                            value = dr[col.ColumnName.Trim()].ToString().Trim();
+							string value1 = string.Empty;
+							// In order slips (module 15) the item is matched through ORIGCASEREF
+							// with LINKTYPE 5, and in all other modules through ITEMS.LOGICALREF.
+							if (Form1.FormModule == 15)
+							{
+                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE - (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ORIGCASEREF = " + value + " AND LINKTYPE = 5";
+							}
+							else
+							{
+                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE - (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ITEMS.LOGICALREF = " + value + "";
+							}
+							try
+							{
+                                byte value2Byte = 0;
+                                switch(item["FIELDNAME"].ToString().Trim())
+                                {
+                                    case "BARKOD":
+                                        value2Byte = 0;
+                                        break;
+                                    case "STRBARKOD":
+                                        value2Byte = 1;
+                                        break;
+                                    case "URUNNOT":
+                                        value2Byte = 2;
+                                        break;
+                                    case "GRCODE1":
+                                        value2Byte = 3;
+                                        break;
+                                    case "GRCODE2":
+                                        value2Byte = 4;
+                                        break;
+                                }
+                                DataRowCollection barcodeRows = Form1.Database.GetDataTable(value1).Rows;
+                                value = barcodeRows[value2Byte]["BARCODE"].ToString();
+
+                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), value2, Convert.ToInt16(item["DEVICEX"].ToString()), valBld, value.Trim());
+								barcodeRows = null;
+								continue;
+							}
+							catch (Exception)
+							{
+								continue;
+							}
+						}
+                        col = new DataColumn(item["FIELDNAME"].ToString().Trim());
+                        value = dr[col.ColumnName.Trim()].ToString().Trim();
+                        if (item["DATATYPE"].ToString().Trim() == "2" && value.Length != 0)
+						{
+                            value = string.Format("{0:N}", Form1.Database.RoundToNearest(Convert.ToDouble(value), 2));
+						}
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), value2, Convert.ToInt16(item["DEVICEX"].ToString()), valBld, value.Trim());
+					}
+					if (item["FIELDID"].ToString()[0] == 'T')
+					{
+                        value = item["FIELDNAME"].ToString().Trim();
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), valBld, value);
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+        }
+
+        /// <summary>
+        /// Writes the VAT summary, one sumSource row per printed row starting at shortVal. Each 'F'
+        /// element names a sumSource column: VAT, BASEAMNT or VATAMNT.
+        /// </summary>
+        private void customWriteTableMain(DataRow[] dataRows, short shortVal)
+		{
+            DataColumn col = null;
+            string value = "";
+            short val = shortVal;
+            foreach (DataRow item in sumSource.Rows)
+			{
+				foreach (DataRow dataRow in dataRows)
+				{
+                    byte valBld = 0;
+                    if (dataRow["FORBOLD"].ToString().Trim() == "1")
+					{
+						valBld = 1;
+					}
+					try
+					{
+                        if (dataRow["FIELDID"].ToString().Trim()[0] == 'F')
+						{
+							col = new DataColumn(dataRow["FIELDNAME"].ToString());
+							value = item[col.ColumnName.Trim()].ToString().Trim();
+							if (dataRow["DATATYPE"].ToString().Trim() == "2" && value.Length != 0)
+							{
+								value = $"{Form1.Database.RoundToNearest(Convert.ToDouble(value), 2)}";
+							}
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(dataRow["LABELSREF"].ToString()), val, Convert.ToInt16(dataRow["DEVICEX"].ToString()), valBld, value);
+						}
+					}
+					catch (Exception)
+					{
+					}
+				}
+				val++;
+			}
+		}
+
+        /// <summary>
+        /// Adds a line to the summary for its VAT rate. VATAMNT is recomputed from the accumulated
+        /// base rather than summed per line. For example, lines of 100 and 50 at rate 18 give
+        /// BASEAMNT 150 and VATAMNT 27.
+        /// </summary>
+        private void aggregateSumTotalData(DataRow drLine)
+		{
+            bool newVat = false;
+            var selectStr = "VAT = " + (double)drLine["VATRATE"];
+            foreach (DataRow curRow in sumSource.Select(selectStr))
+			{
+				curRow["BASEAMNT"] = (double)curRow["BASEAMNT"] + (double)drLine["LINENET"];
+				curRow["VATAMNT"] = (double)curRow["BASEAMNT"] * ((double)drLine["VATRATE"] / 100.0);
+                newVat = true;
+			}
+			// No row exists for this rate yet, so a new one is started from this line alone.
+			if (!newVat)
+			{
+				var newDataRow = sumSource.NewRow();
+				newDataRow["VAT"] = drLine["VATRATE"];
+				newDataRow["BASEAMNT"] = drLine["LINENET"];
+				newDataRow["VATAMNT"] = (double)drLine["LINENET"] * ((double)drLine["VATRATE"] / 100.0);
+
+				sumSource.Rows.Add(newDataRow);
+			}
+        }
+
+        private void Preview_Click(object obj, EventArgs e)
+        {
+            myLabelPrinter.AddToPreview();
+            myLabelPrinter.NewPage();
+            myLabelPrinter.Preview();
+        }
+
+        /// <summary>
+        /// Clears the shared temporary table and the flag set on load before closing, so the next
+        /// caller starts fresh.
+        /// </summary>
+        private void CancelButton_Click(object obj, EventArgs e)
+		{
+			Form1.tmpDataTable = null;
+			Form1.GonderCekBeklemeyeAl = false;
+			myLabelPrinter = null;
+            Close();
+        }
+
+        /// <summary>
+        /// Test page. Every row from 1 to PageHeight gets its number at column 54, and every tenth
+        /// row starting at row 1 also gets the MSG_25 marker at column 55. For example, PageHeight
+        /// 25 puts markers on rows 1, 11 and 21.
+        /// </summary>
+        private void Newpage_Click(object sender, EventArgs e)
+        {
+            var shortVal = (byte)10;
+            var arrLen = PageHeight + 1;
+            for (byte i = 1; i != arrLen; i++)
+			{
+				if (shortVal == 10)
+				{
+					shortVal = 0;
+                    myLabelPrinter.WriteToLogicalPage(1, i, 55, 0, Language.Strings.MSG_25);
+				}
+                myLabelPrinter.WriteToLogicalPage(1, i, 54, 0, i.ToString());
+				shortVal++;
+			}
+            myLabelPrinter.Print();
+            myLabelPrinter.NewPage();
+        }
+
+        private void LabelSelector_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!init)
+			{
+                SetPort(Convert.ToInt32(LabelSelector.SelectedValue.ToString().Trim()));
+            }
+        }
+
+        /// <summary>
+        /// The layout is looked up by its display name, with single quotes doubled so a name
+        /// containing ' still forms a valid string literal.
+        /// </summary>
+        private void open_Labels_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!init1)
+			{
+                DataRow dataRow = Form1.Database.GetDataTable("SELECT LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE LABELSSET.DOCUMENTNAME = '" + open_Labels.Text.ToString().Trim().Replace("'", "''") + "'").Rows[0];
+                PageWidth = Convert.ToInt16(dataRow["LABELSWIDTH"].ToString().Trim());
+                PageHeight = Convert.ToInt16(dataRow["LABELSHEIGHT"].ToString().Trim());
+			}
+        }
+
+        protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+                components.Dispose();
+            }
+			base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form14));
+            this.okButton = new System.Windows.Forms.Button();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.Preview = new System.Windows.Forms.Button();
+            this.CancelButton = new System.Windows.Forms.Button();
+            this.Newpage = new System.Windows.Forms.Button();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.LabelSelector = new System.Windows.Forms.ComboBox();
+            this.open_Labels = new System.Windows.Forms.ComboBox();
+            this.statusBar1 = new System.Windows.Forms.StatusBar();
+            this.SuspendLayout();
+            // 
+            // okButton
+            // 
+            this.okButton.Location = new System.Drawing.Point(173, 242);
+            this.okButton.Name = "okButton";
+            this.okButton.Size = new System.Drawing.Size(56, 24);
+            this.okButton.TabIndex = 4;
+            this.okButton.Text = Language.Strings.MSG_28;
+            this.okButton.Click += new System.EventHandler(this.CancelButton_Click);
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
+            this.pictureBox1.Location = new System.Drawing.Point(5, 18);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(126, 130);
+            // 
+            // Preview
+            // 
+            this.Preview.Location = new System.Drawing.Point(165, 50);
+            this.Preview.Name = "Preview";
+            this.Preview.Size = new System.Drawing.Size(64, 24);
+            this.Preview.TabIndex = 6;
+            this.Preview.Text = Language.Strings.MSG_27;
+            this.Preview.Visible = false;
+            this.Preview.Click += new System.EventHandler(this.Preview_Click);
+            // 
+            // CancelButton
+            // 
+            this.CancelButton.Location = new System.Drawing.Point(5, 242);
+            this.CancelButton.Name = "CancelButton";
+            this.CancelButton.Size = new System.Drawing.Size(56, 24);
+            this.CancelButton.TabIndex = 7;
+            this.CancelButton.Text = Language.Strings.MSG_29;
+            this.CancelButton.Click += new System.EventHandler(this.okButton_Click);
+            // 
+            // Newpage
+            // 
+            this.Newpage.Location = new System.Drawing.Point(199, 18);
+            this.Newpage.Name = "Newpage";
+            this.Newpage.Size = new System.Drawing.Size(30, 26);
+            this.Newpage.TabIndex = 36;
+            this.Newpage.Text = "P";
+            this.Newpage.Click += new System.EventHandler(this.Newpage_Click);
+            // 
+            // label5
+            // 
+            this.label5.Location = new System.Drawing.Point(5, 168);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(41, 20);
+            this.label5.Text = Language.Strings.MSG_30;
+            // 
+            // label4
+            // 
+            this.label4.Location = new System.Drawing.Point(51, 168);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(10, 20);
+            this.label4.Text = ":";
+            // 
+            // label3
+            // 
+            this.label3.Location = new System.Drawing.Point(51, 196);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(10, 20);
+            this.label3.Text = ":";
+            // 
+            // label2
+            // 
+            this.label2.Location = new System.Drawing.Point(5, 196);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(33, 20);
+            this.label2.Text = Language.Strings.MSG_31;
+            // 
+            // LabelSelector
+            // 
+            this.LabelSelector.Location = new System.Drawing.Point(63, 166);
+            this.LabelSelector.Name = "LabelSelector";
+            this.LabelSelector.Size = new System.Drawing.Size(166, 22);
+            this.LabelSelector.TabIndex = 43;
+            this.LabelSelector.SelectedIndexChanged += new System.EventHandler(this.LabelSelector_SelectedIndexChanged);
+            // 
+            // open_Labels
+            // 
+            this.open_Labels.Location = new System.Drawing.Point(63, 194);
+            this.open_Labels.Name = "open_Labels";
+            this.open_Labels.Size = new System.Drawing.Size(166, 22);
+            this.open_Labels.TabIndex = 17;
+            this.open_Labels.SelectedIndexChanged += new System.EventHandler(this.open_Labels_SelectedIndexChanged);
+            // 
+            // statusBar1
+            // 
+            this.statusBar1.Location = new System.Drawing.Point(0, 272);
+            this.statusBar1.Name = "statusBar1";
+            this.statusBar1.Size = new System.Drawing.Size(240, 22);
+            // 
+            // Form14
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.ClientSize = new System.Drawing.Size(240, 294);
+            this.ControlBox = false;
+            this.Controls.Add(this.statusBar1);
+            this.Controls.Add(this.LabelSelector);
+            this.Controls.Add(this.Newpage);
+            this.Controls.Add(this.label3);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.open_Labels);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.label5);
+            this.Controls.Add(this.okButton);
+            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.Preview);
+            this.Controls.Add(this.CancelButton);
+            this.MinimizeBox = false;
+            this.Name = "Form14";
+            this.Text = Language.Strings.MSG_34;
+            this.TopMost = true;
+            this.Load += new System.EventHandler(this.Form14_Load);
+            this.ResumeLayout(false);
+
+        }
+    }
+}

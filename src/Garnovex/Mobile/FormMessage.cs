@@ -1,0 +1,332 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Data;
+
+namespace Garnovex.Mobile
+{
+    /// <summary>
+    /// окно сообщений для всех
+    /// </summary>
+    public class FormMessage : Form
+    {
+        byte GridTable = 0;
+        DataTable dt;
+
+        public FormMessage()
+        {
+            // The table name "messages" is what the grid style's MappingName refers to in Style(),
+            // so the two must stay equal or the column styles are not applied.
+            this.dt = new DataTable("messages");
+            InitializeComponent();
+        }
+        #region процедуры
+        // добавляет стиль таблице дата-грида
+        void Style()
+        {
+            try
+            {
+                // GridTable works as a one-time flag: the style is added to the grid only on the
+                // first call, and later calls just rebind the DataSource. Adding it again would
+                // put a second style with the same MappingName into TableStyles.
+                if (GridTable == 0)
+                {
+                    GridTable = 1;
+                    DataGridTableStyle ts1 = new DataGridTableStyle();
+                    // MappingName has to match the bound DataTable's name, and each column's
+                    // MappingName has to match a column created in FormMessageLoad.
+                    ts1.MappingName = this.dt.TableName;
+
+                    //
+                    // установка стилей колонок
+                    //
+                    DataGridColumnStyle TextCol = new DataGridTextBoxColumn();
+                    // Column widths are passed through Form1._Width together with the form's
+                    // current Width, so they follow the form's size rather than staying at fixed
+                    // pixel values.
+                    TextCol.Width = Form1._Width(Width, 50); // ширина
+                    TextCol.MappingName = "datasql"; // имя связи
+                    TextCol.HeaderText = "Дата"; // заголовок столбца
+                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+
+                    TextCol = new DataGridTextBoxColumn();
+                    TextCol.Width = Form1._Width(Width, 40); // ширина
+                    TextCol.MappingName = "time"; // имя связи
+                    TextCol.HeaderText = "Врем"; // заголовок столбца
+                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+
+                    TextCol = new DataGridTextBoxColumn();
+                    TextCol.Width = Form1._Width(Width, 140); // ширина
+                    TextCol.MappingName = "message"; // имя связи
+                    TextCol.HeaderText = "Текст"; // заголовок столбца
+                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+
+                    TextCol = new DataGridTextBoxColumn();
+                    TextCol.Width = Form1._Width(Width, 15); // ширина
+                    TextCol.MappingName = "viewed"; // имя связи
+                    TextCol.HeaderText = "Пр"; // заголовок столбца
+                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+                    // это список стилей, к которому мы привязываем  datagrid
+                    GridTableStylesCollection GridStyles = this.DataGrid_Messages.TableStyles;
+                    GridStyles.Add(ts1); // добавляем стиль
+                }
+                // привязывать это таблица DataTable к dataGrid
+                this.DataGrid_Messages.DataSource = this.dt;
+            }
+            catch (Exception) { }
+        }
+        // создаение таблицы данных и вывод сообщений
+        void ListMessages(int n)
+        {
+            try
+            {
+                // Rows are cleared before reloading, so every call rebuilds the list from the
+                // database instead of appending duplicates.
+                this.dt.Rows.Clear();
+
+                // Only messages for this device's Mobilenr are loaded, newest first (highest nr
+                // first).
+                foreach (DataRow dataRow_1 in Form1.Database.GetDataTable("SELECT * FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " ORDER BY nr DESC;").Rows)
+                {
+                    string lnat = String.Empty;
+                    // A viewed value of 0 gives an empty marker, and any other value gives "X".
+                    // The cast to short expects the database column to come back as Int16.
+                    if ((short)dataRow_1["viewed"] == 0)
+                    {
+                        lnat = "";
+                    }
+                    else
+                    {
+                        lnat = "X";
+                    }
+                    this.dt.Rows.Add(new object[] { dataRow_1["datasql"],
+                    dataRow_1["message"], Form1.Database.TimeCalc((int)dataRow_1["time"]), dataRow_1["viewed"], lnat});
+                }
+                // Style() runs after the rows are filled, so the grid is first bound once the
+                // table already holds data.
+                Style(); // вывести таблицу с датами
+            }
+            catch (Exception)
+            {
+            }
+        }
+        #endregion
+        #region Обработчики событий
+        // кнопка выхода
+        void Button_ExitClick(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+        // загрузка формы
+        void FormMessageLoad(object sender, EventArgs e)
+        {
+            //
+            // создание таблицы сообщений 
+            //
+            try
+            {
+                DataColumn datacolumn_1 = new DataColumn("nr");
+                datacolumn_1.DataType = System.Type.GetType("System.Int32");
+
+                this.dt.Columns.Add(datacolumn_1);
+
+                DataColumn datacolumn_2 = new DataColumn("datasql");
+                datacolumn_2.DataType = System.Type.GetType("System.Int32");
+
+                this.dt.Columns.Add(datacolumn_2);
+
+                DataColumn datacolumn_3 = new DataColumn("time");
+                datacolumn_3.DataType = System.Type.GetType("System.Int32");
+
+                this.dt.Columns.Add(datacolumn_3);
+
+                DataColumn datacolumn_4 = new DataColumn("message");
+                datacolumn_4.DataType = System.Type.GetType("System.String");
+
+                this.dt.Columns.Add(datacolumn_4);
+
+                DataColumn datacolumn_5 = new DataColumn("viewed");
+                datacolumn_5.DataType = System.Type.GetType("System.Int16");
+
+                this.dt.Columns.Add(datacolumn_5);
+            }
+            catch (Exception) { }
+            // The message panel LL sits over the grid. It stays hidden until a message is opened.
+            this.LL.Visible = false;
+
+            // The columns have to exist before this call, because ListMessages adds rows to the
+            // table.
+            ListMessages(0);
+        }
+        // закрытие формы
+        void FormMessageClosed(object sender, EventArgs e)
+        {
+            Form1.ınputPanel1.Enabled = false;
+            // The table is released on close. The handlers that use dt must not run after this
+            // point.
+            this.dt = null;
+        }
+        // выбор сообщения
+        void DataGrid_MessagesClick(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowCollection dataRowCollection = ((DataTable)this.DataGrid_Messages.DataSource).Rows;
+                // CurrentCell.RowNumber is taken as an index into the DataTable rows. This holds
+                // only while the grid shows the rows unsorted and in table order.
+                int currentCellColumnNumber = this.DataGrid_Messages.CurrentCell.RowNumber;
+                DataRow dataRow_3 = dataRowCollection[currentCellColumnNumber];
+                int num = (int)dataRow_3["nr"];
+               
+                // ставит флаг, что сообщение прочитано
+                Form1.Database.PutDataTable("UPDATE " + Form1.Database.tableName("@businput", false) + " SET viewed=1 WHERE nr=" + num);
+                // The query also filters on mobile. If nr belongs to another device, Rows[0]
+                // throws and the catch shows the error box.
+                DataRow dataRow_4 = Form1.Database.GetDataTable("SELECT message,nr FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " AND nr=" + num + " LIMIT 1;")
+                .Rows[0];
+                this.LL.Visible = true;
+                this.TextBox_Message.Text = (string)dataRow_4["message"];
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Бох консистентности данных нарушен читем баланс!!!", "Сообщение", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+            }
+        }
+        // нажатие выделения сообщения
+        void DataGrid_CurrentCellChanged(object sender, EventArgs e)
+        {
+            // Reloading is only done once the style has been applied, that is, after the first
+            // ListMessages call.
+            if (GridTable == 1)
+            {
+                this.ListMessages(0);
+            }
+        }
+        // кнопка назад
+        void Button_BackClick(object sender, EventArgs e)
+        {
+            this.LL.Visible = false;
+        }
+        // удаление сообщений
+        void Button_DeleteClick(object sender, EventArgs e)
+        {
+            try
+            {
+                DataRowCollection dataRowCollection = ((DataTable)this.DataGrid_Messages.DataSource).Rows;
+                int currentCellColumnNumber = this.DataGrid_Messages.CurrentCell.RowNumber;
+                DataRow dataRow_3 = dataRowCollection[currentCellColumnNumber];
+                int num = (int)dataRow_3["nr"];
+                // After the delete, the panel is hidden and the list is rebuilt, so the removed
+                // row no longer appears.
+                Form1.Database.PutDataTable("DELETE FROM " + Form1.Database.tableName("@businput", false) + " WHERE nr=" + num);
+                this.LL.Visible = false;
+                this.ListMessages(0);
+            }
+            catch (Exception) { }
+        }
+        #endregion
+        #region Компоненты формы
+        System.ComponentModel.IContainer components = null;
+        Button Button_Exit;
+        DataGrid DataGrid_Messages;
+        Panel LL;
+        Button Button_Delete;
+        Button Button_Back;
+        TextBox TextBox_Message;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        void InitializeComponent()
+        {
+            this.Button_Exit = new Button();
+            this.DataGrid_Messages = new DataGrid();
+            this.LL = new Panel();
+            this.Button_Delete = new Button();
+            this.Button_Back = new Button();
+            this.TextBox_Message = new TextBox();
+            this.LL.SuspendLayout();
+            this.SuspendLayout();
+            //
+            // Button_Exit
+            //
+            this.Button_Exit.Location = new Point(171, 269);
+            this.Button_Exit.Name = "Button_Exit";
+            this.Button_Exit.Size = new Size(66, 22);
+            this.Button_Exit.TabIndex = 13;
+            this.Button_Exit.Text = "Выход";
+            this.Button_Exit.Click += new EventHandler(this.Button_ExitClick);
+            //
+            // DataGrid_Messages
+            //
+            this.DataGrid_Messages.BackgroundColor = Color.FromArgb(128, 128, 128);
+            this.DataGrid_Messages.Location = new Point(3, 3);
+            this.DataGrid_Messages.Name = "DataGrid_Messages";
+            this.DataGrid_Messages.Size = new Size(234, 260);
+            this.DataGrid_Messages.TabIndex = 16;
+            this.DataGrid_Messages.Click += new EventHandler(this.DataGrid_MessagesClick);
+            //
+            // LL
+            //
+            this.LL.BackColor = SystemColors.Info;
+            this.LL.Controls.Add(this.Button_Delete);
+            this.LL.Controls.Add(this.Button_Back);
+            this.LL.Controls.Add(this.TextBox_Message);
+            this.LL.Location = new Point(3, 42);
+            this.LL.Name = "LL";
+            this.LL.Size = new Size(234, 146);
+            //
+            // Button_Delete
+            //
+            this.Button_Delete.Location = new Point(141, 121);
+            this.Button_Delete.Name = "Button_Delete";
+            this.Button_Delete.Size = new Size(42, 22);
+            this.Button_Delete.TabIndex = 17;
+            this.Button_Delete.Text = "Удал.";
+            this.Button_Delete.Click += new EventHandler(this.Button_DeleteClick);
+            //
+            // Button_Back
+            //
+            this.Button_Back.Location = new Point(189, 121);
+            this.Button_Back.Name = "Button_Back";
+            this.Button_Back.Size = new Size(42, 22);
+            this.Button_Back.TabIndex = 16;
+            this.Button_Back.Text = "Назад";
+            this.Button_Back.Click += new EventHandler(this.Button_BackClick);
+            //
+            // TextBox_Message
+            //
+            this.TextBox_Message.Location = new Point(3, 7);
+            this.TextBox_Message.Multiline = true;
+            this.TextBox_Message.Name = "TextBox_Message";
+            this.TextBox_Message.Size = new Size(228, 108);
+            this.TextBox_Message.TabIndex = 15;
+            //
+            // FormMessage
+            //
+            this.AutoScaleDimensions = new SizeF(96F, 96F);
+            this.AutoScaleMode = AutoScaleMode.Dpi;
+            this.AutoScroll = true;
+            this.ClientSize = new Size(240, 294);
+            this.ControlBox = false;
+            this.Controls.Add(this.LL);
+            this.Controls.Add(this.DataGrid_Messages);
+            this.Controls.Add(this.Button_Exit);
+            this.MinimizeBox = false;
+            this.Name = "FormMessage";
+            this.Text = "Сообщения";
+            this.TopMost = true;
+            this.Load += new EventHandler(this.FormMessageLoad);
+            this.Closed += new EventHandler(this.FormMessageClosed);
+            this.LL.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}

@@ -190,7 +190,7 @@ namespace Garnovex.Mobile
             {
                 if (!ReceivingOrSend)
                 {
-                    QADRCHLmdb = false;
+                    isConnected = false;
                     leftRec = false;
                 }
                 Thread.Sleep(1);
@@ -393,6 +393,27 @@ namespace Garnovex.Mobile
                 return JObject.Parse(responseString);
             else
                 return null;
+        }
+
+        /// <summary>
+        /// Web Api read call for the sync loop; null when the server cannot be reached or its
+        /// reply is not JSON.
+        /// </summary>
+        private JObject RequestJson(string servaddr, string funcName, Dictionary<string, object> appParams)
+        {
+            return uGbN3eJMB(servaddr, funcName, appParams);
+        }
+
+        private static JObject uGbN3eJMB(string servaddr, string funcName, Dictionary<string, object> appParams)
+        {
+            try
+            {
+                return GarnovexRemoteDataReadC(servaddr, funcName, appParams);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         public static bool RemoteRdaQueryCheck(string TempQuery, string tmpTable)

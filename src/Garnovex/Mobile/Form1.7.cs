@@ -67,12 +67,52 @@ namespace Garnovex.Mobile
             }
         }
 
+        /// <summary>
+        /// Checks the local database against this program after a sign-in: adds the BITREV column
+        /// when it is missing and stops the program when the database version is below 2.16.
+        /// </summary>
+        private void SQLVersionControl()
+        {
+            try
+            {
+                if (!Database.isValidField(SWTables.YBITAKIP_S.ToString(), "BITREV"))
+                {
+                    Database.PutDataTable("ALTER TABLE YBITAKIP_S ADD BITREV  SMALLINT  NOT NULL DEFAULT 3");
+                }
+
+                DataRow row = Database.GetDataTable("SELECT VERSNO, VERSREV FROM " + SWTables.DBLICENSE_S.ToString()).Rows[0];
+                if ((Int32)row["VERSNO"] < 2 || (Int32)row["VERSNO"] == 2 && (Int32)row["VERSREV"] < 16)
+                {
+                    MessageBox.Show("Veritabanı sürümü eski, lütfen Garnovex ile irtibata geçiniz.");
+                    Application.Exit();
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Opens a screen by name; "Configuration" is the application configuration form.
+        /// </summary>
+        private void _ShowNavigator(string screen)
+        {
+            if (screen == "Configuration")
+            {
+                Form7 form = new Form7();
+                form.MaximizeBox = false;
+                form.MinimizeBox = false;
+                form.ShowDialog();
+                form.Dispose();
+            }
+        }
+
         private void OnFormLoad(object sender, System.EventArgs e)
         {
             //Eïŋ―er cihaz bir transferbox cihazïŋ―ysa TaskBar akilsiz olarak siliniyor.
             if (Dns.GetHostName().Equals("TELTATRO"))
             {
-                pdaTaskVisibility.HideTaskbar();    // This command hides the Start Bar.
+                Objects.pdaTaskVisibility.HideTaskbar();    // This command hides the Start Bar.
             }
 
             this.IconMenuView.SlotHeight = Garnovex.Mobile.Form1._Height(this.Height, 75);
@@ -158,7 +198,7 @@ namespace Garnovex.Mobile
             {
                 PocketRegistry.CERegister.RegSetStringValue(
                           PocketRegistry.RegRoot.CurrentUser
-                        , @"Ident"
+                        , @"Comm"
                         , "Personal"
                         , GenelFunc.GetMacAdress());
 
@@ -277,13 +317,14 @@ namespace Garnovex.Mobile
 
                 if (!Database.isValidField(SWTables.YBITAKIP_S.ToString(), "BITREV"))
                 {
-                    Database.PutDataTable("ALTER TABLE YBITAKIP ADD BITREV  SMALLINT  NOT NULL DEFAULT 3");
+                    Database.PutDataTable("ALTER TABLE YBITAKIP_S ADD BITREV  SMALLINT  NOT NULL DEFAULT 3");
                 }
                 //Versiyon kontrolïŋ½ïŋ½ iïŋ½in...
-                if (((Int32)drDbConfiglice["VERSNO"]) <= 2 && ((Int32)drDbConfiglice["VERSREV"]) < 16)
+                if (((Int32)drDbConfiglice["VERSNO"]) < 2 || ((Int32)drDbConfiglice["VERSNO"]) == 2 && ((Int32)drDbConfiglice["VERSREV"]) < 16)
                 {
                     MessageBox.Show("Kullandïŋ½ïŋ½ïŋ½nïŋ½z program versiyonu kïŋ½skïŋ½dïŋ½r, lïŋ½tfen gïŋ½ncelleme iïŋ½in Garnovex ile irtibata geïŋ½iniz.");
                     Application.Exit();
+                    return;
                 }
 
                 // Ek bilgi Gïŋ½NDERïŋ½M Etme ya da ALMA
@@ -374,7 +415,7 @@ namespace Garnovex.Mobile
 
                 if (pendingSearchText == null)
                 {
-                    Database.PutDataTable("update DBCONFIG set MACADDRESS='" + (AppMac ?? "").Replace("'", "''") + "' where RFIRMNR='0'");
+                    Database.PutDataTable("update DBCONFIG_S set MACADDRESS='" + (AppMac ?? "").Replace("'", "''") + "' where RFIRMNR='0'");
                 }
                 else if (pendingSearchText.Trim() != AppMac)
                     System.Windows.Forms.MessageBox.Show("Cihaz DÃĶvÃžmÃž Hatasi \n Synclayarak cihaz dogrulamasi yapiniz...");

@@ -681,6 +681,16 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
+        /// Module 32: reads the current position from the GPS and shows it; without a fix the
+        /// user is told that no position is available.
+        /// </summary>
+        private void LocationThreadProsedure()
+        {
+            string location = GpsGetValues();
+            MessageBox.Show(location.Length != 0 ? location : "Konum bilgisi alınamadı.", "Konum");
+        }
+
+        /// <summary>
         /// The text is written through a StreamWriter with its default UTF-8 encoding. ToArray
         /// still works after the writer has closed the stream.
         /// </summary>

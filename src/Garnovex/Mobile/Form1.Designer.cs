@@ -3,8 +3,6 @@ using Garnovex.Mobile.Objects;
 using Microsoft.WindowsMobile.Samples.Location;
 using System.Data.SqlServerCe;
 using System.Windows.Forms;
-using IconTest;
-using IconTest.TreeListView;
 using System.IO;
 using System.Data.SqlClient;
 using System.Net;

@@ -68,6 +68,13 @@ namespace Garnovex.Mobile
         private MenuItem eighthMenuItem;
         public static Global globalVal;
         public static UserInfo userInfo;
+        /// <summary>
+        /// Identity of the signed-in user as text (USERS.ID).
+        /// </summary>
+        public static string globalUsrIden
+        {
+            get { return userInfo.Id.ToString(); }
+        }
         public static string machineId;
         public static string date_format_long;
         public static string date_format_short;
@@ -143,10 +150,10 @@ namespace Garnovex.Mobile
         public static byte FormDociden;
         public static vadeKontrol vadekontrol;
         public static DBClass Database;
-        public static Objects.GeneralFunc GenelFunc;
+        public static Objects.GeneralFunc GenelFunc = new Objects.GeneralFunc();
         public static Objects.Calculator Calculator;
-        private static Objects.DeviceSleep DeviceSleeper;
-        public static Objects.Extends ExtSubstring;
+        private static Objects.DeviceSleep DeviceSleeper = new Objects.DeviceSleep();
+        public static Objects.Extends ExtSubstring = new Objects.Extends();
         private static Microsoft.WindowsMobile.Samples.Location.Gps gpsDevice;
         private static Func<string, string> archiveNameMapper;
         private static Func<string, string> tableNameMapper;

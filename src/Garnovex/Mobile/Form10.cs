@@ -13,7 +13,7 @@ namespace Garnovex.Mobile
 {
     public class Form10 : Form
     {
-        private GraphicsLib.AnimateCtl logoAnimation;
+        private AnimateCtl logoAnimation;
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button btn_Close;
         private System.Windows.Forms.Label lbl_Program;
@@ -31,8 +31,8 @@ namespace Garnovex.Mobile
         {
             InitializeComponent();
 
-            ResourceManager resourceManager = new ResourceManager("Garnovex.Mobile.Properties.Resources", Assembly.GetExecutingAssembly());
-            this.logoAnimation = new GraphicsLib.AnimateCtl();
+            ResourceManager resourceManager = new ResourceManager("Garnovex.Mobile.Properties.Resources", System.Reflection.Assembly.GetExecutingAssembly());
+            this.logoAnimation = new AnimateCtl();
             this.logoAnimation.Bitmap = ((global::System.Drawing.Bitmap)(resourceManager.GetObject("scb_AgustosLogo")));
             this.logoAnimation.Location = new System.Drawing.Point(10, 50);
 
@@ -136,7 +136,7 @@ namespace Garnovex.Mobile
             txt_UName.Text = string.Empty;
             txt_UPass.Text = string.Empty;
 
-            string[] Ver = Assembly.GetExecutingAssembly().GetName().Version.ToString().Split('.');
+            string[] Ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString().Split('.');
 
             lbl_Version.Text = "GARNOVEX v" + Ver[0] + "." + Ver[1] + "." + Ver[2];
 

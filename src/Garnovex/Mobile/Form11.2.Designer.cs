@@ -203,7 +203,7 @@ namespace Garnovex.Mobile
 			this.BackButton.Size = new Size(50, 21);
 			this.BackButton.TabIndex = 1;
 			this.BackButton.Text = "Calcular";
-			this.BackButton.Click += new System.EventHandler(this.OnCalculateClick);
+			this.BackButton.Click += new System.EventHandler(this.RecalculateRows);
 			this.CancelButton.Location = new Point(187, 270);
 			this.CancelButton.Name = "BtnSair";
 			this.CancelButton.Size = new Size(50, 21);
@@ -521,7 +521,7 @@ namespace Garnovex.Mobile
 			this.DetailGrid.Size = new Size(233, 96);
 			this.DetailGrid.TabIndex = 27;
 			this.DetailGrid.TableStyles.Add(this.DetailTableStyle);
-			this.DetailGrid.DoubleClick += new System.EventHandler(this.OnDetailGridDoubleClick);
+			this.DetailGrid.DoubleClick += new System.EventHandler(this.ToggleKeypadPanel);
 			this.DetailGrid.MouseUp += new MouseEventHandler(this.OnGridMouseClick);
 			this.DetailGrid.CurrentCellChanged += new System.EventHandler(this.CopySelectedCode);
 			this.DetailGrid.MouseMove += new MouseEventHandler(this.OnDetailGridMouseMove);
@@ -532,7 +532,7 @@ namespace Garnovex.Mobile
 			this.ShipButton.Size = new Size(15, 21);
 			this.ShipButton.TabIndex = 78;
 			this.ShipButton.Text = "B";
-			this.ShipButton.Click += new System.EventHandler(this.OnShipClick);
+			this.ShipButton.Click += new System.EventHandler(this.ShowDefaultModeOptions);
 			this.HoldButton.Location = new Point(45, 70);
 			this.HoldButton.Name = "BtnicBuscaProd";
 			this.HoldButton.Size = new Size(15, 21);
@@ -613,7 +613,7 @@ namespace Garnovex.Mobile
 			this.PlusButton.Size = new Size(16, 21);
 			this.PlusButton.TabIndex = 28;
 			this.PlusButton.Text = "+";
-			this.PlusButton.Click += new System.EventHandler(this.OnPlusClick);
+			this.PlusButton.Click += new System.EventHandler(this.OnAddLine);
 			this.ThemeLabel.Location = new Point(3, 118);
 			this.ThemeLabel.Name = "Label6";
 			this.ThemeLabel.Size = new Size(50, 20);
@@ -654,7 +654,7 @@ namespace Garnovex.Mobile
 			this.ScheduleTimeBox.Size = new Size(42, 21);
 			this.ScheduleTimeBox.TabIndex = 94;
 			this.ScheduleTimeBox.GotFocus += new System.EventHandler(this.ClearNoteBox);
-			this.ScheduleTimeBox.KeyPress += new KeyPressEventHandler(this.OnScheduleTimeKeyPress);
+			this.ScheduleTimeBox.KeyPress += new KeyPressEventHandler(this.OnScheduleTimeKeyPressDecimal);
 			this.LogButton.Location = new Point(77, 70);
 			this.LogButton.Name = "Button19";
 			this.LogButton.Size = new Size(15, 21);
@@ -786,7 +786,7 @@ namespace Garnovex.Mobile
 			this.CurrencyCombo.Name = "cbUF";
 			this.CurrencyCombo.Size = new Size(120, 22);
 			this.CurrencyCombo.TabIndex = 6;
-			this.CurrencyCombo.SelectedIndexChanged += new System.EventHandler(this.OnCurrencyChanged);
+			this.CurrencyCombo.SelectedIndexChanged += new System.EventHandler(this.SyncWarehouseSelection);
 			this.DatePicker.CustomFormat = "dd/MM/yyyy";
 			this.DatePicker.Format = DateTimePickerFormat.Custom;
 			this.DatePicker.Location = new Point(113, 74);
@@ -1055,7 +1055,7 @@ namespace Garnovex.Mobile
 			this.CodeBox.Name = "TB1";
 			this.CodeBox.Size = new Size(52, 21);
 			this.CodeBox.TabIndex = 74;
-			this.CodeBox.KeyUp += new KeyEventHandler(this.OnCodeKeyUp);
+			this.CodeBox.KeyUp += new KeyEventHandler(this.OnAmountKeyUp);
 			this.CodeBox.KeyPress += new KeyPressEventHandler(this.OnQuantityKeyPressDecimal);
 			this.BackupPathLabel.Location = new Point(117, 6);
 			this.BackupPathLabel.Name = "Label12";

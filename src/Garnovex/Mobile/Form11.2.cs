@@ -21,12 +21,12 @@ namespace Garnovex.Mobile
 				// The selected row comes from the grid's current row number, so the DataSource
 				// must be a DataTable whose row order matches the grid. Any failure, such as a
 				// missing column or a cast, only shows a message.
-				DataRow row = ((DataTable)ncux8B4MCb.DataSource).Rows[ncux8B4MCb.CurrentCell.RowNumber];
+				DataRow row = ((DataTable)PreviewGrid.DataSource).Rows[PreviewGrid.CurrentCell.RowNumber];
 				typeCombo.Enabled = true;
 				LanguageCombo.SelectedIndex = 0;
 				CurrencyTextBox.Text = ResourceDecryptor.DecryptResourceString(180684);
 				typeCombo.SelectedItem = row[ResourceDecryptor.DecryptResourceString(180692)].ToString();
-				StatusTextBox.Text = yuLirboEf7 = row[ResourceDecryptor.DecryptResourceString(180706)].ToString();
+				StatusTextBox.Text = Description = row[ResourceDecryptor.DecryptResourceString(180706)].ToString();
 				if(row[ResourceDecryptor.DecryptResourceString(180720)].ToString() == ResourceDecryptor.DecryptResourceString(180730)) LanguageCombo.SelectedIndex = 1;
 				// The cast to short throws unless that column holds Int16; the type combo stays
 				// editable only when the value is 1.
@@ -41,7 +41,7 @@ namespace Garnovex.Mobile
 			{
 				// 99 marks the keypad as targeting the current DetailGrid cell; HandleKeypadClick
 				// reads this value.
-				qSmib1OSTZ = 99;
+				Threshold = 99;
 				// The position is recomputed on every toggle, so it follows the current form size.
 				AdvancedPanel.Location = new Point(Form1._Width(base.Width, 58), Form1._Height(base.Height, 46));
 				if(AdvancedPanel.Visible)
@@ -91,8 +91,8 @@ namespace Garnovex.Mobile
 		{
 		}
 		/// <summary>
-		/// Keypad handler: the tapped cell of RowsGrid is the key. qSmib1OSTZ selects the target
-		/// field: 13 writes LJlHtEnBuf, 12 writes StatusTextBox, 99 writes a cell of the current
+		/// Keypad handler: the tapped cell of RowsGrid is the key. Threshold selects the target
+		/// field: 13 writes PriceBox, 12 writes StatusTextBox, 99 writes a cell of the current
 		/// DetailGrid row.
 		/// </summary>
 		private void HandleKeypadClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -103,11 +103,11 @@ namespace Garnovex.Mobile
 			// Length limits per target: under 8 characters for 13 and 99, under 13 for 12. A key
 			// arriving at the limit is ignored and closes the panel instead, so a full entry
 			// cannot grow.
-			if(qSmib1OSTZ == 13 && ReportPathBox.Text.Length < 8) accept = true;
-			if(qSmib1OSTZ == 12 && ReportPathBox.Text.Length < 13) accept = true;
+			if(Threshold == 13 && ReportPathBox.Text.Length < 8) accept = true;
+			if(Threshold == 12 && ReportPathBox.Text.Length < 13) accept = true;
 			// Target 99 also requires DetailGrid to have rows, because the commit step indexes its
 			// current row.
-			if(qSmib1OSTZ == 99 && ReportPathBox.Text.Length < 8 && ((DataTable)DetailGrid.DataSource).Rows.Count != 0) accept = true;
+			if(Threshold == 99 && ReportPathBox.Text.Length < 8 && ((DataTable)DetailGrid.DataSource).Rows.Count != 0) accept = true;
 			if(accept)
 			{
 				// While IsModified is false, keys append to the entry; while it is true, the next
@@ -178,9 +178,9 @@ namespace Garnovex.Mobile
 					// set to 0 rather than left blank.
 					if(ReportPathBox.Text.Length == 0)
 					{
-						if(qSmib1OSTZ == 13) LJlHtEnBuf.Text = "";
-						if(qSmib1OSTZ == 12) StatusTextBox.Text = "";
-						if(qSmib1OSTZ == 99)
+						if(Threshold == 13) PriceBox.Text = "";
+						if(Threshold == 12) StatusTextBox.Text = "";
+						if(Threshold == 99)
 						{
 							// Rows[0] is compared as string, so column 0 of the detail table must
 							// hold strings; a DBNull value would throw here.
@@ -190,10 +190,10 @@ namespace Garnovex.Mobile
 								Cursor.Current = Cursors.WaitCursor;
 								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181034)) detailRow[ResourceDecryptor.DecryptResourceString(181050)] = 0;
 								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181066)) detailRow[ResourceDecryptor.DecryptResourceString(181076)] = 0;
-								// The row value is written before WNhCbUqOM and PAER4qKtYJ run, so
+								// The row value is written before RefreshItemGrid and RecalculateRows run, so
 								// that they see the new value.
-								WNhCbUqOM(0);
-								PAER4qKtYJ(sender, e) ;
+								RefreshItemGrid(0);
+								RecalculateRows(sender, e) ;
 								Cursor.Current = Cursors.Default;
 							}
 						}
@@ -201,9 +201,9 @@ namespace Garnovex.Mobile
 					}
 					else
 					{
-						if(qSmib1OSTZ == 13) LJlHtEnBuf.Text = ReportPathBox.Text;
-						if(qSmib1OSTZ == 12) StatusTextBox.Text = ReportPathBox.Text;
-						if(qSmib1OSTZ == 99)
+						if(Threshold == 13) PriceBox.Text = ReportPathBox.Text;
+						if(Threshold == 12) StatusTextBox.Text = ReportPathBox.Text;
+						if(Threshold == 99)
 						{
 							DataRow detailRow = ((DataTable)DetailGrid.DataSource).Rows[DetailGrid.CurrentCell.RowNumber];
 							if((string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181086) || (string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181104))
@@ -214,8 +214,8 @@ namespace Garnovex.Mobile
 								if((string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181124)) ReportPathBox.Text = ReportPathBox.Text.Replace('-', '0');
 								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181142)) detailRow[ResourceDecryptor.DecryptResourceString(181158)] = ReportPathBox.Text;
 								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181174)) detailRow[ResourceDecryptor.DecryptResourceString(181184)] = ReportPathBox.Text;
-								WNhCbUqOM(0);
-								PAER4qKtYJ(sender, e) ;
+								RefreshItemGrid(0);
+								RecalculateRows(sender, e) ;
 								Cursor.Current = Cursors.Default;
 							}
 						}
@@ -251,11 +251,11 @@ namespace Garnovex.Mobile
 		}
 		private void OnSearchKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == '\r' && AmountBox.TextLength != 0) fx(AmountBox.Text, ResourceDecryptor.DecryptResourceString(181348)) ;
+			if(e.KeyChar == '\r' && AmountBox.TextLength != 0) ApplyRowValue(AmountBox.Text, ResourceDecryptor.DecryptResourceString(181348)) ;
 		}
 		private void OnSearchClick(object sender, System.EventArgs e)
 		{
-			if(AmountBox.TextLength != 0) fx(AmountBox.Text, ResourceDecryptor.DecryptResourceString(181360));
+			if(AmountBox.TextLength != 0) ApplyRowValue(AmountBox.Text, ResourceDecryptor.DecryptResourceString(181360));
 			else MessageBox.Show(Form1.Database.MessageShow((byte) 17, Form1.Language_id));
 		}
 		/// <summary>
@@ -296,7 +296,7 @@ namespace Garnovex.Mobile
 						// above still reads the parent's values.
 						match.Delete();
 					}
-					WNhCbUqOM(0);
+					RefreshItemGrid(0);
 					// Returning here keeps the second branch from testing a row that has already
 					// been handled.
 					return;
@@ -315,7 +315,7 @@ namespace Garnovex.Mobile
 						}
 					}
 					row.Delete();
-					WNhCbUqOM(0);
+					RefreshItemGrid(0);
 				}
 			}
 		}
@@ -375,13 +375,13 @@ namespace Garnovex.Mobile
 			{
 				e.Handled = true ;
 			}
-			if(e.KeyChar == Form1.decimalsymbol[0] && LJlHtEnBuf.Text.IndexOf(Form1.decimalsymbol[0]) != -1 )
+			if(e.KeyChar == Form1.decimalsymbol[0] && PriceBox.Text.IndexOf(Form1.decimalsymbol[0]) != -1 )
 			{
 				e.Handled = true ;
 			}
 			// Enter moves on only when there is no error, an item is set and the view is not
 			// expanded.
-			if(e.KeyChar == '\r' && !HasError && ItemId != 0 && !IsExpanded) kmtKpEOyT(sender, e);
+			if(e.KeyChar == '\r' && !HasError && ItemId != 0 && !IsExpanded) OnAddLine(sender, e);
 		}
 		private void OnBatchKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{

@@ -313,7 +313,7 @@ namespace Garnovex.Mobile {
                             {
                                 try
                                 {
-                                    ncux8B4MCb.DataSource = ( Form1.Database.GetDataTable( ResourceDecryptor.DecryptResourceString(187552) ) );
+                                    PreviewGrid.DataSource = ( Form1.Database.GetDataTable( ResourceDecryptor.DecryptResourceString(187552) ) );
                                 }
                                 catch ( Exception )
                                 {
@@ -347,7 +347,7 @@ namespace Garnovex.Mobile {
                 localQuery += ResourceDecryptor.DecryptResourceString(188840);
                 // The alternate mode has no online check and no try block, so errors from the
                 // local query reach the caller.
-                ncux8B4MCb.DataSource = ( Form1.Database.GetDataTable( localQuery ) );
+                PreviewGrid.DataSource = ( Form1.Database.GetDataTable( localQuery ) );
             }
         }
 
@@ -405,10 +405,10 @@ namespace Garnovex.Mobile {
         {
             // The detail grid is cleared first so rows from the other mode are not shown under new
             // options.
-            ncux8B4MCb.DataSource = null;
+            PreviewGrid.DataSource = null;
             FilterCombo.Visible = true;
             ColumnLabel.Visible = true;
-            EnXxOdokCE.Visible = true;
+            FilterLabel.Visible = true;
             // After Clear the selected index is -1. Only modules 2, 3, 11, 12, 15 and 16 get a
             // default below, so other modules keep -1 until the user picks one.
             ModeCombo2.Items.Clear();
@@ -436,11 +436,11 @@ namespace Garnovex.Mobile {
 
         private void ShowAlternateModeOptions(object sender, EventArgs e)
         {
-            ncux8B4MCb.DataSource = null;
+            PreviewGrid.DataSource = null;
             // Hiding FilterCombo is what makes LoadDetailGrid take the local path.
             FilterCombo.Visible = false;
             ColumnLabel.Visible = false;
-            EnXxOdokCE.Visible = false;
+            FilterLabel.Visible = false;
             ModeCombo2.Items.Clear();
             ModeCombo2.Items.Add( ResourceDecryptor.DecryptResourceString(189094) );
             ModeCombo2.Items.Add( ResourceDecryptor.DecryptResourceString(189120) );
@@ -500,7 +500,7 @@ namespace Garnovex.Mobile {
         {
             // Each click creates a new calculator and replaces the stored reference; an earlier
             // one stays open.
-            Form1.Calculator = new Calculator();
+            Form1.Calculator = new Objects.Calculator();
             Form1.Calculator.Show();
         }
 

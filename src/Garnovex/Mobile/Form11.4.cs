@@ -1,7 +1,6 @@
 namespace Garnovex.Mobile
 {
     using Garnovex.Assembly;
-    using Garnovex.Reports;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -111,8 +110,8 @@ namespace Garnovex.Mobile
             string plainstring = Form1.CyphCodeSelect(110);
             string cmdQUS = string.Empty;
             string text = string.Empty;
-            this.HKsiaXCht2.Items.Clear();
-            // With an empty grid nothing is queried, but the HKsiaXCht2 list has already been
+            this.CommentsList.Items.Clear();
+            // With an empty grid nothing is queried, but CommentsList has already been
             // cleared above.
             if (((DataTable)this.DetailGrid.DataSource).Rows.Count == 0)
             {
@@ -137,14 +136,14 @@ namespace Garnovex.Mobile
                 });
                 // The date bounds cover the whole chosen day: GINSSTT must match the date exactly
                 // and CREASTT may run up to 23:59:59 of it.
-                cmdQUS = cmdQUS + "WHERE GINSSTT='" + this.DatePicker.Value.ToString("yyyy-MM-dd") + "' AND CREASTT<='" + this.DatePicker.Value.ToString("yyyy-MM-dd 23:59:59") + "' AND WARHOSE=" + this.CategoryList.Items[0].ToString() + " AND COLLECT=" + this.Keyword;
+                cmdQUS = cmdQUS + " WHERE GINSSTT='" + this.DatePicker.Value.ToString("yyyy-MM-dd") + "' AND CREASTT<='" + this.DatePicker.Value.ToString("yyyy-MM-dd 23:59:59") + "' AND WARHOSE=" + this.CategoryList.Items[0].ToString() + " AND COLLECT=" + this.Keyword;
                 text2 = cmdQUS;
                 cmdQUS = string.Concat(new string[]
                 {
                     text2,
-                    " AND ADJNUMB='",
-                    plainstring,
-                    "' GROUP BY BARITEM)INTD) INTB ON INTA.ITMNO=INTB.BARITEM WHERE CLRSQTY-SZQSTY+ISNULL(ADJQTY,0)<>0 ORDER BY BARITEM"
+                    " AND ",
+                    plainstring.Replace("SEARCHKEY", "ADJNUMB"),
+                    ") GROUP BY BARITEM)INTD) INTB ON INTA.ITMNO=INTB.BARITEM WHERE CLRSQTY-SZQSTY+ISNULL(ADJQTY,0)<>0 ORDER BY BARITEM"
                 });
                 foreach (DataRow dataRow in this.ItemsTable.Select("COLCORR = 2"))
                 {
@@ -189,7 +188,7 @@ namespace Garnovex.Mobile
                     r.myName = (string)this.ItemsTable.Rows[num]["COLFNME"];
                     string text3 = Form1.Database.SQLSingleReturnStr(string.Concat(new object[]
                     {
-                        "SELECT ",
+                        "SELECT COLFNME FROM ",
                         Form1.Database.tableName("PRDCWHS3WB", false),
                         " WHERE ITMCWHS3WB.IDEN=",
                         this.ItemsTable.Rows[num]["COLIDEN"]
@@ -213,12 +212,12 @@ namespace Garnovex.Mobile
                         if ((short)row["COLTYPE"] == 1 && (short)row["COLCORR"] == 0)
                         {
                             // The hashtable keeps one COLIDEN per distinct COLNME3 across all
-                            // heads, so HKsiaXCht2 gets each COLNME4 label only once per
+                            // heads, so CommentsList gets each COLNME4 label only once per
                             // recalculation.
                             if (!hashtable.ContainsKey((string)row["COLNME3"]))
                             {
                                 hashtable.Add((string)row["COLNME3"], (int)row["COLIDEN"]);
-                                this.HKsiaXCht2.Items.Add((string)row["COLNME4"]);
+                                this.CommentsList.Items.Add((string)row["COLNME4"]);
                             }
                             bool flag2 = true;
                             if (row["COLFLAG"].ToString().Contains("-"))
@@ -308,7 +307,7 @@ namespace Garnovex.Mobile
                 }
                 while (num < this.ItemsTable.Rows.Count);
                 hashtable = null;
-                this.RefreshGrid(0);
+                this.RefreshItemGrid(0);
             }
             Cursor.Current = Cursors.Default;
             dataTable = null;
@@ -410,7 +409,7 @@ namespace Garnovex.Mobile
             // PIECES becomes the number of codes entered for this line's colour and size pair, one
             // piece per code.
             dataRow["PIECES"] = array.Length;
-            this.RefreshGrid(0);
+            this.RefreshItemGrid(0);
             array = null;
             dataRow = null;
         }
@@ -475,7 +474,7 @@ namespace Garnovex.Mobile
         private bool LookupExists(string value)
         {
             // Quotes are doubled so the code can be put directly into the Select filter.
-            return this.V53VEUpchd.Select(string.Format("ITMBARC='{0}'", (value ?? string.Empty).Replace("'", "''"))).Length != 0;
+            return this.DetailsTable.Select(string.Format("ITMBARC='{0}'", (value ?? string.Empty).Replace("'", "''"))).Length != 0;
         }
     }
 }

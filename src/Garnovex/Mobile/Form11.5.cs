@@ -23,14 +23,14 @@ namespace Garnovex.Mobile
 
 		/// <summary>
 		/// Returns true only when online and every order line was matched. Offline it shows a
-		/// message and returns false. Unmatched lines are collected in V53VEUpchd, which is cleared
+		/// message and returns false. Unmatched lines are collected in DetailsTable, which is cleared
 		/// on entry so each call starts from an empty list.
 		/// </summary>
 		private bool ValidateOrderLines(char docType, int docNumber)
 		{
 			bool hasMissing = false;
 
-			V53VEUpchd.Rows.Clear();
+			DetailsTable.Rows.Clear();
 			if (Form1.globalVal.OffOrOnline)
 			{
 				int rowCount = ItemTable.Rows.Count;
@@ -42,7 +42,7 @@ namespace Garnovex.Mobile
 					{
 						if (!LookupExists((string)itemRow[Strings.ResourceDecryptor.DecryptResourceString(194122)]))
 						{
-							V53VEUpchd.Rows.Add(new object[] { (string)itemRow[Strings.ResourceDecryptor.DecryptResourceString(194134)], 
+							DetailsTable.Rows.Add(new object[] { (string)itemRow[Strings.ResourceDecryptor.DecryptResourceString(194134)], 
 							(string)itemRow[Strings.ResourceDecryptor.DecryptResourceString(194146)] });
 						}
 					}
@@ -117,7 +117,7 @@ namespace Garnovex.Mobile
 										// when several matches fail.
 										if (!LookupExists((string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196304)]))
 										{
-											V53VEUpchd.Rows.Add(new object[] { (string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196316)], 
+											DetailsTable.Rows.Add(new object[] { (string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196316)], 
 											(string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196328)] });
 										}
 										hasMissing = true;
@@ -128,7 +128,7 @@ namespace Garnovex.Mobile
 							{
 								if (!LookupExists((string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196348)]))
 								{
-									V53VEUpchd.Rows.Add(new object[] { (string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196360)], 
+									DetailsTable.Rows.Add(new object[] { (string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196360)], 
 									(string)orderRow[Strings.ResourceDecryptor.DecryptResourceString(196372)] });
 								}
 								hasMissing = true;
@@ -139,7 +139,7 @@ namespace Garnovex.Mobile
 				if (hasMissing)
 				{
 					FlagPanel.Visible = true;
-					ShowMissingItems(V53VEUpchd);
+					BindFlagGrid(DetailsTable);
 				}
 			}
 			else
@@ -294,7 +294,7 @@ namespace Garnovex.Mobile
 			// possibly added first.
 			CommitCurrentRow(sender, e);
 			SearchPanel.Visible = false;
-			LJlHtEnBuf.Focus();
+			PriceBox.Focus();
 		}
 
 		private void CommitCurrentRow(object sender, System.EventArgs e)
@@ -366,7 +366,7 @@ namespace Garnovex.Mobile
 			}
 
 			// Rejects a second decimal symbol once the text already contains one.
-			if (e.KeyChar == Form1.decimalsymbol[0] && abdN0Vip69.Text.IndexOf(Form1.decimalsymbol[0]) != -1)
+			if (e.KeyChar == Form1.decimalsymbol[0] && CodeBox.Text.IndexOf(Form1.decimalsymbol[0]) != -1)
 			{
 				e.Handled = true;
 			}
@@ -405,7 +405,7 @@ namespace Garnovex.Mobile
 			// is chosen. Example: 100 amount over 4 quantity gives a unit amount of 25.00.
 			Selection.Reset();
 			ColorBox.Text = string.Empty;
-			Selection.Quantity = (!string.IsNullOrEmpty(abdN0Vip69.Text)) ? Convert.ToDouble(abdN0Vip69.Text) : 0.0;
+			Selection.Quantity = (!string.IsNullOrEmpty(CodeBox.Text)) ? Convert.ToDouble(CodeBox.Text) : 0.0;
 			Selection.UnitAmount = ((Selection.Quantity != 0.0 && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.Quantity, 2)) : 0.0);
 			FontBox.Text = Selection.UnitAmount.ToString();
 			// The foreign amount is worked out only for a non-local currency. Example: 100 at rate
@@ -542,7 +542,7 @@ namespace Garnovex.Mobile
 				{
 					LoadItem(Strings.ResourceDecryptor.DecryptResourceString(197654), (string)row[Strings.ResourceDecryptor.DecryptResourceString(197668)], true, false);
 					SearchTermBox.Text = string.Empty;
-					LJlHtEnBuf.Text = ((object)row[Strings.ResourceDecryptor.DecryptResourceString(197680)]).ToString();
+					PriceBox.Text = ((object)row[Strings.ResourceDecryptor.DecryptResourceString(197680)]).ToString();
 					typeCombo.SelectedItem = ((object)row[Strings.ResourceDecryptor.DecryptResourceString(197696)]).ToString();
 					StatusTextBox.Text = ((object)row[Strings.ResourceDecryptor.DecryptResourceString(197710)]).ToString();
 					DeleteSelectedRows(sender, e);
@@ -613,7 +613,7 @@ namespace Garnovex.Mobile
 					{
 						// The quantity is set before LoadItem so the added line uses that tag
 						// count.
-						LJlHtEnBuf.Text = entry.Value.ToString();
+						PriceBox.Text = entry.Value.ToString();
 						LoadItem(Strings.ResourceDecryptor.DecryptResourceString(197992), entry.Key.ToString(), false, true);
 						if (HasError)
 						{

@@ -7,7 +7,7 @@ namespace Garnovex.Mobile {
 
             /// <summary>
             /// Builds the search panel on the advanced tab and creates the empty working tables.
-            /// Field defaults and tables are set before the JVoRldCYZ call and the control setup,
+            /// Field defaults and tables are set before the InitializeComponent call and the control setup,
             /// so both can rely on them being non-null.
             /// </summary>
             public Form11() {
@@ -18,8 +18,8 @@ namespace Garnovex.Mobile {
 		 ItemName = "";
 		 Caption = "";
 		 Subtitle = string.Empty;
-		 f0FimxUnnd = (short)1;
-		 yuLirboEf7 = string.Empty;
+		 DecimalPlaces = (short)1;
+		 Description = string.Empty;
 		 Keyword = "";
 		 Address = string.Empty;
 		ModeCode = string.Empty;
@@ -32,7 +32,7 @@ namespace Garnovex.Mobile {
                 OrdersTable = new System.Data.DataTable("tblMobile_Ov");
                 InvoicesTable = new System.Data.DataTable("tblMobile_Grn");
                 ItemTable = new System.Data.DataTable("tblMobile_Gin");
-                V53VEUpchd = new System.Data.DataTable("tblMobile_Viva");
+                DetailsTable = new System.Data.DataTable("tblMobile_Viva");
                 ArchiveTable = new System.Data.DataTable("tblMobile_Temperature");
 
 				SelectedFile = String.Empty;
@@ -43,7 +43,7 @@ namespace Garnovex.Mobile {
 
                 // This runs after the tables exist and before the panel is built. AdvancedTab must
                 // be non-null by the time the panel is added to it, or the add throws.
-                JVoRldCYZ();
+                InitializeComponent();
 
                 SearchPanel = new System.Windows.Forms.Panel();
 				this.SearchScopeCombo = new System.Windows.Forms.ComboBox();
@@ -101,7 +101,7 @@ namespace Garnovex.Mobile {
                 ClearSearchButton.Size = new System.Drawing.Size(44, 21);
                 ClearSearchButton.TabIndex = 55;
                 ClearSearchButton.Text = "OK";               
-				ClearSearchButton.Click += new System.EventHandler(this.Xx8RzeEyen);
+				ClearSearchButton.Click += new System.EventHandler(this.CloseSearchPanel);
                 
 				ApplySearchButton.Font = new System.Drawing.Font("Tahoma", 9f, System.Drawing.FontStyle.Regular);
                 ApplySearchButton.Location = new System.Drawing.Point(82, 189);

@@ -16,7 +16,7 @@ using System.Drawing;
 
 using System.IO;
 
-using Objects;
+using Garnovex.Mobile.Objects;
 
 using Strings;
 #endregion

@@ -289,7 +289,7 @@ namespace Garnovex.Mobile
             bool pocModeStatus = false;
             try
             {
-                string pathXmlVendfile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + ResourceDecryptor.DecryptResourceString(26568);
+                string pathXmlVendfile = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + ResourceDecryptor.DecryptResourceString(26568);
                 if (File.Exists(pathXmlVendfile))
                 {
                     IEnumerable<XElement> vendItems = XDocument.Load(pathXmlVendfile).Descendants(ResourceDecryptor.DecryptResourceString(26594));

@@ -415,7 +415,7 @@ namespace Garnovex.Mobile
                     PocketRegistry.RegRoot.HKCurrentUser,
                     "Software\\GARNOVEX",
                     "ROOT",
-                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\");
+                    Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\");
 
                 this.Close();
             }

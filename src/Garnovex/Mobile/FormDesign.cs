@@ -308,7 +308,7 @@ namespace Garnovex.Mobile
 		{
 			// The export folder is placed beside the running assembly, because the path is built
 			// from its CodeBase directory.
-			string str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string str = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
 			str = str+@"\Layout\";
 			// The folder is created on first use, so exporting works on a device that does not
 			// have it yet.
@@ -345,7 +345,7 @@ namespace Garnovex.Mobile
 		{
             Cursor.Current = Cursors.WaitCursor;
 
-            string str = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string str = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
             str = str + @"\Layout\" + cbZoneSelect.Text.Trim() + ".xml";
 
             try

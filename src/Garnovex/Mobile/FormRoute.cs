@@ -297,7 +297,7 @@ namespace Garnovex.Mobile
         {
             try
             {
-                string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + ResourceDecryptor.DecryptResourceString(98998);
+                string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + ResourceDecryptor.DecryptResourceString(98998);
                 using (TextWriter writer = new StreamWriter(path, true))
                 {
                     writer.WriteLine((int)routeComboBox.SelectedValue);
@@ -313,7 +313,7 @@ namespace Garnovex.Mobile
         {
             try
             {
-                string path = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + ResourceDecryptor.DecryptResourceString(99046);
+                string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + ResourceDecryptor.DecryptResourceString(99046);
                 using (TextReader reader = new StreamReader(path))
                 {
                     // Only the first line is read, and Convert.ToInt16 throws on an empty or

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 
 using Garnovex.Mobile;
-using Garnovex.DataSourceHandler;
 using Bornander.IconMenu;
 using Microsoft.WindowsCE.Forms;
 using Microsoft.WindowsMobile.Samples.Location;
@@ -80,6 +79,25 @@ namespace Garnovex.Mobile
         {
             get { return _offOrOnline; }
             set { _offOrOnline = value; }
+        }
+
+        /// <summary>
+        /// Local tables kept by the offline summaries: customer account totals, sales lines and
+        /// the user's branch/department/warehouse limits.
+        /// </summary>
+        public string TRADINGACCOUNTTABLE
+        {
+            get { return "CLTRANS"; }
+        }
+
+        public string SALESTABLE
+        {
+            get { return "SLTRANS"; }
+        }
+
+        public string TUSERSTABLE
+        {
+            get { return "TUSERS"; }
         }
     }
 

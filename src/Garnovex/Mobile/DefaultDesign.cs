@@ -1,0 +1,28 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Garnovex.Mobile
+{
+    /// <summary>
+    /// Module 26 (the caller sets the title); nothing more is defined for it.
+    /// </summary>
+    public class DefaultDesign : Form
+    {
+        public DefaultDesign()
+        {
+            this.ClientSize = new Size(240, 294);
+
+            Button closeButton = new Button();
+            closeButton.Text = "Kapat";
+            closeButton.SetBounds(169, 266, 66, 24);
+            closeButton.Click += new EventHandler(this.closeButton_Click);
+            this.Controls.Add(closeButton);
+        }
+
+        private void closeButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Garnovex.Mobile
+{
+    /// <summary>
+    /// Form11 members that the other pieces call and none of them holds. Where a member's work
+    /// (its query, table or column names) is not in the tree, it does only what its callers and
+    /// name make plain.
+    /// </summary>
+    public partial class Form11
+    {
+        // Reference of the document's client: 0 until a client is picked.
+        private int CiMinUOQR1;
+        // Order delegates for RecalculateRows, created on first use.
+        private static Func<DataRow, object> KeySelector;
+        private static Func<DataRow, object> LabelSelector;
+
+        /// <summary>
+        /// Filter of RecalculateRows: a row matches when its name starts with the head row's name.
+        /// </summary>
+        private class NameFilter
+        {
+            public string myName;
+
+            public bool MatchesNamePrefix(DataRow row)
+            {
+                return GetRowName(row).ToString().StartsWith(myName);
+            }
+        }
+
+        private void InitializeScreen(object sender, EventArgs e)
+        {
+            // A document is open until ResetTables clears both flags when the form closes.
+            Form1.belgeacik = true;
+            Form1.GonderCekBeklemeyeAl = true;
+            // The columns the code names: AddEntry (position, code, count, colour, size),
+            // ValidateOrderLines (code, name) and LoadSummary (name, size name).
+            ItemTable.Columns.Add(null, typeof(int));
+            ItemTable.Columns.Add("ITMBARC", typeof(string));
+            ItemTable.Columns.Add(null, typeof(int));
+            ItemTable.Columns.Add("COLRIDN", typeof(int));
+            ItemTable.Columns.Add("UNASIDN", typeof(int));
+            DetailsTable.Columns.Add("ITMBARC", typeof(string));
+            DetailsTable.Columns.Add(null, typeof(string));
+            ArchiveTable.Columns.Add("COLFNME", typeof(string));
+            ArchiveTable.Columns.Add("COLNME3", typeof(string));
+            RefreshItemGrid(0);
+        }
+
+        private void OnExitClick(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// Rebinds the lines grid to ItemsTable after its rows changed. Every caller passes 0; what
+        /// the argument chose is not in the tree.
+        /// </summary>
+        private void RefreshItemGrid(int mode)
+        {
+            // Deleted lines are dropped, so grid row numbers index ItemsTable.Rows directly.
+            ItemsTable.AcceptChanges();
+            // CaptureClickedColumnHeader reads the clicked column's header from this style.
+            DetailTableStyle.MappingName = ItemsTable.TableName;
+            DetailTableStyle.GridColumnStyles.Clear();
+            foreach (DataColumn column in ItemsTable.Columns)
+            {
+                DataGridTextBoxColumn columnStyle = new DataGridTextBoxColumn();
+                columnStyle.MappingName = column.ColumnName;
+                columnStyle.HeaderText = column.ColumnName;
+                DetailTableStyle.GridColumnStyles.Add(columnStyle);
+            }
+            DetailGrid.DataSource = null;
+            DetailGrid.DataSource = ItemsTable;
+        }
+
+        /// <summary>
+        /// Item lookup by code. Its query and columns are not in the tree, so no item is found:
+        /// callers see HasError and add no line.
+        /// </summary>
+        private void LoadItem(string kind, string code, bool interactive, bool keepQuantity)
+        {
+            ItemId = 0;
+            HasError = true;
+            IsExpanded = false;
+        }
+
+        /// <summary>
+        /// Adds the loaded item as a line ("+", Enter in PriceBox). The line's columns are not in
+        /// the tree, and LoadItem finds no item, so nothing is added.
+        /// </summary>
+        private void OnAddLine(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Client lookup for the "Cliente" tab; its query is not in the tree.
+        /// </summary>
+        private void ApplyRowValue(string value, string kind)
+        {
+        }
+
+        /// <summary>
+        /// Keypad step run before some keys; its work is not in the tree.
+        /// </summary>
+        private void KMtNbTeIF()
+        {
+        }
+
+        private void BindSearchGrid(DataTable table)
+        {
+            SearchGrid.DataSource = table;
+        }
+
+        private void BindSummaryGrid(DataTable table)
+        {
+            SummaryGrid.DataSource = table;
+        }
+
+        private void BindFlagGrid(DataTable table)
+        {
+            FlaggedGrid.DataSource = table;
+        }
+
+        /// <summary>
+        /// Value of the named rate field on DetailPanel; an empty field counts as 0.
+        /// </summary>
+        private double GetRateValue(string name)
+        {
+            string text = DetailPanel.Controls[name].Text;
+            return text.Length == 0 ? 0 : Convert.ToDouble(text);
+        }
+
+        private void ClearRateField(string name)
+        {
+            DetailPanel.Controls[name].Text = string.Empty;
+        }
+
+        private bool EntryExists(string code)
+        {
+            // Quotes are doubled, as in LookupExists.
+            return ItemTable.Select(string.Format("ITMBARC='{0}'", code.Replace("'", "''"))).Length != 0;
+        }
+
+        private void ShowEntryRange(string text)
+        {
+            MessageBox.Show(text);
+        }
+
+        // Wired controls whose work is not in the tree: they do nothing.
+        private void OnHoldClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnTypeComboChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void OnBarcodeKeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+        private void OnCartClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnExportClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnPrintClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnRegisterClick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// "Salvar": the document's tables and save queries are not in the tree, so nothing is
+        /// saved and DialogResult is not set to OK.
+        /// </summary>
+        private void OnSubmitClick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnExportReportClick(object sender, EventArgs e)
+        {
+        }
+    }
+}

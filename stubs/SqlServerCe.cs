@@ -244,6 +244,7 @@ namespace System.Data.SqlServerCe
                 string s = Regex.Replace(parts[i], @"(\bWITH\s*)?\(\s*NOLOCK\s*\)", "", ic);
                 s = Regex.Replace(s, @"\bSELECT\s+TOP\s+(\d+)", m => { limit = m.Groups[1].Value; return "SELECT"; }, ic);
                 s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", ic);
+                s = Regex.Replace(s, @"(?<![\w.\[])(\d+_\w+)", "[$1]"); // firm tables such as 1_TURTIPLERI
                 s = Regex.Replace(s, @"\bLEFT\s*\(", "TSQL_LEFT(", ic);
                 s = Regex.Replace(s, @"\bCONVERT\s*\(\s*N?VARCHAR\s*(\(\s*\d+\s*\))?\s*,", "TSQL_CONVERT(", ic);
                 if (i == 0)

@@ -240,11 +240,9 @@ namespace CFPrinting {
                     
                     index++;
                     j++;
-                    // If the buffer is full then send it
-                    if (index == 1024 || j == max_j * max_i) {
-                        // The full 1024 bytes are always written, so any unfilled tail goes out as
-                        // zero bytes left by the clearing loop below.
-                        WriteFile(hPort, buffer, (uint)bufferfull, ref written,
+                    // If the buffer is full, short of room for the row's CR LF, then send it
+                    if (index >= bufferfull - 2) {
+                        WriteFile(hPort, buffer, (uint)index, ref written,
                    IntPtr.Zero);
                         index = 0;
                         // The buffer is zeroed after each write so that a short final chunk
@@ -256,12 +254,12 @@ namespace CFPrinting {
                 }
                 // After each line add a CR
                 buffer[index] = 13;
-                // The CR and LF after each row are placed without a fullness check, so a row
-                // ending near the 1024 mark pushes the index past the flush point.
                 index++;
                 buffer[index] = 10;
                 index++;
             }
+            // Send what is left, the last row's CR LF included
+            WriteFile(hPort, buffer, (uint)index, ref written, IntPtr.Zero);
             buffer = null;
         }
 

@@ -115,7 +115,7 @@ namespace Garnovex.Mobile
                 for (int q = 0; q <= sbTblLst.Count - 1; q++)
                 {
                     List<Dictionary<string, object>> subTblList = new List<Dictionary<string, object>>();
-                    DataTable dt2 = Database.GetDataTable(sbTblLst[q].BuildUrl());
+                    DataTable dt2 = Database.GetDataTable(sbTblLst[q].Path);
                     foreach (DataRow dr in dt2.Rows)
                     {
                         Dictionary<string, object> subReVal = new Dictionary<string, object>();
@@ -243,7 +243,7 @@ namespace Garnovex.Mobile
         private bool InstallDatabaseFile(int idx, string companyCodex, string newDbCmpName, string pathForDb)
         {
             bool sonuc = false;
-            string baseDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string baseDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
             string filepathNew = "BRSERP" + newDbCmpName + Res.DecryptResourceString(14822) + pathForDb + ".sdf";
             bool dwn = FileDownloader.DownloadFile(filepathNew, baseDir + Res.DecryptResourceString(14840), @"http://" + globalVal.serverIp + @":540/ZtI85cMF");
@@ -261,8 +261,8 @@ namespace Garnovex.Mobile
                     try
                     {
                         Database.o_CnnOpen();
-                        Database.PutDataTable(@"insert into APPLIST (ECRANAD,ISLEMNO,NETSONUCTIP,NETSONUCREF,KULANICI) VALUES ('KULLANICICIHAZSIFRESI'," + idx + @",'EVETHAYIRLI',2," + Database.QuotedStr(companyCodex));
-                        DataRow dr = Database.GetDataTable(@"SELECT * FROM APPLIST WITH (NOLOCK) WHERE ECRANAD='KULLANICICIHAZSIFRESI' AND ISLEMNO=").Rows[0];
+                        Database.PutDataTable(@"insert into APPLIST (ECRANAD,ISLEMNO,NETSONUCTIP,NETSONUCREF,KULANICI) VALUES ('KULLANICICIHAZSIFRESI'," + idx + @",'EVETHAYIRLI',2," + Database.QuotedStr(companyCodex) + ")");
+                        DataRow dr = Database.GetDataTable(@"SELECT * FROM APPLIST WITH (NOLOCK) WHERE ECRANAD='KULLANICICIHAZSIFRESI' AND ISLEMNO=" + idx).Rows[0];
                         Database.LoginEx((short)dr["LANGID"], (short)dr["LANGINDEX"], (int)dr["FIRMNR"], "CODE");
                         try
                         {

@@ -216,7 +216,7 @@ namespace Garnovex.Mobile
                                                 }
                                                 else
                                                 {
-                                                    paging.Position = processSeq;
+                                                    paging.Position = (processSeq + 1);
                                                     processSeq = paging.recCount;
                                                 }
 

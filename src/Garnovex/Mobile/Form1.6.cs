@@ -576,7 +576,7 @@ namespace Garnovex.Mobile
                 {
                     // A Menu.xml next to the executable overrides the embedded menu. If loading it
                     // fails, the embedded copy is used.
-                    lokalDB = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + @"\Menu.xml";
+                    lokalDB = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Menu.xml";
                     if (System.IO.File.Exists(lokalDB))
                     {
                         Mobile_Menue = System.Xml.Linq.XDocument.Load(lokalDB).ToString();
@@ -616,7 +616,7 @@ namespace Garnovex.Mobile
                                 switch (menu.Level)
                                 {
                                     case 1:
-                                        if (ViewMode.Equals("False"))
+                                        if (!ViewMode.Equals("ICON"))
                                         {
                                             MenuTree.Nodes.Add((string)dataRows[0][Form1.LangFieldname]);
                                             i++;
@@ -635,14 +635,14 @@ namespace Garnovex.Mobile
                                             break;
                                         }
                                     case 2:
-                                        if (ViewMode.Equals("False"))
+                                        if (!ViewMode.Equals("ICON"))
                                         {
                                             MenuTree.Nodes[i].Nodes.Add((string)dataRows[0][Form1.LangFieldname]);
                                             j++;
                                         }
                                         break;
                                     case 3:
-                                        if (ViewMode.Equals("False"))
+                                        if (!ViewMode.Equals("ICON"))
                                         {
                                             MenuTree.Nodes[i].Nodes[j].Nodes.Add((string)dataRows[0][Form1.LangFieldname]);
                                         }
@@ -730,7 +730,7 @@ namespace Garnovex.Mobile
 
             // The tree is disposed when the icon view is used, and it cannot be rebuilt after
             // that.
-            if (!ViewMode.Equals("True"))
+            if (ViewMode.Equals("ICON"))
             {
                 MenuTree.Dispose();
             }

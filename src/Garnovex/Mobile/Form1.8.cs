@@ -43,6 +43,7 @@ namespace Garnovex.Mobile
                 {
                     SQLVersionControl();
                     LoadFinancialPeriod();
+                    CyphCodeGet();
                 }
                 // The decimal separator is re-read from the current culture after every sign-in
                 // attempt, whether or not it succeeded.
@@ -65,7 +66,7 @@ namespace Garnovex.Mobile
                 {
                     DataTable dataTable =
                         Database.GetDataTable("SELECT " + text5 + ", MOD_NO,MOD_TEXT_ACTIVE FROM MOD_TEXT WHERE " + text5 +
-                                              " IS NOT NULL AND mod_no = '" + Event.Replace("'", "''") + "'");
+                                              " IS NOT NULL AND " + text5 + " = '" + Event.Replace("'", "''") + "'");
                     // MOD_NO is read as a boxed short and narrowed to byte, so the column must
                     // come back as Int16; any other type or a missing row throws, the catch leaves
                     // num at 0, and no module opens.
@@ -292,7 +293,7 @@ namespace Garnovex.Mobile
                     // equal for this module.
                     if (Database.RIGHTS(userInfo.Code, 1, 0))
                     {
-                        if (userInfo.Code != "DEMO")
+                        if (userInfo.Code.ToUpperInvariant() != "DEMO")
                         {
                             // A value of -1 resets the warehouse selection before the stock form
                             // opens.
@@ -319,7 +320,7 @@ namespace Garnovex.Mobile
                 // module text.
                 if ((((AppModule == 2) || (AppModule == 3)) || ((AppModule == 4) || (AppModule == 6))) || ((((AppModule == 7) || (AppModule == 8)) || (AppModule == 11)) || (((AppModule == 12) || (AppModule == 15)) || ((AppModule == 16) || (AppModule == 18)))) || ((AppModule == 19) || (AppModule == 20)))
                 {
-                    if (userInfo.Code != "DEMO")
+                    if (userInfo.Code.ToUpperInvariant() != "DEMO")
                     {
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
@@ -343,7 +344,7 @@ namespace Garnovex.Mobile
                 }
                 if (AppModule == 9)
                 {
-                    if (userInfo.Code != "DEMO")
+                    if (userInfo.Code.ToUpperInvariant() != "DEMO")
                     {
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
@@ -424,7 +425,7 @@ namespace Garnovex.Mobile
                 }
                 if (AppModule == 13)
                 {
-                    if (userInfo.Code != "DEMO")
+                    if (userInfo.Code.ToUpperInvariant() != "DEMO")
                     {
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
@@ -467,6 +468,7 @@ namespace Garnovex.Mobile
                     }
                     SQLVersionControl();
                     LoadFinancialPeriod();
+                    CyphCodeGet();
                 }
                 if (AppModule == 30)
                 {
@@ -580,7 +582,7 @@ namespace Garnovex.Mobile
                 // authority number, 38 to 40.
                 if ((AppModule == 34) || (AppModule == 35) || (AppModule == 36))
                 {
-                    if (userInfo.Code != "DEMO")
+                    if (userInfo.Code.ToUpperInvariant() != "DEMO")
                     {
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
@@ -604,7 +606,7 @@ namespace Garnovex.Mobile
                 }
                 if (AppModule == 37)
                 {
-                    if (userInfo.Code != "DEMO")
+                    if (userInfo.Code.ToUpperInvariant() != "DEMO")
                     {
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
@@ -629,7 +631,7 @@ namespace Garnovex.Mobile
                 }
                 if (AppModule == 38)
                 {
-                    if (userInfo.Code != "DEMO")
+                    if (userInfo.Code.ToUpperInvariant() != "DEMO")
                     {
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
@@ -713,9 +715,8 @@ namespace Garnovex.Mobile
         {
             string tpReader = null;
 
-            // The settings file is looked up next to the running assembly, using its CodeBase
-            // path.
-            string xmlPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "/Yapilandirma.xml";
+            // The settings file is looked up next to the running assembly, using its file path.
+            string xmlPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "/Yapilandirma.xml";
             try
             {
 
@@ -828,8 +829,8 @@ namespace Garnovex.Mobile
 
         private void OnFirstMenuItemClick(object sender, EventArgs e)
         {
-            // The trimmed caption of the menu item is the module key, so it must match mod_no in
-            // MOD_TEXT.
+            // The trimmed caption of the menu item is the module key, so it must match the caption
+            // column in MOD_TEXT.
             OpenModule(firstMenuItem.Text.Trim());
         }
 
@@ -880,7 +881,8 @@ namespace Garnovex.Mobile
 
         private void OnTenthMenuItemClick(object sender, EventArgs e)
         {
-            OpenModule(eighthMenuItem.Text.Trim());
+            // "End Application" names no module: closing the main form ends the program.
+            Close();
         }
 
 

@@ -145,7 +145,7 @@ namespace Garnovex.Mobile
         {
             public string Host;
             private string builtUrl;
-            private string Path;
+            public string Path;
             private string Query;
 
             public QueryStep()

@@ -66,8 +66,9 @@ namespace Garnovex.Mobile
         private MenuItem SeventhMenuItem;
         private MenuItem EighthMenuItem;
         private MenuItem eighthMenuItem;
-        public static Global globalVal;
-        public static UserInfo userInfo;
+        // Shared objects given an initialiser here are created once, when the program first uses Form1.
+        public static Global globalVal = new Global();
+        public static UserInfo userInfo = new UserInfo();
         /// <summary>
         /// Identity of the signed-in user as text (USERS.ID).
         /// </summary>
@@ -76,8 +77,8 @@ namespace Garnovex.Mobile
             get { return userInfo.Id.ToString(); }
         }
         public static string machineId;
-        public static string date_format_long;
-        public static string date_format_short;
+        public static string date_format_long = "dd/MM/yyyy HH:mm:ss";
+        public static string date_format_short = "dd/MM/yyyy";
         /// <summary>
         /// Static, so each new Form1 replaces the shared input panel that other forms use.
         /// </summary>
@@ -87,13 +88,13 @@ namespace Garnovex.Mobile
         public static string CariSort;
         public static string StokSort;
         private string pendingSearchText;
-        public static string CariLocate;
-        public static string StokLocate;
+        public static string CariLocate = string.Empty;
+        public static string StokLocate = string.Empty;
         public static short Warehouse;
         public static int WareBranch;
         public static byte YeniVeyaEskiBelge;
         public static string decimalsymbol;
-        public static string Language_id;
+        public static string Language_id = string.Empty;
         public static string LangFieldname;
         public static double MaxTotalValue;
         public static string salesprcpriorytnr;
@@ -128,8 +129,8 @@ namespace Garnovex.Mobile
         public static string BilgiAlimSekli;
         private bool batchUploadEnabled;
         private bool isBusy;
-        public static List<string> ReturnValue;
-        public static List<string> ReturnRouteValue;
+        public static List<string> ReturnValue = new List<string>();
+        public static List<string> ReturnRouteValue = new List<string>();
         public static bool UserloginStatus;
         public static bool GonderCekBeklemeyeAl;
         private bool dataLoaded;
@@ -154,7 +155,7 @@ namespace Garnovex.Mobile
         public static Objects.Calculator Calculator;
         private static Objects.DeviceSleep DeviceSleeper = new Objects.DeviceSleep();
         public static Objects.Extends ExtSubstring = new Objects.Extends();
-        private static Microsoft.WindowsMobile.Samples.Location.Gps gpsDevice;
+        private static Microsoft.WindowsMobile.Samples.Location.Gps gpsDevice = new Microsoft.WindowsMobile.Samples.Location.Gps();
         private static Func<string, string> archiveNameMapper;
         private static Func<string, string> tableNameMapper;
         private static Func<string, bool, string> enumNameFormatter;

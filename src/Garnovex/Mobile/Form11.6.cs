@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlServerCe;
 using System.Windows.Forms;
 
 namespace Garnovex.Mobile
@@ -46,6 +47,26 @@ namespace Garnovex.Mobile
             DetailsTable.Columns.Add(null, typeof(string));
             ArchiveTable.Columns.Add("COLFNME", typeof(string));
             ArchiveTable.Columns.Add("COLNME3", typeof(string));
+            // The user's warehouses (Form1.WHOUSES, as "1,2") with the first of the user's
+            // branches, in the "warehouse&&branch" form that SyncWarehouseSelection reads.
+            foreach (string warehouse in Form1.WHOUSES.Split(','))
+            {
+                CurrencyCombo.Items.Add(warehouse.Trim());
+                CountryCombo.Items.Add(warehouse.Trim() + "&&" + Form1.BRANCHS.Split(',')[0].Trim());
+            }
+            // A new document is dated today, and its amount, which RecalculateRates divides, is 0.
+            DatePicker.Value = DateTime.Now;
+            HostNameBox.Text = "0";
+            // The currencies that have daily rates, and the local one, for LoadDailyExchangeRate.
+            DataTable currencies = Form1.Database.GetDataTable("SELECT DISTINCT CRTYPE FROM DAILYEXCHANGES");
+            if (currencies.Select("CRTYPE = " + Form1.globalVal.financialPerlocalctype).Length == 0)
+            {
+                DataRow local = currencies.NewRow();
+                local[0] = Form1.globalVal.financialPerlocalctype;
+                currencies.Rows.InsertAt(local, 0);
+            }
+            TimeZoneCombo.DisplayMember = TimeZoneCombo.ValueMember = "CRTYPE";
+            TimeZoneCombo.DataSource = currencies;
             RefreshItemGrid(0);
         }
 
@@ -71,6 +92,24 @@ namespace Garnovex.Mobile
                 columnStyle.MappingName = column.ColumnName;
                 columnStyle.HeaderText = column.ColumnName;
                 DetailTableStyle.GridColumnStyles.Add(columnStyle);
+            }
+            // The widths OnGridMouseClick saved for this grid, module and document; none saved
+            // keeps the defaults.
+            try
+            {
+                SqlCeCommand command = new SqlCeCommand("SELECT CLMINFO FROM CLMINFO WHERE GRDNME = @grid AND FMODUL = @module AND DOCIDEN = @doc", Form1.Database.GetConnection());
+                command.Parameters.AddWithValue("@grid", DetailGrid.Name.Trim());
+                command.Parameters.AddWithValue("@module", Form1.AppModule);
+                command.Parameters.AddWithValue("@doc", Form1.Dociden);
+                DataTable saved = new DataTable();
+                saved.Load(command.ExecuteReader());
+                foreach (ColumnInfo info in XmlHelpers.DeserializeObject<ColumnInfo>(Objects.Converting.ByteArrayToStr((byte[])saved.Rows[0][0])))
+                {
+                    DetailTableStyle.GridColumnStyles[info.Columnr].Width = info.Width;
+                }
+            }
+            catch (Exception)
+            {
             }
             DetailGrid.DataSource = null;
             DetailGrid.DataSource = ItemsTable;

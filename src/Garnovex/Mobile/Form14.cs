@@ -22,7 +22,7 @@ namespace Garnovex.Mobile
         private string FormDociden;
         private bool init1;
         private DataTable sumSource;
-        private CFPrinting.SmartDevicePrintEngine myLabelPrinter;
+        private LayoutPrintEngine myLabelPrinter;
         private StatusBar statusBar1;
         private Button Newpage;
         private Button CancelButton;
@@ -61,7 +61,7 @@ namespace Garnovex.Mobile
 		{			
             // Stays set while this form is open and is cleared again in CancelButton_Click.
             Form1.GonderCekBeklemeyeAl = true;
-            myLabelPrinter = new CFPrinting.SmartDevicePrintEngine();
+            myLabelPrinter = new LayoutPrintEngine();
 			sumSource.Columns.Add("VAT", typeof(double));
             sumSource.Columns.Add("BASEAMNT", typeof(double));
             sumSource.Columns.Add("VATAMNT", typeof(double));
@@ -95,8 +95,7 @@ namespace Garnovex.Mobile
             catch (Exception ex1)
 			{
 			}
-			// The page is created only here, so a later layout change updates PageHeight for
-			// paging but does not resize this page.
+			// The page is created here and again on a layout change, in that layout's size.
 			myLabelPrinter.CreatePage(PageWidth, PageHeight);
         }
 
@@ -586,7 +585,7 @@ namespace Garnovex.Mobile
 							try
 							{
                                 DataRow dr1 = Form1.Database.GetDataTable(str1).Rows[0];
-                                str1 = "SELECT CODE FROM GRPCODE (NOLOCK) WHERE CARDTYPE = 4 AND SPECODE = '' AND LOGICALREF = " + (int)dr1["MAINGROUP"] + " OR LOGICALREF = " + (int)dr1["SUBGROUP"] + "";
+                                str1 = "SELECT CODE FROM GRPCODE (NOLOCK) WHERE CARDTYPE = 4 AND SPECODE = '' AND (LOGICALREF = " + (int)dr1["MAINGROUP"] + " OR LOGICALREF = " + (int)dr1["SUBGROUP"] + ")";
                                 dr1 = Form1.Database.GetDataTable(str1).Rows[0];
 								myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), value2, Convert.ToInt16(item["DEVICEX"].ToString()), valBld, (string)dr1["CODE"]);
 								continue;
@@ -609,11 +608,11 @@ namespace Garnovex.Mobile
 							// with LINKTYPE 5, and in all other modules through ITEMS.LOGICALREF.
 							if (Form1.FormModule == 15)
 							{
-                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE - (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ORIGCASEREF = " + value + " AND LINKTYPE = 5";
+                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE + (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ORIGCASEREF = " + value + " AND LINKTYPE = 5";
 							}
 							else
 							{
-                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE - (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ITEMS.LOGICALREF = " + value + "";
+                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE + (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ITEMS.LOGICALREF = " + value + "";
 							}
 							try
 							{
@@ -715,7 +714,7 @@ namespace Garnovex.Mobile
         private void aggregateSumTotalData(DataRow drLine)
 		{
             bool newVat = false;
-            var selectStr = "VAT = " + (double)drLine["VATRATE"];
+            var selectStr = "VAT = " + ((double)drLine["VATRATE"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
             foreach (DataRow curRow in sumSource.Select(selectStr))
 			{
 				curRow["BASEAMNT"] = (double)curRow["BASEAMNT"] + (double)drLine["LINENET"];
@@ -795,6 +794,7 @@ namespace Garnovex.Mobile
                 DataRow dataRow = Form1.Database.GetDataTable("SELECT LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE LABELSSET.DOCUMENTNAME = '" + open_Labels.Text.ToString().Trim().Replace("'", "''") + "'").Rows[0];
                 PageWidth = Convert.ToInt16(dataRow["LABELSWIDTH"].ToString().Trim());
                 PageHeight = Convert.ToInt16(dataRow["LABELSHEIGHT"].ToString().Trim());
+                myLabelPrinter.CreatePage(PageWidth, PageHeight);
 			}
         }
 
@@ -944,6 +944,20 @@ namespace Garnovex.Mobile
             this.Load += new System.EventHandler(this.Form14_Load);
             this.ResumeLayout(false);
 
+        }
+
+        /// <summary>
+        /// The engine as this form calls it: (layout id, row, column, bold, text). The text goes in
+        /// from the column, left-aligned and cut at the right edge of the page (so the column 54/55
+        /// markers of the test page and page breaks fall off a narrower page); a text printer has
+        /// no bold, and the layout id picks nothing more on a page that holds one layout.
+        /// </summary>
+        private class LayoutPrintEngine : CFPrinting.SmartDevicePrintEngine
+        {
+            public new void WriteToLogicalPage(int layoutRef, int row, int column, int bold, string text)
+            {
+                base.WriteToLogicalPage(column, row, Math.Max(PageWidth - column + 1, 0), 0, text);
+            }
         }
     }
 }

@@ -492,9 +492,9 @@ namespace Garnovex.Mobile
 			DataColumn localColumn;
 			DataColumn dollarColumn;
 			DataColumn euroColumn;
-			// The decimal key's Name is set to the current decimal symbol. Its Text is the value
-			// keypadButton_Click compares.
-			this.decimalButton.Name = Form1.decimalsymbol[0].ToString();
+			// The decimal key shows the current decimal symbol; keypadButton_Click compares its
+			// Text.
+			this.decimalButton.Text = Form1.decimalsymbol[0].ToString();
 			this.refreshTimer.Interval = 2000;
 			// The tick handler reuses Load's sender and args. It disables the timer after each
 			// run, so it runs once per arming.

@@ -474,6 +474,7 @@ namespace Garnovex.Mobile
             cols.Add(cstyle);
 
             GridTableStylesCollection tablestyles = dGrid_Fatura.TableStyles;
+            tablestyles.Clear();
             tablestyles.Add(tablestyle);
             // The style is added before binding, so the first paint already uses these column
             // widths.
@@ -509,7 +510,7 @@ namespace Garnovex.Mobile
             {
                 btn_OneriFat.Visible = false;
             }
-            btn_duzenle2.Visible = true;
+            btn_duzenle2.Visible = Form1.AppModule != 6 && Form1.AppModule != 7;
             btnrealize.Visible = false;
             btn_seriden.Visible = false;
             // Print and finalize are offered only for modules that have a document header table.
@@ -540,8 +541,10 @@ namespace Garnovex.Mobile
 
             // For each document row, only the codes that belong to the current module are added.
             // Each one is mapped to the value the rest of the program uses, e.g. code 0 in module
-            // 2 becomes 1 and code 21 becomes 26. A row whose code is not a number from 0 to 255
-            // makes Convert.ToByte throw and stops the load.
+            // 2 becomes 1 and code 21 becomes 26. A failed query, or a row whose code is not a
+            // number from 0 to 255, ends the list there; the screen still opens.
+            try
+            {
             foreach (DataRow dr in Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(59838) + Form1.LangFieldname + Strings.ResourceDecryptor.DecryptResourceString(59880)).Rows)
             {
 
@@ -832,6 +835,10 @@ namespace Garnovex.Mobile
                         }
                 }
             }
+            }
+            catch (Exception)
+            {
+            }
 
             // Modules 4, 6, 7 and 8 disable the customer search, so the grid query gets no
             // customer filter there.
@@ -850,7 +857,7 @@ namespace Garnovex.Mobile
             }
 
             //varsayılan belge seçili hale getirildi
-            cb_belge_tipi.SelectedIndex = 0;
+            if (cb_belge_tipi.Items.Count != 0) cb_belge_tipi.SelectedIndex = 0;
             try
             {
                 // The default document type for the module is read as a short. No row, or a column
@@ -872,8 +879,14 @@ namespace Garnovex.Mobile
             {
             }
             // The grid is filled only after the combo and pickers are set, because the query reads
-            // the pickers.
+            // the pickers. A failed query leaves the grid unbound; the screen still opens.
+            try
+            {
             btn_msj_Click(sender, e);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         private void btn_duzenle_Click(object sender, System.EventArgs e)

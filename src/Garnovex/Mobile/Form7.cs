@@ -396,11 +396,11 @@ namespace Garnovex.Mobile
                 }
 
                 // The three registry writes run in sequence with no rollback; a failure after the
-                // first leaves MOBILEIP updated while API and ROOT keep their old values.
+                // first leaves the address updated while API and ROOT keep their old values.
                 PocketRegistry.CERegister.RegSetStringValue(
                     PocketRegistry.RegRoot.HKCurrentUser,
-                    "Software\\GARNOVEX",
-                    "MOBILEIP",
+                    @"SOFTWARE\garnovex\sales",
+                    "remoteip",
                     txtserverip.Text.Trim());
 
                 PocketRegistry.CERegister.RegSetStringValue(
@@ -439,8 +439,8 @@ namespace Garnovex.Mobile
                 txtserverip.Text =
                     PocketRegistry.CERegister.RegGetStringValue(
                     PocketRegistry.RegRoot.HKCurrentUser,
-                    "Software\\GARNOVEX",
-                    "MOBILEIP");
+                    @"SOFTWARE\garnovex\sales",
+                    "remoteip");
                 txtserverip.Text = txtserverip.Text.Trim();
 
                 apiip.Text =
@@ -474,13 +474,14 @@ namespace Garnovex.Mobile
 
             try
             {
-                // The company and period numbers come from the first SisPrmMbl row; an empty table
-                // or any failure leaves these fields blank without a message.
+                // The company and period numbers are the signed-in ones; the mobile number comes
+                // from the first SisPrmMbl row, and an empty table or any failure leaves it blank
+                // without a message.
+                txtbellek.Text = Form1.Database.Firmnr;
+                txtdisk.Text = Form1.Database.Firmdnmnr;
                 DataRow dr = Form1.Database.GetDataTable("SisPrmMbl").Rows[0];
 
                 txtmobileno.Text = dr[ResourceDecryptor.DecryptResourceString(5028)].ToString().Trim();
-                txtbellek.Text = Form1.Database.Firmnr;
-                txtdisk.Text = Form1.Database.Firmdnmnr;
 
             }
             catch (Exception ex)

@@ -231,13 +231,12 @@ namespace Garnovex.Mobile
             Cursor.Current = Cursors.WaitCursor;
             // Values are read through the grid indexer, column 1, which is the same column the
             // editor writes into and the load makes writable.
-            for (byte b = 0; b <= ((DataTable)settingsGrid.DataSource).Rows.Count - 1; b++)
+            for (int b = 0; b <= ((DataTable)settingsGrid.DataSource).Rows.Count - 1; b++)
             {
                 // Each row is written back by its position, the loop index, not by any key taken
                 // from the row, so the statement depends on row order in the table matching the
                 // order the database uses. Single quotes are doubled so a value containing an
-                // apostrophe still forms a valid string literal. The counter is a byte, so with
-                // 256 or more rows it wraps back to zero and the loop never ends.
+                // apostrophe still forms a valid string literal.
                 Form1.Database.PutDataTable(ResourceDecryptor.DecryptResourceString(1660) + settingsGrid[(int)b, 1].ToString().Trim().Replace("'", "''") + ResourceDecryptor.DecryptResourceString(1752) + b + ResourceDecryptor.DecryptResourceString(1800));
             }
 

@@ -308,8 +308,8 @@ namespace Garnovex.Mobile
 		{
 			// The export folder is placed beside the running assembly, because the path is built
 			// from its CodeBase directory.
-			string str = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-			str = str+@"\Layout\";
+			string str = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+			str = Path.Combine(str, "Layout");
 			// The folder is created on first use, so exporting works on a device that does not
 			// have it yet.
 			if (! Directory.Exists(str))
@@ -326,10 +326,12 @@ namespace Garnovex.Mobile
 				// first keeps the integer division from truncating the result to 0.
 				ds.Tables.Add (Form1.Database.GetDataTable("SELECT *, LEFT(CONVERT(VARCHAR, select_begindate, 104)+' '+ CONVERT(VARCHAR, select_begintime, 108) ,16) AS Bastarih,LEFT(CONVERT(VARCHAR, select_enddate, 104)+' '+ CONVERT(VARCHAR, select_endTime, 108) ,16) AS Bittarih, cast(Round(rowpos /1.0 /colpos * 100,0) as char) Yuzde from zon_selectiongroup WHERE  LayoutGrupID="+cbZoneSelect.SelectedValue));
 				ds.Tables.Add (Form1.Database.GetDataTable("SELECT * from zon_selection WHERE  LayoutGrupID="+cbZoneSelect.SelectedValue));
+				ds.Tables[0].TableName = "Table";
+				ds.Tables[1].TableName = "Table1";
 				// The file is named after the group's display text, and btnFind_Click builds the
 				// same path from that text. Renaming a group therefore means its earlier export is
 				// no longer found.
-				ds.WriteXml (str +@"\"+ cbZoneSelect.Text.Trim()+".xml");          
+				ds.WriteXml (Path.Combine(str, cbZoneSelect.Text.Trim()+".xml"));          
 				ds.Dispose();
 				MessageBox.Show ("Zone layout saved","Information",MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
 			}
@@ -345,8 +347,8 @@ namespace Garnovex.Mobile
 		{
             Cursor.Current = Cursors.WaitCursor;
 
-            string str = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-            str = str + @"\Layout\" + cbZoneSelect.Text.Trim() + ".xml";
+            string str = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+            str = Path.Combine(str, "Layout", cbZoneSelect.Text.Trim() + ".xml");
 
             try
             {
@@ -360,8 +362,6 @@ namespace Garnovex.Mobile
                 // The stored group and its zones are deleted before the file contents are
                 // inserted, so a restore replaces the layout rather than merging into it. If an
                 // insert fails after this point, the earlier rows are already gone.
-                Form1.Database.PutDataTable("DELETE FROM  zon_selectiongroup WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
-                Form1.Database.PutDataTable("DELETE FROM  zon_selection WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
                 SqlCeParameter[] cmdhd =
 							new SqlCeParameter []
 							{
@@ -371,10 +371,14 @@ namespace Garnovex.Mobile
 								new SqlCeParameter("@select_enddate",System.Data.SqlDbType.NChar){Value =pTab.Rows[0]["select_enddate"]},
 								new SqlCeParameter("@select_endTime",System.Data.SqlDbType.SmallInt){Value =pTab.Rows[0]["select_endTime"]},
 								new SqlCeParameter("@Orderint",System.Data.SqlDbType.SmallInt){Value =pTab.Rows[0]["Orderint"]},
+								new SqlCeParameter("@layoutGrupNo",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupNo"]},
+								new SqlCeParameter("@layoutGrupName",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupName"]},
 							};
+                Form1.Database.PutDataTable("DELETE FROM  zon_selectiongroup WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
+                Form1.Database.PutDataTable("DELETE FROM  zon_selection WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
 
 
-                Form1.Database.PutDataTable("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint)", cmdhd);
+                Form1.Database.PutDataTable("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName)", cmdhd);
                 foreach (DataRow orderRow in uTab.Rows)
                 {
                     SqlCeParameter[] cmd =

@@ -99,8 +99,8 @@ namespace Garnovex.Mobile
                     {
                         lnat = "X";
                     }
-                    this.dt.Rows.Add(new object[] { dataRow_1["datasql"],
-                    dataRow_1["message"], Form1.Database.TimeCalc((int)dataRow_1["time"]), dataRow_1["viewed"], lnat});
+                    this.dt.Rows.Add(new object[] { dataRow_1["nr"], dataRow_1["datasql"],
+                    Form1.Database.TimeCalc((int)dataRow_1["time"]), dataRow_1["message"], lnat});
                 }
                 // Style() runs after the rows are filled, so the grid is first bound once the
                 // table already holds data.
@@ -136,7 +136,7 @@ namespace Garnovex.Mobile
                 this.dt.Columns.Add(datacolumn_2);
 
                 DataColumn datacolumn_3 = new DataColumn("time");
-                datacolumn_3.DataType = System.Type.GetType("System.Int32");
+                datacolumn_3.DataType = System.Type.GetType("System.String");
 
                 this.dt.Columns.Add(datacolumn_3);
 
@@ -146,7 +146,7 @@ namespace Garnovex.Mobile
                 this.dt.Columns.Add(datacolumn_4);
 
                 DataColumn datacolumn_5 = new DataColumn("viewed");
-                datacolumn_5.DataType = System.Type.GetType("System.Int16");
+                datacolumn_5.DataType = System.Type.GetType("System.String");
 
                 this.dt.Columns.Add(datacolumn_5);
             }
@@ -182,7 +182,7 @@ namespace Garnovex.Mobile
                 Form1.Database.PutDataTable("UPDATE " + Form1.Database.tableName("@businput", false) + " SET viewed=1 WHERE nr=" + num);
                 // The query also filters on mobile. If nr belongs to another device, Rows[0]
                 // throws and the catch shows the error box.
-                DataRow dataRow_4 = Form1.Database.GetDataTable("SELECT message,nr FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " AND nr=" + num + " LIMIT 1;")
+                DataRow dataRow_4 = Form1.Database.GetDataTable("SELECT message,nr FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " AND nr=" + num + ";")
                 .Rows[0];
                 this.LL.Visible = true;
                 this.TextBox_Message.Text = (string)dataRow_4["message"];

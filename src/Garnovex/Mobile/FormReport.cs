@@ -553,9 +553,8 @@ namespace Garnovex.Mobile
 						if ((string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(38472)] != "") {
 							creditTotal += global::System.Convert.ToDouble((string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(38488)]);
 						}
-						// When debit and credit are equal neither branch runs, so the balance
-						// keeps the previous row's text instead of showing zero.
-						if (debitTotal > creditTotal) {
+						// Equal debit and credit take the first branch and show a zero balance.
+						if (debitTotal >= creditTotal) {
 							balanceText = string.Format(global::Strings.ResourceDecryptor.DecryptResourceString(38504), debitTotal - creditTotal) + global::Strings.ResourceDecryptor.DecryptResourceString(38518);
 						}
 						if (creditTotal > debitTotal) {
@@ -599,8 +598,8 @@ namespace Garnovex.Mobile
 						amountText = string.Format(global::Strings.ResourceDecryptor.DecryptResourceString(39604), (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39618)]) + global::Strings.ResourceDecryptor.DecryptResourceString(39634);
 					}
 					// The running balance is recomputed after every row, so each statement line
-					// shows the balance up to and including itself; equal sums keep the last text.
-					if (debitSum > creditSum) {
+					// shows the balance up to and including itself; equal sums show zero.
+					if (debitSum >= creditSum) {
 						runningBalance = string.Format(global::Strings.ResourceDecryptor.DecryptResourceString(39644), debitSum - creditSum) + global::Strings.ResourceDecryptor.DecryptResourceString(39658);
 					}
 					if (creditSum > debitSum) {

@@ -628,15 +628,16 @@ namespace Garnovex.Mobile
             double gpsY = 0;
             try
             {
-                // An empty GPS string leaves both coordinates at 0. A string shorter than 25
-                // characters throws inside the try and also leaves them at 0.
+                // An empty GPS string leaves both coordinates at 0. A string without the
+                // separator throws inside the try and also leaves them at 0.
                 if (gpsValues.Length != 0)
                 {
-                    // The first 12 characters are the X value, character 12 is skipped, and the
-                    // next 12 are Y. Each is scaled down by 10^10, so for example 410123456789
+                    // X and Y stand on either side of the separator Form1.GpsGetValues puts
+                    // between them. Each is scaled down by 10^10, so for example 410123456789
                     // becomes 41.0123456789.
-                    gpsX = Convert.ToDouble(gpsValues.Substring(0, 12)) / 10000000000;
-                    gpsY = Convert.ToDouble(gpsValues.Substring(13, 12)) / 10000000000;
+                    string[] gpsParts = gpsValues.Split(new string[] { ResourceDecryptor.DecryptResourceString(5936) }, StringSplitOptions.None);
+                    gpsX = Convert.ToDouble(gpsParts[0]) / 10000000000;
+                    gpsY = Convert.ToDouble(gpsParts[1]) / 10000000000;
                 }
             }
             catch (System.Exception)
@@ -667,7 +668,7 @@ namespace Garnovex.Mobile
             int openTime =
             Form1.Database.TimeCalc(Form1.Database.strtamamla(visitStartTime.Hour.ToString(), '0', 'L', 2) + ResourceDecryptor.DecryptResourceString(100142) +
                                     Form1.Database.strtamamla(visitStartTime.Minute.ToString(), '0', 'L', 2) + ResourceDecryptor.DecryptResourceString(100148) +
-                                    Form1.Database.strtamamla(visitStartTime.Millisecond.ToString(), '0', 'L', 2));
+                                    Form1.Database.strtamamla(visitStartTime.Second.ToString(), '0', 'L', 2));
 
             // The entry time uses DateTime.Now at save time, so it is later than the start time by
             // the length of the visit.

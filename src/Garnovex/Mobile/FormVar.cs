@@ -183,9 +183,7 @@ namespace Garnovex.Mobile
             {
                 orderBy = "KODU"; // Code
             }
-            // An empty search string leaves the grid untouched, so clearing the text box keeps the
-            // previous results on screen.
-            if (str.Length > 0)
+            // An empty search string matches every name or code, so "^" lists all rows of the type.
             {
                 // Doubling single quotes keeps the text inside the SQL literal, and the trailing %
                 // turns it into a prefix match: "ab" becomes like 'ab%'.

@@ -87,3 +87,91 @@ CREATE TABLE zon_selection (LayoutGrupID int, zone nchar(10), type nchar(10), st
 
 -- Rows
 INSERT INTO DBLICENSE_S (VERSNO, VERSREV) VALUES (2, 16);
+
+-- Start, sign-in and menu
+-- The device's firm/period; MACADDRESS stays empty until the first start binds this device (RFIRMNR 0).
+INSERT INTO DBCONFIG_S (RFIRMNR, RDEPTNR, USERREF, MACADDRESS, FIRMDB) VALUES (0, 1, 1, NULL, NULL);
+INSERT INTO ONLINETABLE (tranname, webservs, conndef, enabled, contr) VALUES ('INVOICE', 'TEXT', '', '', '');
+INSERT INTO ONLINETABLE (tranname, webservs, conndef, enabled, contr) VALUES ('GETINVPRM', 'X', '', '', '');
+INSERT INTO ONLINETABLE (tranname, webservs, conndef, enabled, contr) VALUES ('GPS', '', '', 'X', '');
+INSERT INTO ONLINETABLE (tranname, webservs, conndef, enabled, contr) VALUES ('APPMENUINDEX', '', '', '', 'ICON');
+INSERT INTO ONLINETABLE (tranname, webservs, conndef, enabled, contr) VALUES ('OFFORON', '', '', 'X', '');
+-- Menu captions (MenuId = the menu's Langnr; a module's entry carries its MOD_NO and, in AuthRead, its authority).
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (1, 1, 'Stoklar');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (2, 2, 'Satış Faturası');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (3, 3, 'Sevk Siparişi');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (4, 4, 'İrsaliye');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (6, 6, 'Alış Siparişi');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (7, 7, 'Alış Faturası');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (8, 8, 'Ambar Fişi');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (9, 9, 'Cariler');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (11, 11, 'Ödeme Makbuzu');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (12, 12, 'Tahsilat Makbuzu');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (13, 13, 'Fiyat Sorgu');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (15, 15, 'Teslimat Emri');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (16, 16, 'Teslimat Fişi');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (18, 18, 'Şirket Çıkışı');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (19, 19, 'Z Raporu');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (20, 20, 'Servis Formu');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (22, 22, 'Ayarlar');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (23, 23, 'Ambalaj Boşaltma');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (24, 24, 'Ambalaj Yükleme');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (25, 25, 'Yazıcılar');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (26, 26, 'Varsayılan Tasarım');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (27, 27, 'Bölge Tasarımı');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (28, 28, 'Kullanıcı Değiştir');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (30, 30, 'Bilgi Gönder');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (31, 31, 'Bilgi Al');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (32, 32, 'Konum');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (34, 38, 'Satış Raporu');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (35, 39, 'Cari Ekstre');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (36, 40, 'Stok Raporu');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (37, 42, 'Rotalar');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (38, 43, 'Mesajlar');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (50, 0, 'Satış');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (51, 0, 'Belgeler');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (52, 0, 'Stok');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (53, 0, 'Raporlar');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (54, 0, 'Sistem');
+INSERT INTO Applocale (MenuId, AuthRead, LanguageTR) VALUES (55, 0, 'Servis');
+-- One row per module OpenModule opens, found by its menu caption.
+INSERT INTO MOD_TEXT (MOD_NO, MOD_TEXT_ACTIVE, LANGUAGE_TEXT_ACTIVE_TR) SELECT MenuId, LanguageTR, LanguageTR FROM Applocale WHERE MenuId < 50;
+-- Captions of the sign-in screen.
+INSERT INTO LANGUAGES_S (RECORD_ID, PAGE_NAME, LTR) VALUES (1, 'GİRİŞ', 'Kullanıcı Girişi');
+INSERT INTO LANGUAGES_S (RECORD_ID, PAGE_NAME, LTR) VALUES (2, 'KURBAN', 'Kullanıcı');
+INSERT INTO LANGUAGES_S (RECORD_ID, PAGE_NAME, LTR) VALUES (3, 'PROGRAM', 'Şifre');
+INSERT INTO LANGUAGES_S (RECORD_ID, PAGE_NAME, LTR) VALUES (4, 'ŞEBEKE', 'Şebeke');
+-- This device (user group 1) and its user satis / 1234, with every module's right at every level (0 open, 1 new, 2 print, 3 delete) and 35 (sales link).
+INSERT INTO BT_PDA (ID) VALUES (1);
+INSERT INTO USERS (ID, USER_NAME, USER_PASS, S_REC_ID, USER_STATUS, USER_GROUP) VALUES (1, 'satis', '1234', 1, 1, 1);
+INSERT INTO USERRIGHTS (USERCODE, AUTHORITY, RIGHTLEVEL) SELECT DISTINCT 'satis', AuthRead, 0 FROM Applocale WHERE AuthRead <> 0;
+INSERT INTO USERRIGHTS (USERCODE, AUTHORITY, RIGHTLEVEL) VALUES ('satis', 35, 0);
+INSERT INTO USERRIGHTS (USERCODE, AUTHORITY, RIGHTLEVEL) SELECT USERCODE, AUTHORITY, 1 FROM USERRIGHTS WHERE RIGHTLEVEL = 0 AND AUTHORITY <> 35;
+INSERT INTO USERRIGHTS (USERCODE, AUTHORITY, RIGHTLEVEL) SELECT USERCODE, AUTHORITY, 2 FROM USERRIGHTS WHERE RIGHTLEVEL = 1;
+INSERT INTO USERRIGHTS (USERCODE, AUTHORITY, RIGHTLEVEL) SELECT USERCODE, AUTHORITY, 3 FROM USERRIGHTS WHERE RIGHTLEVEL = 1;
+-- Messages of the start and the menu.
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (23, 'TR', 'Aktivasyon okunamadı: ');
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (24, 'TR', 'Demo kullanıcısı bu modülü açamaz.');
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (25, 'TR', 'Yetkiniz yok');
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (26, 'TR', 'Ayar bulunamadı, ayarları kontrol ediniz.');
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (27, 'TR', 'Bilgiler gönderildi.');
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (29, 'TR', 'Konum sorgulansın mı?');
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (30, 'TR', 'Büyük dosya alımı açıldı.');
+-- The financial period of firm 0, period 1.
+INSERT INTO YINVFIRM (FIRMNR, YRNR, YRDESCR, APPROVE) VALUES (0, '2026', '2026 Dönemi', 1);
+INSERT INTO YINVFRL (FIRMNR, DEPTNR, ACTIVE, BEGDATE, ENDDATE, LOCALCTYPE, REPCURR, SETTRAN) VALUES (0, 1, 'X', '2026-01-01', '2026-12-31', 160, 160, '');
+
+-- Printing
+-- Form14 matches the items of order slips (module 15) through these two, for the barcode fields.
+ALTER TABLE ITEMS ADD ORIGCASEREF int;
+ALTER TABLE ITEMS ADD LINKTYPE smallint;
+
+-- Screens: stock, price check, customers, routes, reports
+-- Send data (module 30, send mode TEXT) runs this named statement: the open visits not yet posted that have detail lines are closed.
+INSERT INTO STOREDSQL (NAME, SEQNO, SQLTEXT) VALUES ('FillClosedVisit', 1, 'UPDATE VISIT SET status = ''C'' WHERE VISIT_NO IN (SELECT VISIT_NO from VISIT WHERE post_status = 0 AND status = ''O'' AND VISIT_NO IN( SELECT Distinct VISIT_NO FROM VISIT_DET ))');
+-- The route screen's message when no customer row is selected.
+INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (31, 'TR', 'Listeden bir müşteri seçiniz.');
+
+-- Screens: settings, messages, document list and editor
+-- Line types of the firm (FormVar reads <firm>_TURTIPLERI; this device's firm is 0).
+CREATE TABLE [0_TURTIPLERI] (ID int, KODU nvarchar(25), ADI nvarchar(50), SATIRTIPI smallint);

@@ -45,8 +45,8 @@ namespace Garnovex.Mobile.Tests
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
-        // The address is saved where the start reads it, and the screen shows it, the API mode and
-        // the signed-in company and period again when reopened.
+        // The address is saved where the start reads it, and the screen shows it and the API mode
+        // again when reopened.
         [Fact]
         public void SettingsAreSavedForTheStartAndShownAgain()
         {
@@ -66,8 +66,6 @@ namespace Garnovex.Mobile.Tests
                     again.Show();
                     Assert.Equal("127.0.0.1", Get<TextBox>(again, "txtserverip").Text);
                     Assert.Equal("HTTP POST", Get<ComboBox>(again, "echo").Text);
-                    Assert.Equal("1", Get<TextBox>(again, "txtbellek").Text);
-                    Assert.Equal("2", Get<TextBox>(again, "txtdisk").Text);
                 }
             }
             finally

@@ -109,7 +109,7 @@ namespace Garnovex.Mobile
         {
             try
             {
-                if (userInfo.userId != 0 || userInfo.userId != -1)
+                if (userInfo.userId != 0 && userInfo.userId != -1)
                 {
                     CyphCodeTable = Database.CapidRight((int)userInfo.userId);
                 }

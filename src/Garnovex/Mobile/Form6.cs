@@ -541,10 +541,8 @@ namespace Garnovex.Mobile
 
             // For each document row, only the codes that belong to the current module are added.
             // Each one is mapped to the value the rest of the program uses, e.g. code 0 in module
-            // 2 becomes 1 and code 21 becomes 26. A failed query, or a row whose code is not a
-            // number from 0 to 255, ends the list there; the screen still opens.
-            try
-            {
+            // 2 becomes 1 and code 21 becomes 26. A row whose code is not a number from 0 to 255
+            // makes Convert.ToByte throw and stops the load.
             foreach (DataRow dr in Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(59838) + Form1.LangFieldname + Strings.ResourceDecryptor.DecryptResourceString(59880)).Rows)
             {
 
@@ -835,10 +833,6 @@ namespace Garnovex.Mobile
                         }
                 }
             }
-            }
-            catch (Exception)
-            {
-            }
 
             // Modules 4, 6, 7 and 8 disable the customer search, so the grid query gets no
             // customer filter there.
@@ -879,14 +873,8 @@ namespace Garnovex.Mobile
             {
             }
             // The grid is filled only after the combo and pickers are set, because the query reads
-            // the pickers. A failed query leaves the grid unbound; the screen still opens.
-            try
-            {
+            // the pickers.
             btn_msj_Click(sender, e);
-            }
-            catch (Exception)
-            {
-            }
         }
 
         private void btn_duzenle_Click(object sender, System.EventArgs e)

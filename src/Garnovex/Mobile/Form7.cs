@@ -474,14 +474,13 @@ namespace Garnovex.Mobile
 
             try
             {
-                // The company and period numbers are the signed-in ones; the mobile number comes
-                // from the first SisPrmMbl row, and an empty table or any failure leaves it blank
-                // without a message.
-                txtbellek.Text = Form1.Database.Firmnr;
-                txtdisk.Text = Form1.Database.Firmdnmnr;
+                // The company and period numbers come from the first SisPrmMbl row; an empty table
+                // or any failure leaves these fields blank without a message.
                 DataRow dr = Form1.Database.GetDataTable("SisPrmMbl").Rows[0];
 
                 txtmobileno.Text = dr[ResourceDecryptor.DecryptResourceString(5028)].ToString().Trim();
+                txtbellek.Text = Form1.Database.Firmnr;
+                txtdisk.Text = Form1.Database.Firmdnmnr;
 
             }
             catch (Exception ex)

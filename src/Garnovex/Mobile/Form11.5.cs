@@ -567,7 +567,7 @@ namespace Garnovex.Mobile
 					string failedCodes = "";
 					ListView resultList = rfidForm.listView_Result;
 					Hashtable counts = new Hashtable();
-					string startValue = Form1.getRfidStartValue(Strings.ResourceDecryptor.DecryptResourceString(197724));
+					string startValue = Form1.getRfidStartValue(Strings.ResourceDecryptor.DecryptResourceString(197724)) ?? "";
 					string lengthValue = Form1.getRfidStartValue(Strings.ResourceDecryptor.DecryptResourceString(197738));
 					for (int index = 0; index < resultList.Items.Count; index++)
 					{

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Text;
@@ -97,16 +98,20 @@ namespace Garnovex.Mobile.Tests
             Assert.Empty(db.GetDataTable("SELECT * FROM MIL_DATUP").Rows);
         }
 
-        // A single word is a named command: its stored statements run in order, an unknown one runs nothing.
+        // A single word is a named command: its stored statements run in order, an unknown one runs
+        // nothing. The shipped FillClosedVisit (module 30) closes only open, unposted visits with details.
         [Fact]
         public void NamedCommandRunsItsStatements()
         {
-            db.PutDataTable("INSERT INTO VISIT (VISIT_NO, post_status, status) VALUES (1, 0, 'O')");
-            db.PutDataTable("INSERT INTO STOREDSQL (NAME, SEQNO, SQLTEXT) VALUES ('FillClosedVisit', 2, 'UPDATE VISIT SET post_status = post_status * 10')");
-            db.PutDataTable("INSERT INTO STOREDSQL (NAME, SEQNO, SQLTEXT) VALUES ('FillClosedVisit', 1, 'UPDATE VISIT SET post_status = 1')");
+            db.PutDataTable("INSERT INTO VISIT VALUES (1, 0, 'O'), (2, 0, 'O'), (3, 1, 'O')");
+            db.PutDataTable("INSERT INTO VISIT_DET VALUES (1), (3)");
             db.PutDataTable("FillClosedVisit");
+            Assert.Equal("C,O,O", string.Join(",", db.GetDataTable("SELECT status FROM VISIT ORDER BY VISIT_NO").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray()));
+            db.PutDataTable("INSERT INTO STOREDSQL (NAME, SEQNO, SQLTEXT) VALUES ('TwoSteps', 2, 'UPDATE VISIT SET post_status = post_status * 10')");
+            db.PutDataTable("INSERT INTO STOREDSQL (NAME, SEQNO, SQLTEXT) VALUES ('TwoSteps', 1, 'UPDATE VISIT SET post_status = 2')");
+            db.PutDataTable("TwoSteps");
             db.PutDataTable("NoSuchCommand");
-            Assert.Equal(10, db.SQLSingleReturnInt("SELECT post_status FROM VISIT"));
+            Assert.Equal(20, db.SQLSingleReturnInt("SELECT MAX(post_status) FROM VISIT"));
             Assert.Throws<SqlCeException>(() => db.PutDataTable("UPDATE NOTABLE SET X = 1"));
         }
 

@@ -115,7 +115,7 @@ namespace Garnovex.Mobile
                 DataTable commands = Query("SELECT SQLTEXT FROM STOREDSQL WHERE NAME = @name ORDER BY SEQNO", new SqlCeParameter[] { new SqlCeParameter("@name", sql.Trim()) });
                 foreach (DataRow row in commands.Rows)
                 {
-                    Command((string)row["SQLTEXT"], null).ExecuteNonQuery();
+                    PutDataTable((string)row["SQLTEXT"], null);
                 }
                 return;
             }

@@ -1,28 +1,10 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace Garnovex.Mobile
 {
     /// <summary>
-    /// Module 26 (the caller sets the title); nothing more is defined for it.
+    /// Module 26 (the caller sets the title); nothing more is defined for it, so it is the same
+    /// window as Form8: a close button.
     /// </summary>
-    public class DefaultDesign : Form
+    public class DefaultDesign : Form8
     {
-        public DefaultDesign()
-        {
-            this.ClientSize = new Size(240, 294);
-
-            Button closeButton = new Button();
-            closeButton.Text = "Kapat";
-            closeButton.SetBounds(169, 266, 66, 24);
-            closeButton.Click += new EventHandler(this.closeButton_Click);
-            this.Controls.Add(closeButton);
-        }
-
-        private void closeButton_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
     }
 }

@@ -68,28 +68,25 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// Checks the local database against this program after a sign-in: adds the BITREV column
-        /// when it is missing and stops the program when the database version is below 2.16.
+        /// Checks the local database against this program, at start and after each sign-in: adds
+        /// the BITREV column when it is missing and ends the program when the database version is
+        /// below 2.16 (false then).
         /// </summary>
-        private void SQLVersionControl()
+        private bool SQLVersionControl()
         {
-            try
+            DataRow drDbConfiglice = Database.GetDataTable("SELECT * FROM " + SWTables.DBLICENSE_S.ToString()).Rows[0];
+            if (!Database.isValidField(SWTables.YBITAKIP_S.ToString(), "BITREV"))
             {
-                if (!Database.isValidField(SWTables.YBITAKIP_S.ToString(), "BITREV"))
-                {
-                    Database.PutDataTable("ALTER TABLE YBITAKIP_S ADD BITREV  SMALLINT  NOT NULL DEFAULT 3");
-                }
-
-                DataRow row = Database.GetDataTable("SELECT VERSNO, VERSREV FROM " + SWTables.DBLICENSE_S.ToString()).Rows[0];
-                if ((Int32)row["VERSNO"] < 2 || (Int32)row["VERSNO"] == 2 && (Int32)row["VERSREV"] < 16)
-                {
-                    MessageBox.Show("Veritabanı sürümü eski, lütfen Garnovex ile irtibata geçiniz.");
-                    Application.Exit();
-                }
+                Database.PutDataTable("ALTER TABLE YBITAKIP_S ADD BITREV  SMALLINT  NOT NULL DEFAULT 3");
             }
-            catch (Exception)
+            //Versiyon kontrolïŋ½ïŋ½ iïŋ½in...
+            if (((Int32)drDbConfiglice["VERSNO"]) < 2 || ((Int32)drDbConfiglice["VERSNO"]) == 2 && ((Int32)drDbConfiglice["VERSREV"]) < 16)
             {
+                MessageBox.Show("Kullandïŋ½ïŋ½ïŋ½nïŋ½z program versiyonu kïŋ½skïŋ½dïŋ½r, lïŋ½tfen gïŋ½ncelleme iïŋ½in Garnovex ile irtibata geïŋ½iniz.");
+                Application.Exit();
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -323,15 +320,8 @@ namespace Garnovex.Mobile
                 string versNo = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                 string[] versionDigits = versNo.Split('.');
 
-                if (!Database.isValidField(SWTables.YBITAKIP_S.ToString(), "BITREV"))
+                if (!SQLVersionControl())
                 {
-                    Database.PutDataTable("ALTER TABLE YBITAKIP_S ADD BITREV  SMALLINT  NOT NULL DEFAULT 3");
-                }
-                //Versiyon kontrolïŋ½ïŋ½ iïŋ½in...
-                if (((Int32)drDbConfiglice["VERSNO"]) < 2 || ((Int32)drDbConfiglice["VERSNO"]) == 2 && ((Int32)drDbConfiglice["VERSREV"]) < 16)
-                {
-                    MessageBox.Show("Kullandïŋ½ïŋ½ïŋ½nïŋ½z program versiyonu kïŋ½skïŋ½dïŋ½r, lïŋ½tfen gïŋ½ncelleme iïŋ½in Garnovex ile irtibata geïŋ½iniz.");
-                    Application.Exit();
                     return;
                 }
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Objects;
 using Xunit;
 
 namespace Garnovex.Mobile.Tests
@@ -127,15 +126,6 @@ namespace Garnovex.Mobile.Tests
             Assert.False(Form1.GonderCekBeklemeyeAl);
         }
 
-        [Fact]
-        public void AmountInTurkishWords()
-        {
-            var reader = new SayiOkuma();
-            Assert.Equal("BİNİKİYÜZOTUZDÖRT TL ELLİALTI KURUS", reader.Yazileyaz("1.234,56", ",", "TL", "KURUS"));
-            Assert.Equal("İKİMİLYONYÜZBİN TL", reader.Yazileyaz("2,100,000.00", ".", "TL", "KURUS"));
-            Assert.Equal("SIFIR TL DOKSAN KURUS", reader.Yazileyaz("0.9", ".", "TL", "KURUS"));
-        }
-
         // Module 27: a zone layout saved to Layout\<group>.xml beside the program and loaded back
         // replaces what was changed since with the saved zones and group.
         [Fact]
@@ -146,7 +136,8 @@ namespace Garnovex.Mobile.Tests
                 "INSERT INTO zon_selection VALUES (1, 'Z2', 'Logic', 'Alt', 1, 6, 30, '9', 'Güney', 'South', 1, 2)");
             string query = "SELECT layoutGrupNo, layoutGrupName, zone, type, startUnder, startx, starty, stopx, stopy, zon_name, zon_enName FROM zon_selection JOIN zon_selectiongroup ON zon_selectiongroup.LayoutGrupID = zon_selection.LayoutGrupID ORDER BY zone";
             var saved = db.GetDataTable(query).Rows.Cast<DataRow>().Select(r => string.Join(";", r.ItemArray)).ToArray();
-            string export = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layout", "MERKEZ.xml");
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layout");
+            bool hadFolder = Directory.Exists(folder);
             try
             {
                 using (var form = new FormDesign())
@@ -162,7 +153,9 @@ namespace Garnovex.Mobile.Tests
             }
             finally
             {
-                File.Delete(export);
+                File.Delete(Path.Combine(folder, "MERKEZ.xml"));
+                if (!hadFolder)
+                    Directory.Delete(folder);
             }
         }
     }

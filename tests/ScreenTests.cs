@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace Garnovex.Mobile.Tests
@@ -50,8 +49,7 @@ namespace Garnovex.Mobile.Tests
         [Fact]
         public void SettingsAreSavedForTheStartAndShownAgain()
         {
-            object before = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\garnovex\sales").GetValue("remoteip");
-            try
+            using (new KeptRegistryValues(@"SOFTWARE\garnovex\sales\remoteip", @"Software\GARNOVEX\API", @"Software\GARNOVEX\ROOT"))
             {
                 Form7 form = new Form7();
                 form.Show();
@@ -67,10 +65,6 @@ namespace Garnovex.Mobile.Tests
                     Assert.Equal("127.0.0.1", Get<TextBox>(again, "txtserverip").Text);
                     Assert.Equal("HTTP POST", Get<ComboBox>(again, "echo").Text);
                 }
-            }
-            finally
-            {
-                if (before != null) PocketRegistry.CERegister.RegSetStringValue(PocketRegistry.RegRoot.CurrentUser, @"SOFTWARE\garnovex\sales", "remoteip", before.ToString());
             }
         }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Bornander.IconMenu;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Garnovex.Mobile.Tests
@@ -15,6 +16,9 @@ namespace Garnovex.Mobile.Tests
     {
         private readonly string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".sdf");
         private readonly Form1 form;
+        // What the start and the sign-in write.
+        private readonly KeptRegistryValues registry = new KeptRegistryValues(
+            @"SOFTWARE\garnovex\sales\activasyonalfa", @"Ident\Name", @"Comm\Personal", @"Comm\Garnovex\ip");
 
         public StartAndMenuTests()
         {
@@ -30,6 +34,7 @@ namespace Garnovex.Mobile.Tests
         public void Dispose()
         {
             form.Dispose();
+            registry.Dispose();
             Form1.Database.Close();
             File.Delete(file);
         }
@@ -73,11 +78,30 @@ namespace Garnovex.Mobile.Tests
             Call(signIn, "scb_Yes_Click", signIn, EventArgs.Empty);
         }
 
-        // Program.Main's start: the main window builds from its embedded resources.
+        // Program.Main's start with no activation stored: the activation dialog opens, the app
+        // name is not read, and the menu stays empty even for the app that is shown every entry.
         [Fact]
-        public void MainWindowBuilds()
+        public void UnactivatedStartOpensActivationAndLeavesTheMenuEmpty()
         {
-            Assert.Single(form.Controls.OfType<IconMenu>());
+            Registry.CurrentUser.CreateSubKey("Ident").SetValue("Name", "EldatixMobile");
+            using (RegistryKey sales = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\garnovex\sales", true))
+            {
+                sales?.DeleteValue("activasyonalfa", false);
+            }
+            Form1.AppName = null;
+            string[] seen = Dialogs(() =>
+            {
+                form.Show();
+                // The sync cycle that the start begins shows its state on this thread.
+                for (int i = 0; i < 20; i++, System.Threading.Thread.Sleep(20))
+                    Application.DoEvents();
+            });
+            Field(form, "isFirstRun").SetValue(form, false);
+            Assert.Contains("Form2", seen);
+            Assert.Null(Form1.AppName);
+            Assert.Empty(((TreeView)Field(form, "MenuTree").GetValue(form)).Nodes);
+            IconMenu icons = form.Controls.OfType<IconMenu>().Single();
+            Assert.Empty((System.Collections.IList)Field(icons, "icons").GetValue(icons));
         }
 
         [Fact]
@@ -114,6 +138,18 @@ namespace Garnovex.Mobile.Tests
             Assert.Equal(new[] { "Form10" }, Dialogs(() => Call(form, "OpenModule", "Kullanıcı Değiştir")));
             Form1.Database.PutDataTable("DELETE FROM USERRIGHTS WHERE AUTHORITY = 28");
             Assert.Equal(new[] { "MessageBoxForm" }, Dialogs(() => Call(form, "OpenModule", "Kullanıcı Değiştir")));
+        }
+
+        // Module 30, send mode TEXT: the statements stored as FillClosedVisit run, and it says so.
+        [Fact]
+        public void SendDataRunsItsStoredCommand()
+        {
+            Form1.userInfo.Code = "satis";
+            Form1.BilgiGonderimSekli = "TEXT";
+            Form1.Database.PutDataTable("INSERT INTO STOREDSQL (NAME, SEQNO, SQLTEXT) VALUES ('FillClosedVisit', 1, 'INSERT INTO VISIT (VISIT_NO) VALUES (4)')");
+            Assert.Equal(new[] { "MessageBoxForm" }, Dialogs(() => Call(form, "OpenModule", "Bilgi Gönder")));
+            Form1.BilgiGonderimSekli = null;
+            Assert.Equal(4, Form1.Database.SQLSingleReturnInt("SELECT VISIT_NO FROM VISIT"));
         }
 
         [Fact]

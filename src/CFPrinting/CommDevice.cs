@@ -245,8 +245,6 @@ namespace CFPrinting {
                         WriteFile(hPort, buffer, (uint)index, ref written,
                    IntPtr.Zero);
                         index = 0;
-                        // The buffer is zeroed after each write so that a short final chunk
-                        // carries no bytes from the previous chunk.
                         for (int m = 0; m != 1024; m++)
                             buffer[m] = 0;
 

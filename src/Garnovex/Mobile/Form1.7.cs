@@ -166,18 +166,10 @@ namespace Garnovex.Mobile
             string activasyonalfa = string.Empty;
             try
             {
-                // No activation stored yet reads as empty (not activated); the reads below still run.
-                try
-                {
                 this.ValueTextBox.Text = PocketRegistry.CERegister.RegGetStringValue(
                           PocketRegistry.RegRoot.CurrentUser
                         , @"SOFTWARE\garnovex\sales"
                         , "activasyonalfa");
-                }
-                catch (Exception)
-                {
-                    this.ValueTextBox.Text = string.Empty;
-                }
 
                 activasyonalfa = this.ValueTextBox.Text.Trim();  
 

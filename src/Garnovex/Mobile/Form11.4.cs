@@ -141,9 +141,9 @@ namespace Garnovex.Mobile
                 cmdQUS = string.Concat(new string[]
                 {
                     text2,
-                    " AND ",
-                    plainstring.Replace("SEARCHKEY", "ADJNUMB"),
-                    ") GROUP BY BARITEM)INTD) INTB ON INTA.ITMNO=INTB.BARITEM WHERE CLRSQTY-SZQSTY+ISNULL(ADJQTY,0)<>0 ORDER BY BARITEM"
+                    " AND ADJNUMB='",
+                    plainstring,
+                    "' GROUP BY BARITEM)INTD) INTB ON INTA.ITMNO=INTB.BARITEM WHERE CLRSQTY-SZQSTY+ISNULL(ADJQTY,0)<>0 ORDER BY BARITEM"
                 });
                 foreach (DataRow dataRow in this.ItemsTable.Select("COLCORR = 2"))
                 {
@@ -188,7 +188,7 @@ namespace Garnovex.Mobile
                     r.myName = (string)this.ItemsTable.Rows[num]["COLFNME"];
                     string text3 = Form1.Database.SQLSingleReturnStr(string.Concat(new object[]
                     {
-                        "SELECT COLFNME FROM ",
+                        "SELECT ",
                         Form1.Database.tableName("PRDCWHS3WB", false),
                         " WHERE ITMCWHS3WB.IDEN=",
                         this.ItemsTable.Rows[num]["COLIDEN"]

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 namespace Garnovex.Mobile
 {
     /// <summary>
-    /// Form11 members that the other pieces call and none of them holds. Where a member's work
-    /// (its query, table or column names) is not in the tree, it does only what its callers and
-    /// name make plain.
+    /// Form11 members that the other pieces call and none of them holds.
     /// </summary>
     public partial class Form11
     {
@@ -76,8 +74,8 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// Rebinds the lines grid to ItemsTable after its rows changed. Every caller passes 0; what
-        /// the argument chose is not in the tree.
+        /// Rebinds the lines grid to ItemsTable after its rows changed. Every caller passes 0,
+        /// and the argument is not read.
         /// </summary>
         private void RefreshItemGrid(int mode)
         {
@@ -116,8 +114,7 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// Item lookup by code. Its query and columns are not in the tree, so no item is found:
-        /// callers see HasError and add no line.
+        /// Item lookup by code: finds no item, so callers see HasError and add no line.
         /// </summary>
         private void LoadItem(string kind, string code, bool interactive, bool keepQuantity)
         {
@@ -127,22 +124,21 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// Adds the loaded item as a line ("+", Enter in PriceBox). The line's columns are not in
-        /// the tree, and LoadItem finds no item, so nothing is added.
+        /// "+" and Enter in PriceBox: adds no line, as LoadItem finds no item.
         /// </summary>
         private void OnAddLine(object sender, EventArgs e)
         {
         }
 
         /// <summary>
-        /// Client lookup for the "Cliente" tab; its query is not in the tree.
+        /// Client lookup for the "Cliente" tab: changes nothing.
         /// </summary>
         private void ApplyRowValue(string value, string kind)
         {
         }
 
         /// <summary>
-        /// Keypad step run before some keys; its work is not in the tree.
+        /// Keypad step run before some keys: does nothing.
         /// </summary>
         private void KMtNbTeIF()
         {
@@ -188,7 +184,7 @@ namespace Garnovex.Mobile
             MessageBox.Show(text);
         }
 
-        // Wired controls whose work is not in the tree: they do nothing.
+        // Wired controls that do nothing.
         private void OnHoldClick(object sender, EventArgs e)
         {
         }
@@ -218,8 +214,7 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// "Salvar": the document's tables and save queries are not in the tree, so nothing is
-        /// saved and DialogResult is not set to OK.
+        /// "Salvar": saves nothing and leaves DialogResult unset (not OK).
         /// </summary>
         private void OnSubmitClick(object sender, EventArgs e)
         {

@@ -510,7 +510,7 @@ namespace Garnovex.Mobile
             {
                 btn_OneriFat.Visible = false;
             }
-            btn_duzenle2.Visible = Form1.AppModule != 6 && Form1.AppModule != 7;
+            btn_duzenle2.Visible = true;
             btnrealize.Visible = false;
             btn_seriden.Visible = false;
             // Print and finalize are offered only for modules that have a document header table.
@@ -851,7 +851,7 @@ namespace Garnovex.Mobile
             }
 
             //varsayılan belge seçili hale getirildi
-            if (cb_belge_tipi.Items.Count != 0) cb_belge_tipi.SelectedIndex = 0;
+            cb_belge_tipi.SelectedIndex = 0;
             try
             {
                 // The default document type for the module is read as a short. No row, or a column
@@ -1079,7 +1079,7 @@ namespace Garnovex.Mobile
 
                             }
                             // This branch covers modules 2, 3, 4, 8, 9 and 10. Modules 6 and 7 are
-                            // not in any delete branch, and the button is hidden for them in Load.
+                            // not in any delete branch, so for them this button deletes nothing.
                             if (Form1.AppModule == 2 || Form1.AppModule == 3 || Form1.AppModule == 4 || Form1.AppModule == 8 || Form1.AppModule == 9 || Form1.AppModule == 10)
                             {
 

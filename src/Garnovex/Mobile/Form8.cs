@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Garnovex.Mobile
 {
     /// <summary>
-    /// Module 23, packaging unload (the caller sets the title); nothing more is defined for it.
+    /// Module 23, packaging unload (the caller sets the title): a window with a close button.
     /// </summary>
     public class Form8 : Form
     {

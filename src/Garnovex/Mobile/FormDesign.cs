@@ -362,6 +362,8 @@ namespace Garnovex.Mobile
                 // The stored group and its zones are deleted before the file contents are
                 // inserted, so a restore replaces the layout rather than merging into it. If an
                 // insert fails after this point, the earlier rows are already gone.
+                Form1.Database.PutDataTable("DELETE FROM  zon_selectiongroup WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
+                Form1.Database.PutDataTable("DELETE FROM  zon_selection WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
                 SqlCeParameter[] cmdhd =
 							new SqlCeParameter []
 							{
@@ -374,8 +376,6 @@ namespace Garnovex.Mobile
 								new SqlCeParameter("@layoutGrupNo",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupNo"]},
 								new SqlCeParameter("@layoutGrupName",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupName"]},
 							};
-                Form1.Database.PutDataTable("DELETE FROM  zon_selectiongroup WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
-                Form1.Database.PutDataTable("DELETE FROM  zon_selection WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
 
 
                 Form1.Database.PutDataTable("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName)", cmdhd);

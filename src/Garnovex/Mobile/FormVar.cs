@@ -184,16 +184,14 @@ namespace Garnovex.Mobile
                 orderBy = "KODU"; // Code
             }
             // An empty search string matches every name or code, so "^" lists all rows of the type.
-            {
-                // Doubling single quotes keeps the text inside the SQL literal, and the trailing %
-                // turns it into a prefix match: "ab" becomes like 'ab%'.
-                str = str.Replace("'", "''") + "%";
-                dtGrid.Rows.Clear();
-                // Each search binds a newly returned table; dtGrid itself is never bound to the
-                // grid.
-                SetGridStyle(Form1.Database.GetDataTable("Select ID, ADI from " + Form1.Database.Firmnr + "_TURTIPLERI Where SATIRTIPI = " +
-                    Value + " and (" + orderBy + " like '" + str + "')"));
-            }
+            // Doubling single quotes keeps the text inside the SQL literal, and the trailing %
+            // turns it into a prefix match: "ab" becomes like 'ab%'.
+            str = str.Replace("'", "''") + "%";
+            dtGrid.Rows.Clear();
+            // Each search binds a newly returned table; dtGrid itself is never bound to the
+            // grid.
+            SetGridStyle(Form1.Database.GetDataTable("Select ID, ADI from " + Form1.Database.Firmnr + "_TURTIPLERI Where SATIRTIPI = " +
+                Value + " and (" + orderBy + " like '" + str + "')"));
             Cursor.Current = Cursors.Default;
         }
 

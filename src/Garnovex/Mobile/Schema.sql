@@ -167,8 +167,6 @@ ALTER TABLE ITEMS ADD ORIGCASEREF int;
 ALTER TABLE ITEMS ADD LINKTYPE smallint;
 
 -- Screens: stock, price check, customers, routes, reports
--- Send data (module 30, send mode TEXT) runs this named statement: the open visits not yet posted that have detail lines are closed.
-INSERT INTO STOREDSQL (NAME, SEQNO, SQLTEXT) VALUES ('FillClosedVisit', 1, 'UPDATE VISIT SET status = ''C'' WHERE VISIT_NO IN (SELECT VISIT_NO from VISIT WHERE post_status = 0 AND status = ''O'' AND VISIT_NO IN( SELECT Distinct VISIT_NO FROM VISIT_DET ))');
 -- The route screen's message when no customer row is selected.
 INSERT INTO MESSAGES (MSGNO, LANGID, MSGTEXT) VALUES (31, 'TR', 'Listeden bir müşteri seçiniz.');
 

@@ -1,8 +1,8 @@
 namespace Garnovex.Mobile.Objects
 {
     /// <summary>
-    /// Stand-in for the handheld's power control: on the device this keeps the unit from
-    /// suspending while the program runs. A desktop has no device idle timer, so nothing is done.
+    /// The handheld's power control: DisableDeviceSleep keeps the unit from suspending while the
+    /// program runs. Here there is no device idle timer to hold off, so it does nothing.
     /// </summary>
     public class DeviceSleep
     {

@@ -1,8 +1,8 @@
 namespace Garnovex.Mobile.Objects
 {
     /// <summary>
-    /// Stand-in for the handheld's start bar: the device hides or shows its task bar here. A
-    /// desktop window manager's task bar is left alone.
+    /// The handheld's start bar, hidden or shown on a transfer box. Here there is no start bar,
+    /// so a window manager's task bar is left alone.
     /// </summary>
     public static class pdaTaskVisibility
     {

@@ -127,14 +127,14 @@ namespace Garnovex.Mobile.Tests
         }
 
         // Module 27: a zone layout saved to Layout\<group>.xml beside the program and loaded back
-        // replaces what was changed since with the saved zones and group.
+        // replaces what was changed since with the saved zones and group, positions included.
         [Fact]
         public void FormDesignExportThenRestoreGivesBackTheZones()
         {
             Sql("INSERT INTO zon_selectiongroup VALUES (1, '7', 'MERKEZ', 1, '01.01.2024', '08:00:00', '31.12.2024', 0, 2, 4)",
                 "INSERT INTO zon_selection VALUES (1, 'Z1', 'Logic', 'Alt', 1, 2, 30, '5', 'Kuzey', 'North', 1, 1)",
                 "INSERT INTO zon_selection VALUES (1, 'Z2', 'Logic', 'Alt', 1, 6, 30, '9', 'Güney', 'South', 1, 2)");
-            string query = "SELECT layoutGrupNo, layoutGrupName, zone, type, startUnder, startx, starty, stopx, stopy, zon_name, zon_enName FROM zon_selection JOIN zon_selectiongroup ON zon_selectiongroup.LayoutGrupID = zon_selection.LayoutGrupID ORDER BY zone";
+            string query = "SELECT layoutGrupNo, layoutGrupName, zone, type, startUnder, startx, starty, stopx, stopy, zon_name, zon_enName, zon_selection.colpos, zon_selection.rowpos, zon_selectiongroup.rowpos, zon_selectiongroup.colpos FROM zon_selection JOIN zon_selectiongroup ON zon_selectiongroup.LayoutGrupID = zon_selection.LayoutGrupID ORDER BY zone";
             var saved = db.GetDataTable(query).Rows.Cast<DataRow>().Select(r => string.Join(";", r.ItemArray)).ToArray();
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Layout");
             bool hadFolder = Directory.Exists(folder);

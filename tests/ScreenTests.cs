@@ -124,6 +124,27 @@ namespace Garnovex.Mobile.Tests
             }
         }
 
+        // The order editor's (module 3) "Calcular", "L", bottom "C" and NCM's "C" run their own code:
+        // the result, comment and NCM panels open.
+        [Fact]
+        public void DocumentEditorButtonsOpenTheirPanels()
+        {
+            Form1.AppModule = 3;
+            using (Form11 editor = new Form11())
+            {
+                editor.Show();
+                Get<Button>(editor, "BackButton").PerformClick();
+                Get<Button>(editor, "GenerateButton").PerformClick();
+                Assert.True(Get<Panel>(editor, "GridPanel").Visible);
+                Get<Button>(editor, "PrintReportButton").PerformClick();
+                Assert.True(Get<Panel>(editor, "CommentPanel").Visible);
+                Get<TabControl>(editor, "MainTabs").SelectedIndex = 1;
+                Get<Button>(editor, "ScheduleButton").PerformClick();
+                Assert.True(Get<Panel>(editor, "DetailPanel").Visible);
+                editor.Close();
+            }
+        }
+
         // A column resized in the document editor keeps its width for the same module and
         // document type the next time the editor opens.
         [Fact]

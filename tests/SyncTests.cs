@@ -111,19 +111,22 @@ namespace Garnovex.Mobile.Tests
             Assert.True(Form1.globalVal.OffOrOnline);
         }
 
-        // A queued record is posted with its sub-table lines, stored by the server, and unqueued.
+        // A queued work order is posted with its action lines and unqueued, and so is the record
+        // queued after it.
         [Fact]
         public void UploadQueueIsPostedAndCleared()
         {
-            db.PutDataTable("CREATE TABLE STXRAY (REF int, CODE nvarchar(20))");
-            db.PutDataTable("INSERT INTO STXRAY (REF, CODE) VALUES (7, 'X7')");
-            db.PutDataTable("INSERT INTO STXRAYLINE (HEADERREF, LINENO_) VALUES (7, 3)");
-            db.PutDataTable("INSERT INTO MIL_DATUP (BUSINESS, SUBPROC, SEQNO, TYPE, SQLCE) VALUES (7, 'MIL', 1, '0', 'STXRAY')");
+            db.PutDataTable("INSERT INTO WORKORDER (REF, LOGICALREF, FICHETYPE) VALUES (7, 7, 1)");
+            db.PutDataTable("INSERT INTO WORKORDER_ACTION (workorder_ref, OPERTYPE, FICHENO, CHECKUPREF, IOLINENO_) VALUES (7, 1, 'F7', 0, 3)");
+            db.PutDataTable("INSERT INTO WORKORDER_CHECKUPS (REF) VALUES (8)");
+            db.PutDataTable("INSERT INTO MIL_DATUP (BUSINESS, SUBPROC, SEQNO, TYPE, SQLCE) VALUES (7, 'MIL', 1, '0', 'WORKORDER')");
+            db.PutDataTable("INSERT INTO MIL_DATUP (BUSINESS, SUBPROC, SEQNO, TYPE, SQLCE) VALUES (8, 'MIL', 2, '0', 'WORKORDER_CHECKUPS')");
             loop.Start();
             WaitFor(() => db.SQLSingleReturnInt("SELECT COUNT(*) FROM MIL_DATUP") == 0);
-            string body = (string)server.Query("SELECT BODY FROM SRV_UPLOADS WHERE TABLENAME = 'STXRAY'");
-            Assert.Contains("\"CODE\":\"X7\"", body);
-            Assert.Contains("\"STXRAYLINE\":[{\"HEADERREF\":7,\"LINENO_\":3}]", body);
+            string body = (string)server.Query("SELECT BODY FROM SRV_UPLOADS WHERE TABLENAME = 'WORKORDER'");
+            Assert.Contains("\"FICHETYPE\":1", body);
+            Assert.Contains("\"WORKORDER_ACTION\":[{\"workorder_ref\":7,\"OPERTYPE\":1,\"FICHENO\":\"F7\",\"CHECKUPREF\":0,\"IOLINENO_\":3,\"FICHENO1\":\"F7*\"}]", body);
+            Assert.Contains("\"REF\":8", (string)server.Query("SELECT BODY FROM SRV_UPLOADS WHERE TABLENAME = 'WORKORDER_CHECKUPS'"));
         }
 
         // No server at the address: offline, and the loop goes on to the next pass, which finds

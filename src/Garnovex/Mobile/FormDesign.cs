@@ -375,10 +375,12 @@ namespace Garnovex.Mobile
 								new SqlCeParameter("@Orderint",System.Data.SqlDbType.SmallInt){Value =pTab.Rows[0]["Orderint"]},
 								new SqlCeParameter("@layoutGrupNo",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupNo"]},
 								new SqlCeParameter("@layoutGrupName",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupName"]},
+								new SqlCeParameter("@rowpos",System.Data.SqlDbType.SmallInt){Value =pTab.Rows[0]["rowpos"]},
+								new SqlCeParameter("@colpos",System.Data.SqlDbType.SmallInt){Value =pTab.Rows[0]["colpos"]},
 							};
 
 
-                Form1.Database.PutDataTable("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName)", cmdhd);
+                Form1.Database.PutDataTable("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName,rowpos,colpos) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName,@rowpos,@colpos)", cmdhd);
                 foreach (DataRow orderRow in uTab.Rows)
                 {
                     SqlCeParameter[] cmd =
@@ -394,9 +396,11 @@ namespace Garnovex.Mobile
 							new SqlCeParameter("@stopy",System.Data.SqlDbType.NChar){Value = orderRow["stopy"].ToString().Trim()},
 							new SqlCeParameter("@zon_name",System.Data.SqlDbType.NChar){Value = orderRow["zon_name"].ToString().Trim()},
 							new SqlCeParameter("@zon_enName",System.Data.SqlDbType.NChar){Value = orderRow["zon_enName"].ToString().Trim()},
+							new SqlCeParameter("@colpos",System.Data.SqlDbType.SmallInt){Value = orderRow["colpos"]},
+							new SqlCeParameter("@rowpos",System.Data.SqlDbType.SmallInt){Value = orderRow["rowpos"]},
 						};
      
-                    Form1.Database.PutDataTable(@"INSERT INTO zon_selection (layoutGrupID,zone,type,startUnder,startx,starty,stopx,stopy,zon_name,zon_enName) VALUES (@layoutGrupID,@zone,@type,@startUnder,@startx,@starty,@stopx,@stopy,@zon_name,@zon_enName)", cmd);
+                    Form1.Database.PutDataTable(@"INSERT INTO zon_selection (layoutGrupID,zone,type,startUnder,startx,starty,stopx,stopy,zon_name,zon_enName,colpos,rowpos) VALUES (@layoutGrupID,@zone,@type,@startUnder,@startx,@starty,@stopx,@stopy,@zon_name,@zon_enName,@colpos,@rowpos)", cmd);
                 }
 
                 pTab.Dispose();

@@ -18,15 +18,16 @@ namespace Garnovex.Mobile.Tests
             foreach (string path in paths)
             {
                 string key = path.Substring(0, path.LastIndexOf('\\'));
-                if (!Exists(key))
-                {
-                    for (string missing = key; missing != null && !Exists(missing); missing = missing.Contains("\\") ? missing.Substring(0, missing.LastIndexOf('\\')) : null)
-                        made.Add(missing);
+                string name = path.Substring(key.Length + 1);
+                // The keys of the path that are not there, from the value's own key up.
+                string missing = key;
+                for (; missing.Length != 0 && !Exists(missing); missing = missing.Substring(0, Math.Max(0, missing.LastIndexOf('\\'))))
+                    made.Add(missing);
+                if (missing != key)
                     continue;
-                }
                 using (RegistryKey existing = Registry.CurrentUser.OpenSubKey(key))
                 {
-                    kept.Add(Tuple.Create(key, path.Substring(key.Length + 1), existing.GetValue(path.Substring(key.Length + 1))));
+                    kept.Add(Tuple.Create(key, name, existing.GetValue(name)));
                 }
             }
         }

@@ -125,7 +125,8 @@ namespace Garnovex.Mobile.Tests
         }
 
         // The order editor's (module 3) "Calcular", "L", bottom "C" and NCM's "C" run their own code:
-        // the result, comment and NCM panels open.
+        // the result, comment and NCM panels open; the result and comment panels close with their
+        // buttons, and each "B" on Pedidos opens the lookup options panel.
         [Fact]
         public void DocumentEditorButtonsOpenTheirPanels()
         {
@@ -136,11 +137,22 @@ namespace Garnovex.Mobile.Tests
                 Get<Button>(editor, "BackButton").PerformClick();
                 Get<Button>(editor, "GenerateButton").PerformClick();
                 Assert.True(Get<Panel>(editor, "GridPanel").Visible);
+                Get<Button>(editor, "CopyButton").PerformClick();
+                Assert.False(Get<Panel>(editor, "GridPanel").Visible);
                 Get<Button>(editor, "PrintReportButton").PerformClick();
                 Assert.True(Get<Panel>(editor, "CommentPanel").Visible);
+                Get<Button>(editor, "CommentButton").PerformClick();
+                Assert.False(Get<Panel>(editor, "CommentPanel").Visible);
                 Get<TabControl>(editor, "MainTabs").SelectedIndex = 1;
                 Get<Button>(editor, "ScheduleButton").PerformClick();
                 Assert.True(Get<Panel>(editor, "DetailPanel").Visible);
+                Panel options = Get<Panel>(editor, "AttachmentPanel");
+                foreach (string lookup in new[] { "ShipButton", "LogButton" })
+                {
+                    options.Visible = false;
+                    Get<Button>(editor, lookup).PerformClick();
+                    Assert.True(options.Visible);
+                }
                 editor.Close();
             }
         }

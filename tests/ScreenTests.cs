@@ -45,10 +45,11 @@ namespace Garnovex.Mobile.Tests
         }
 
         // The address is saved where the start reads it, and the screen shows it and the API mode
-        // again when reopened.
+        // again when reopened; an address with a digit too many is no IP address.
         [Fact]
         public void SettingsAreSavedForTheStartAndShownAgain()
         {
+            Assert.False(Form7.IsValidIp("1127.0.0.1"));
             using (new KeptRegistryValues(@"SOFTWARE\garnovex\sales\remoteip", @"Software\GARNOVEX\API", @"Software\GARNOVEX\ROOT"))
             {
                 Form7 form = new Form7();

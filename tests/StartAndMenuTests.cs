@@ -111,6 +111,7 @@ namespace Garnovex.Mobile.Tests
             {
                 Assert.Equal(new[] { "MessageBoxForm" }, Dialogs(() => Enter(signIn, "satis", "123")));
                 Assert.Equal(new[] { "MessageBoxForm" }, Dialogs(() => Enter(signIn, "", "1234")));
+                Assert.Equal(new[] { "MessageBoxForm" }, Dialogs(() => Enter(signIn, "demo", "demo")));
                 Assert.Equal("", Form1.userInfo.Code);
                 Assert.Empty(Dialogs(() => Enter(signIn, "satis", "1234")));
                 Assert.Equal("satis", Form1.userInfo.Code);

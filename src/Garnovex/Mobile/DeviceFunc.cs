@@ -21,9 +21,9 @@ namespace Garnovex.Mobile
         public static bool IsCEDevice()
         {   //获得设备类型。   
             bool bFlag = false;
-            StringBuilder SB_Platform = new StringBuilder();
-            // The buffer is created with default capacity while 255 is passed as its size; the
-            // return value is ignored, so a failed call leaves the text empty.
+            StringBuilder SB_Platform = new StringBuilder(255);
+            // The buffer holds the 255 characters passed as its size; the return value is
+            // ignored, so a failed call leaves the text empty.
             SystemParametersInfo(SPI_GETPLATFORMTYPE, 255, SB_Platform, false);
 
             // A platform string matching either Windows CE name yields false, and anything else,
@@ -106,6 +106,7 @@ namespace Garnovex.Mobile
             m_iFrameWidth = frWidth;
             m_iLoopCount = LoopCount;
             m_iCurrentLoopCount = 0;
+            m_iFramePos = 0;
 
             // Integer division drops any leftover columns narrower than one frame.
             m_iFrameCount = m_bitmap.Width / m_iFrameWidth;
@@ -140,6 +141,15 @@ namespace Garnovex.Mobile
 
             Rectangle r = new Rectangle(y, 0, m_iFrameWidth, m_iFrameHeight);
             m_grp.DrawImage(m_bitmap, 0, 0, r, GraphicsUnit.Pixel);
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                t.Dispose();
+                m_grp.Dispose();
+            }
+            base.Dispose(disposing);
         }
     }
 }

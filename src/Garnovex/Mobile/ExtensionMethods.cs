@@ -18,9 +18,8 @@ namespace Garnovex.Mobile
 
                 if (oProerty != null)
                 {
-                    if (oProerty.GetValue(cbo.Items[i], null).ToString() == value)
+                    if (Convert.ToString(oProerty.GetValue(cbo.Items[i], null)) == value)
                     {
-                        MessageBox.Show("set to " + i +" value: "+value);
                         cbo.SelectedIndex = i;
                         // Only the first match is selected, and if nothing matches the selection
                         // stays as it was.

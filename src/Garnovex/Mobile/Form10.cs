@@ -70,18 +70,6 @@ namespace Garnovex.Mobile
 
             if (!User)
             {
-                if (txt_UName.Text == "demo" && txt_UPass.Text == "demo")
-                {
-                    Form1.userInfo.Code = txt_UName.Text.Trim();
-                    Form1.userInfo.Pass = txt_UPass.Text.Trim();
-                    Form1.userInfo.Id = 0;
-                    Form1.userInfo.userId = 0;
-                    User = true;
-                }
-            }
-
-            if (!User)
-            {
                 MessageBox.Show("Kullanıcı adı veya şifresi hatalı.", "KULLANICI BİLGİLERİ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                 return;
             }
@@ -114,6 +102,7 @@ namespace Garnovex.Mobile
             catch (Exception)
             {
                 MessageBox.Show("Satış veri tabanına bağlantı kurulamıyor. Depo ve irsaliye bilgilerine erişemezsiniz.", "ERİŞİM UYARISI", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                Close();
             }
         }
 
@@ -159,10 +148,10 @@ namespace Garnovex.Mobile
                     lbl_Program.Text = dr[DbL].ToString().Trim();
 
                 if (dr["PAGE_NAME"].ToString() == "KULLANICI ADI")
-                    btn_Enter.Text = dr[DbL].ToString().Trim();
+                    lbl_Kurban.Text = dr[DbL].ToString().Trim();
 
                 if (dr["PAGE_NAME"].ToString() == "ŞİFRE")
-                    btn_Close.Text = dr[DbL].ToString().Trim();
+                    lbl_Program.Text = dr[DbL].ToString().Trim();
             }
 
             dtl.Dispose();

@@ -346,7 +346,7 @@ namespace Garnovex.Mobile
 
         public static bool IsValidIp(string ipStr)
         {
-            string num = "(([0-1]?[0-9]{1,2}\\.)|(2[0-4][0-9]\\.)|(25[0-5]\\.)){3}(([0-1]?[0-9]{1,2})|(2[0-4][0-9])|(25[0-5]))";
+            string num = "^(([0-1]?[0-9]{1,2}\\.)|(2[0-4][0-9]\\.)|(25[0-5]\\.)){3}(([0-1]?[0-9]{1,2})|(2[0-4][0-9])|(25[0-5]))$";
             Regex reg = new Regex(num);
             bool result = false;
             // An empty string is rejected before the regex; a null argument reaches IsMatch.
@@ -358,12 +358,12 @@ namespace Garnovex.Mobile
         private void B00198_Click(object sender, EventArgs e)
         {
             bool trm = true;
-            // Only emptiness is checked here; IsValidIp is not called, so any non-empty text is
-            // accepted as the server address.
-            if (txtserverip.TextLength == 0)
+            // The server address must be an IP address (IsValidIp); empty or malformed text is
+            // not saved.
+            if (!IsValidIp(txtserverip.Text.Trim()))
             {
                 trm = false;
-                if (txtserverip.TextLength == 0)
+                if (!IsValidIp(txtserverip.Text.Trim()))
                 {
                     MessageBox.Show("Ip Adresi Giriniz");
                 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -42,6 +43,27 @@ namespace Garnovex.Mobile.Tests
         private static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        // Clicks the button and closes each message box it opens (their modal loop runs this
+        // timer); gives their number.
+        private static int Messages(Form form, string button)
+        {
+            int count = 0;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+                    {
+                        count++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                Get<Button>(form, button).PerformClick();
+            }
+            return count;
         }
 
         // The address is saved where the start reads it, and the screen shows it and the API mode
@@ -154,6 +176,66 @@ namespace Garnovex.Mobile.Tests
                     Get<Button>(editor, lookup).PerformClick();
                     Assert.True(options.Visible);
                 }
+                editor.Close();
+            }
+        }
+
+        // Offline, "Copiar" on a listed row only says so: nothing is copied and the list closes.
+        [Fact]
+        public void DocumentEditorCopiesNothingOffline()
+        {
+            Form1.AppModule = 3;
+            using (Form11 editor = new Form11())
+            {
+                editor.Show();
+                // A first attempt with nothing listed closes the list, as after any attempt.
+                Get<Button>(editor, "GenerateButton").PerformClick();
+                Get<Button>(editor, "CopyButton").PerformClick();
+                Get<Button>(editor, "GenerateButton").PerformClick();
+                DataTable listed = new DataTable();
+                listed.Columns.Add("NR");
+                listed.Rows.Add("1");
+                Get<DataGrid>(editor, "ChangesGrid").DataSource = listed;
+                Assert.Equal(1, Messages(editor, "CopyButton"));
+                Assert.Equal(0, Get<DataTable>(editor, "ItemsTable").Rows.Count);
+                Assert.False(Get<Panel>(editor, "GridPanel").Visible);
+                editor.Close();
+            }
+        }
+
+        // A module with no default lookup mode (4) asks the server before a mode is picked, and
+        // says that the lookup failed (no server here).
+        [Fact]
+        public void DocumentEditorLookupBeforeAModeIsPicked()
+        {
+            Form1.AppModule = 4;
+            Form1.globalVal.OffOrOnline = true;
+            using (Form11 editor = new Form11())
+            {
+                editor.Show();
+                Get<TabControl>(editor, "MainTabs").SelectedIndex = 1;
+                Get<Button>(editor, "ShipButton").PerformClick();
+                editor.GetType().GetField("ItemId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, 5);
+                Assert.Equal(1, Messages(editor, "ModeButton"));
+                editor.Close();
+            }
+        }
+
+        // The quantity's key-up works out the unit amount, and an emptied amount counts as 0.
+        [Fact]
+        public void DocumentEditorUnitAmountTakesAnEmptyAmountAsZero()
+        {
+            Form1.AppModule = 3;
+            using (Form11 editor = new Form11())
+            {
+                editor.Show();
+                Get<TextBox>(editor, "HostNameBox").Text = "100";
+                Get<TextBox>(editor, "CodeBox").Text = "4";
+                Call(editor, "OnAmountKeyUp", editor, new KeyEventArgs(Keys.D4));
+                Assert.Equal("25", Get<TextBox>(editor, "FontBox").Text);
+                Get<TextBox>(editor, "HostNameBox").Text = "";
+                Call(editor, "OnAmountKeyUp", editor, new KeyEventArgs(Keys.D4));
+                Assert.Equal("0", Get<TextBox>(editor, "FontBox").Text);
                 editor.Close();
             }
         }

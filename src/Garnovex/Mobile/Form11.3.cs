@@ -112,6 +112,7 @@ namespace Garnovex.Mobile {
                 }
                 else
                 {
+                    failed = true;
                     MessageBox.Show( Form1.Database.MessageShow( ( 22 ), Form1.Language_id ), ResourceDecryptor.DecryptResourceString(185616), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1 );
                 }
             }
@@ -141,16 +142,16 @@ namespace Garnovex.Mobile {
                     }
                     if ( !exists )
                     {
-                        // ItemCount is raised before the row is added, so new lines are numbered
-                        // after the existing ones. For example, 3 existing items give the new
-                        // lines 4, 5 and so on. Score also counts rows of other types that are
-                        // never added.
-                        ItemCount++;
+                        // Score also counts rows of other types that are never added.
                         Score++;
                         // Only source lines whose type column is 0 or 5 are copied; every other
                         // type is counted but not added.
                         if ( ( short ) row[ResourceDecryptor.DecryptResourceString(185832)] == 0 || ( short ) row[ResourceDecryptor.DecryptResourceString(185852)] == 5 )
                         {
+                            // ItemCount is raised before the row is added, so new lines are
+                            // numbered after the existing ones without gaps. For example, 3
+                            // existing items give the new lines 4, 5 and so on.
+                            ItemCount++;
                             double amount = ( double ) row[ResourceDecryptor.DecryptResourceString(185872)];
                             double price = ( double ) row[ResourceDecryptor.DecryptResourceString(185884)];
                             // With the checkbox ticked the amount becomes 0, and the original
@@ -281,9 +282,9 @@ namespace Garnovex.Mobile {
                         Cursor.Current = Cursors.WaitCursor;
                         bool failed = false;
                         string query = string.Empty;
-                        // typeFilter must be non-empty here. It is set only when ModeCombo2's
-                        // index is 0 or 1, and an index of -1 would make this indexing throw.
-                        if ( typeFilter[0] == '1' )
+                        // typeFilter is set only when ModeCombo2's index is 0 or 1; before a mode
+                        // is picked (index -1) it stays empty and gets no addition.
+                        if ( typeFilter.Length > 0 && typeFilter[0] == '1' )
                         {
                             typeFilter += ResourceDecryptor.DecryptResourceString(186378);
                         }
@@ -320,7 +321,7 @@ namespace Garnovex.Mobile {
                                     failed = true;
                                 }
                             }
-                            else
+                            if ( failed )
                             {
                                 MessageBox.Show( Form1.Database.MessageShow( ( 20 ), Form1.Language_id ), ResourceDecryptor.DecryptResourceString(187640), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1 );
                             }

@@ -149,13 +149,13 @@ namespace Garnovex.Mobile
                 {
                     text += string.Format(" OR BARITEM IN ({0})", new object[]
                     {
-                        (string)dataRow["COLIDEN"]
+                        dataRow["COLIDEN"]
                     });
                 }
-                // Substring drops the last three characters of text; if no ItemsTable row has
-                // COLCORR 2, text is empty, the length goes negative and the throw is swallowed
-                // below, leaving dataTable null and nothing inserted.
-                cmdQUS += text.Substring(0, text.Length - 3);
+                // Substring drops the leading " OR" of text; if no ItemsTable row has COLCORR 2,
+                // text is empty, the start lies past its end and the throw is swallowed below,
+                // leaving dataTable null and nothing inserted.
+                cmdQUS += text.Substring(3);
                 cmdQUS += ")INTB";
                 cmdQUS += " ORDER BY ITMNO";
                 dataTable = Form1.Database.GetDataTable(cmdQUS);
@@ -260,7 +260,7 @@ namespace Garnovex.Mobile
                                     dataRow2["FF24"] = 0;
                                     dataRow2["FF25"] = 0;
                                     dataRow2["FF26"] = 0;
-                                    dataRow2["COLUSRI"] = (int)this.ItemsTable.Rows[num]["COLUSRI"];
+                                    dataRow2["COLUSRI"] = (int)this.ItemsTable.Rows[num]["COLIDEN"];
                                     dataRow2["PRFTCTR"] = 0;
                                     dataRow2["ITM1FQTY"] = 0;
                                     dataRow2["ITM1CQTY"] = 0;

@@ -405,16 +405,17 @@ namespace Garnovex.Mobile
 			// is chosen. Example: 100 amount over 4 quantity gives a unit amount of 25.00.
 			Selection.Reset();
 			ColorBox.Text = string.Empty;
-			Selection.Quantity = (!string.IsNullOrEmpty(CodeBox.Text)) ? Convert.ToDouble(CodeBox.Text) : 0.0;
-			Selection.UnitAmount = ((Selection.Quantity != 0.0 && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.Quantity, 2)) : 0.0);
+			// A box that is empty or holds only the decimal symbol counts as 0.
+			Selection.Quantity = (!string.IsNullOrEmpty(CodeBox.Text) && CodeBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(CodeBox.Text) : 0.0;
+			Selection.UnitAmount = ((Selection.Quantity != 0.0 && !string.IsNullOrEmpty(HostNameBox.Text) && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.Quantity, 2)) : 0.0);
 			FontBox.Text = Selection.UnitAmount.ToString();
 			// The foreign amount is worked out only for a non-local currency. Example: 100 at rate
 			// 2.5 gives 40.00.
 			if (Form1.globalVal.financialPerlocalctype != (short)TimeZoneCombo.SelectedValue)
 			{
 				Selection.CurrencyType = (short)TimeZoneCombo.SelectedValue;
-				Selection.ExchangeRate = ((!string.IsNullOrEmpty(IconPathBox.Text)) ? Convert.ToDouble(IconPathBox.Text) : 0.0);
-				Selection.ForeignAmount = ((Selection.ExchangeRate != 0.0 && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.ExchangeRate, 2)) : 0.0);
+				Selection.ExchangeRate = ((!string.IsNullOrEmpty(IconPathBox.Text) && IconPathBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(IconPathBox.Text) : 0.0);
+				Selection.ForeignAmount = ((Selection.ExchangeRate != 0.0 && !string.IsNullOrEmpty(HostNameBox.Text) && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.ExchangeRate, 2)) : 0.0);
 				ColorBox.Text = Selection.ForeignAmount.ToString();
 			}
 		}

@@ -1180,8 +1180,9 @@ namespace Garnovex.Mobile
 		{
 			MemoryStream memoryStream = new MemoryStream(imageBytes, 0, imageBytes.Length);
 			memoryStream.Write(imageBytes, 0, imageBytes.Length);
+			// The bitmap reads from the start, and keeps the stream for its lifetime.
+			memoryStream.Position = 0;
 			Image result = new Bitmap(memoryStream);
-			memoryStream.Dispose();
 			return result;
 		}
 
@@ -1208,11 +1209,15 @@ namespace Garnovex.Mobile
 							if (pictureRow != null)
 							{
 								MemoryStream memoryStream = new MemoryStream((byte[])pictureRow[ResourceDecryptor.DecryptResourceString(96540)]);
+								// The bitmap keeps the stream for its lifetime; the previous
+								// picture is released once the new one is shown.
+								Image previousImage = this.itemPictureBox.Image;
 								this.itemPictureBox.Image = new Bitmap(memoryStream);
 								this.itemPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
-								// The bitmap is built from the stream before the stream is
-								// disposed.
-								memoryStream.Dispose();
+								if (previousImage != null)
+								{
+									previousImage.Dispose();
+								}
 							}
 							pictureRow = null;
 						}

@@ -1934,11 +1934,16 @@ namespace Garnovex.Mobile
                         {
                             // The image is decoded from the stored bytes. An image too large for
                             // device memory raises OutOfMemoryException, which is reported
-                            // separately.
+                            // separately. The bitmap keeps the stream for its lifetime; the
+                            // previous photo is released once the new one is shown.
                             MemoryStream ms = new MemoryStream((byte[])crdPhtoRqrd[ResourceDecryptor.DecryptResourceString(84134)]);
+                            System.Drawing.Image previousImage = pctrStgCr.Image;
                             pctrStgCr.Image = new System.Drawing.Bitmap(ms);
                             pctrStgCr.SizeMode = PictureBoxSizeMode.StretchImage;
-                            ms.Dispose();
+                            if (previousImage != null)
+                            {
+                                previousImage.Dispose();
+                            }
                         }
                         crdPhtoRqrd = null;
                     }

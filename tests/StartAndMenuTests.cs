@@ -80,6 +80,7 @@ namespace Garnovex.Mobile.Tests
 
         // Program.Main's start with no activation stored: the activation dialog opens, the app
         // name is not read, and the menu stays empty even for the app that is shown every entry.
+        // The device is not bound yet (first start), which is no failed sign-in: no settings screen.
         [Fact]
         public void UnactivatedStartOpensActivationAndLeavesTheMenuEmpty()
         {
@@ -98,6 +99,7 @@ namespace Garnovex.Mobile.Tests
             });
             Field(form, "isFirstRun").SetValue(form, false);
             Assert.Contains("Form2", seen);
+            Assert.DoesNotContain("Form7", seen);
             Assert.Null(Form1.AppName);
             Assert.Empty(((TreeView)Field(form, "MenuTree").GetValue(form)).Nodes);
             IconMenu icons = form.Controls.OfType<IconMenu>().Single();
@@ -119,7 +121,8 @@ namespace Garnovex.Mobile.Tests
             }
         }
 
-        // The tree mode (any APPMENUINDEX other than ICON) keeps its tree, filled depth-first.
+        // The tree mode (any APPMENUINDEX other than ICON) keeps its tree, filled depth-first;
+        // PosHotel shows only the entries flagged Pos, none in the shipped menu.
         [Fact]
         public void MenuIsBuiltFromTheShippedXml()
         {
@@ -130,6 +133,9 @@ namespace Garnovex.Mobile.Tests
             Assert.Equal(new[] { "Satış", "Belgeler", "Stok", "Raporlar", "Sistem" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal("Z Raporu", tree.Nodes[0].Nodes[3].Nodes[1].Text);
             Assert.Equal("Kullanıcı Değiştir", ((ToolBarButton)Field(form, "FirstToolBarButton").GetValue(form)).Tag);
+            Form1.AppName = "PosHotel";
+            Call(form, "LoadTreeMenu");
+            Assert.Empty(tree.Nodes);
         }
 
         [Fact]

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
 using Mono.Data.Sqlite;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Garnovex.Mobile.Tests
@@ -111,22 +113,50 @@ namespace Garnovex.Mobile.Tests
             Assert.True(Form1.globalVal.OffOrOnline);
         }
 
-        // A queued work order is posted with its action lines and unqueued, and so is the record
-        // queued after it.
+        // A queued work order is posted with its action lines and unqueued, and so are the record
+        // queued after it, whose date is empty, and a work order of fiche type 25 with its
+        // type-27 lines.
         [Fact]
         public void UploadQueueIsPostedAndCleared()
         {
             db.PutDataTable("INSERT INTO WORKORDER (REF, LOGICALREF, FICHETYPE) VALUES (7, 7, 1)");
             db.PutDataTable("INSERT INTO WORKORDER_ACTION (workorder_ref, OPERTYPE, FICHENO, CHECKUPREF, IOLINENO_) VALUES (7, 1, 'F7', 0, 3)");
+            db.PutDataTable("ALTER TABLE WORKORDER_CHECKUPS ADD CHECKDATE datetime");
             db.PutDataTable("INSERT INTO WORKORDER_CHECKUPS (REF) VALUES (8)");
+            db.PutDataTable("INSERT INTO WORKORDER (REF, LOGICALREF, FICHETYPE) VALUES (9, 9, 25)");
+            db.PutDataTable("INSERT INTO WORKORDER_ACTION (workorder_ref, OPERTYPE, FICHENO, CHECKUPREF, IOLINENO_) VALUES (9, 27, 'F9', 0, 1)");
             db.PutDataTable("INSERT INTO MIL_DATUP (BUSINESS, SUBPROC, SEQNO, TYPE, SQLCE) VALUES (7, 'MIL', 1, '0', 'WORKORDER')");
             db.PutDataTable("INSERT INTO MIL_DATUP (BUSINESS, SUBPROC, SEQNO, TYPE, SQLCE) VALUES (8, 'MIL', 2, '0', 'WORKORDER_CHECKUPS')");
+            db.PutDataTable("INSERT INTO MIL_DATUP (BUSINESS, SUBPROC, SEQNO, TYPE, SQLCE) VALUES (9, 'MIL', 3, '0', 'WORKORDER')");
             loop.Start();
             WaitFor(() => db.SQLSingleReturnInt("SELECT COUNT(*) FROM MIL_DATUP") == 0);
             string body = (string)server.Query("SELECT BODY FROM SRV_UPLOADS WHERE TABLENAME = 'WORKORDER'");
             Assert.Contains("\"FICHETYPE\":1", body);
             Assert.Contains("\"WORKORDER_ACTION\":[{\"workorder_ref\":7,\"OPERTYPE\":1,\"FICHENO\":\"F7\",\"CHECKUPREF\":0,\"IOLINENO_\":3,\"FICHENO1\":\"F7*\"}]", body);
-            Assert.Contains("\"REF\":8", (string)server.Query("SELECT BODY FROM SRV_UPLOADS WHERE TABLENAME = 'WORKORDER_CHECKUPS'"));
+            Assert.Contains("\"REF\":8,\"CHECKDATE\":null", (string)server.Query("SELECT BODY FROM SRV_UPLOADS WHERE TABLENAME = 'WORKORDER_CHECKUPS'"));
+            Assert.Contains("\"OPERTYPE\":27", (string)server.Query("SELECT BODY FROM SRV_UPLOADS WHERE BODY LIKE '%\"FICHETYPE\":25%'"));
+        }
+
+        // A bank slip with no lines for its SIGN is still packed: its header, no lines.
+        [Fact]
+        public void BankSlipWithoutLinesIsPacked()
+        {
+            db.PutDataTable("CREATE TABLE BANKSLIP (ALREF int, CLIENTREF int)");
+            db.PutDataTable("CREATE TABLE BNFLINES (BNFICHEREF int, SIGN smallint, CRREF int)");
+            db.PutDataTable("INSERT INTO BANKSLIP (ALREF, CLIENTREF) VALUES (5, 0)");
+            Dictionary<string, object> pkt = form.ourTableForCode(5, "BANKSLIP");
+            Assert.Equal(5, pkt["ALREF"]);
+            Assert.Empty((List<Dictionary<string, object>>)pkt["EXCHLINES"]);
+        }
+
+        // A remote query reaches the server as written: LIKE '%12%' counts the item refs holding 12.
+        [Fact]
+        public void RemoteQueryIsSentAsWritten()
+        {
+            Dictionary<string, object> args = new Dictionary<string, object> { { "query", "SELECT COUNT(*) AS N FROM STINVTOT WHERE itemref LIKE '%12%'" } };
+            JObject reply = (JObject)typeof(Form1).GetMethod("GarnovexRemoteDataWriteC", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { SyncServerFixture.Host, "GetDataByCommand", args });
+            Assert.Equal(154, (int)reply["Table"][0]["N"]);
         }
 
         // No server at the address: offline, and the loop goes on to the next pass, which finds

@@ -149,9 +149,8 @@ namespace SyncServer
             }
         }
 
-        // The client joins k=v with '&' and encodes nothing itself (only System.Uri escapes spaces
-        // and the like), so the SQL in query= may hold '&' and '='; query= is always sent last and
-        // takes the rest of the line.
+        // The client joins k=v with '&' and escapes each value (Uri.EscapeDataString); query= is
+        // always sent last and takes the rest of the line.
         private static Dictionary<string, string> ParseQuery(string qs)
         {
             Dictionary<string, string> p = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);

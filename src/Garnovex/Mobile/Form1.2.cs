@@ -223,52 +223,52 @@ namespace Garnovex.Mobile
         {
             foreach (string filePath in Database.lSistem)
             {
-                Database.PutDataTable(@"CryptSistem\" + filePath);
+                tableinsert(@"CryptSistem\" + filePath);
             }
 
             foreach (string filePath in Database.lMalzeme)
             {
-                Database.PutDataTable(@"CryptMalzeme\" + filePath);
+                tableinsert(@"CryptMalzeme\" + filePath);
             }
 
             foreach (string filePath in Database.lCari)
             {
-                Database.PutDataTable(@"CryptCari\" + filePath);
+                tableinsert(@"CryptCari\" + filePath);
             }
 
             foreach (string filePath in Database.lKartlar)
             {
-                Database.PutDataTable(@"CryptKartlar\" + filePath);
+                tableinsert(@"CryptKartlar\" + filePath);
             }
 
             foreach (string filePath in Database.lKampanya)
             {
-                Database.PutDataTable(@"CryptKampanya\" + filePath);
+                tableinsert(@"CryptKampanya\" + filePath);
             }
 
             foreach (string filePath in Database.lRoute)
             {
-                Database.PutDataTable(@"CryptRoute\" + filePath);
+                tableinsert(@"CryptRoute\" + filePath);
             }
 
             foreach (string filePath in Database.lNews)
             {
-                Database.PutDataTable(@"CryptNews\" + filePath);
+                tableinsert(@"CryptNews\" + filePath);
             }
 
             foreach (string filePath in Database.lHareketler)
             {
-                Database.PutDataTable(@"CryptHareketler\" + filePath);
+                tableinsert(@"CryptHareketler\" + filePath);
             }
 
             foreach (string filePath in Database.lbarsis)
             {
-                Database.PutDataTable(@"Cryptbarsis\" + filePath);
+                tableinsert(@"Cryptbarsis\" + filePath);
             }
 
             foreach (string filePath in Database.lToplamlar)
             {
-                Database.PutDataTable(@"CryptToplamlar\" + filePath);
+                tableinsert(@"CryptToplamlar\" + filePath);
             }
         }
 
@@ -318,7 +318,7 @@ namespace Garnovex.Mobile
             string str = null;
             foreach (KeyValuePair<string, object> paramP in list)
             {
-                str += paramP.Key + "=" + paramP.Value + "&";
+                str += paramP.Key + "=" + Uri.EscapeDataString(Convert.ToString(paramP.Value)) + "&";
             }
             return str.Substring(0, str.LastIndexOf("&"));
         }

@@ -246,9 +246,10 @@ namespace Garnovex.Mobile
         pkt.Add("BNFLINES", (object) dictionaryList);
         dictionaryList = new List<Dictionary<string, object>>();
         // The first matching line supplies CRREF, which selects the counter lines sent as
-        // EXCHLINES. This step throws when the bank slip has no lines for this SIGN.
-        int num2 = (int) Form1.Database.GetDataTable("SELECT CRREF FROM " + Form1.tableNameMapper("BNFLINES") + " WHERE BNFICHEREF=" + (object) alref + " AND SIGN=" + (object) num1).Rows[0][0];
-        DataTable dataTable3 = Form1.Database.GetDataTable("SELECT * FROM " + Form1.tableNameMapper("BNFLINES") + ResourceDecryptor.DecryptResourceString(11294) + (object) num2 + ResourceDecryptor.DecryptResourceString(11358) + (object) num1);
+        // EXCHLINES. A bank slip with no lines for this SIGN sends an empty EXCHLINES.
+        DataTable crTable = Form1.Database.GetDataTable("SELECT CRREF FROM " + Form1.tableNameMapper("BNFLINES") + " WHERE BNFICHEREF=" + (object) alref + " AND SIGN=" + (object) num1);
+        int num2 = crTable.Rows.Count == 0 ? 0 : (int) crTable.Rows[0][0];
+        DataTable dataTable3 = crTable.Rows.Count == 0 ? new DataTable() : Form1.Database.GetDataTable("SELECT * FROM " + Form1.tableNameMapper("BNFLINES") + ResourceDecryptor.DecryptResourceString(11294) + (object) num2 + ResourceDecryptor.DecryptResourceString(11358) + (object) num1);
         foreach (DataRow dataRow3 in (InternalDataCollectionBase) dataTable3.Rows)
         {
           Dictionary<string, object> dictionary1 = new Dictionary<string, object>();

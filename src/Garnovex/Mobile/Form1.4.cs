@@ -31,7 +31,7 @@ namespace Garnovex.Mobile
                 foreach (DataColumn dc in dt.Columns)
                 {
                     var value = dr[dc];
-                    if (dc.DataType == typeof(DateTime))
+                    if (dc.DataType == typeof(DateTime) && value != DBNull.Value)
                     {
                         DateTime dtValue = (DateTime)value;
                         value = dtValue.ToString(date_format_short);
@@ -62,9 +62,9 @@ namespace Garnovex.Mobile
                 string offFiche = "";
                 DataRow drx = Database.GetDataTable("SELECT TOP 1 FICHETYPE FROM WORKORDER WHERE LOGICALREF=" + alref).Rows[0];
                 if ((short)drx["FICHETYPE"] == 25)
-                    offFiche = "27";
+                    offFiche = ",27";
                 drx = null;
-                sbTblLst.Add(new QueryStep("WORKORDER_ACTION", @"select *,FICHENO+'*' AS FICHENO from WORKORDER_ACTION WITH (NOLOCK) WHERE workorder_ref=" + alref + " AND OPERTYPE=1" + offFiche, "IOLINENO_"));
+                sbTblLst.Add(new QueryStep("WORKORDER_ACTION", @"select *,FICHENO+'*' AS FICHENO from WORKORDER_ACTION WITH (NOLOCK) WHERE workorder_ref=" + alref + " AND OPERTYPE IN (1" + offFiche + ")", "IOLINENO_"));
                 if (Database.SQLSingleReturnInt(@"select count(*) from WORKORDER_ACTION WITH (NOLOCK) where CHECKUPREF=" + alref) > 0)
                     sbTblLst.Add(new QueryStep("WORKORDER_CHECKUPS", @"select * from WORKORDER_CHECKUPS WITH (NOLOCK) where REF=" + alref, null));
             }
@@ -122,7 +122,7 @@ namespace Garnovex.Mobile
                         foreach (DataColumn dc in dt2.Columns)
                         {
                             var value = dr[dc];
-                            if (dc.DataType == typeof(DateTime))
+                            if (dc.DataType == typeof(DateTime) && value != DBNull.Value)
                             {
                                 value = ((DateTime)value).ToString(date_format_short);
                             }

@@ -184,8 +184,8 @@ namespace Garnovex.Mobile
                             command.ExecuteNonQuery();
                         }
 
-                        // If the VersionJSON insert fails, the commit still runs, and the earlier
-                        // DELETE stays in effect with no replacement rows.
+                        // If the VersionJSON insert fails, the row is rolled back, the DELETE with
+                        // it.
                         if (TableDirect(en, transaction, "VersionJSON", (JObject)jsonMainNode[i]))
                         {
                             // ***************************
@@ -201,6 +201,8 @@ namespace Garnovex.Mobile
                                 TableDirect(en, transaction, "DEEEmployment", (JObject)DEEEmployments[u]);
                             }
                         }
+                        else
+                            throw new InvalidOperationException("VersionJSON");
 
                         transaction.Commit();
                         blnUpdate = true;
@@ -253,17 +255,17 @@ namespace Garnovex.Mobile
                         using (SqlCeCommand command = new SqlCeCommand("UPDATE Varchar SET Data = '" + LogId_Send + "'  WHERE Name = 'VERSIONID'", en, transaction))
                         {
                             command.ExecuteNonQuery();
-                            // The clear happens before the header row below is inserted into the
-                            // same table, so that header row and the child rows both remain
-                            // afterwards.
+                            // The clear happens before the child rows below are inserted, so only
+                            // they remain afterwards.
                             command.CommandText = "DELETE FROM HotelVersionStock";
                             command.ExecuteNonQuery();
                         }
 
-                        // The parent object and each of its child rows go into the same
-                        // HotelVersionStock table; a field missing from an object is filled with
-                        // the default of its type.
-                        if (TableDirect(en, transaction, "HotelVersionStock", (JObject)jsonMainNode[i]))
+                        // The parent object goes into VersionJSON and each of its child rows into
+                        // HotelVersionStock; a field missing from an object is filled with the
+                        // default of its type. If the VersionJSON insert fails, the row is rolled
+                        // back, the DELETE with it.
+                        if (TableDirect(en, transaction, "VersionJSON", (JObject)jsonMainNode[i]))
                         {
                             // ***************************
                             // Eigentliche TablesHotelVersion
@@ -276,6 +278,8 @@ namespace Garnovex.Mobile
                                 TableDirect(en, transaction, "HotelVersionStock", (JObject)hotelVersionStock[u]);
                             }
                         }
+                        else
+                            throw new InvalidOperationException("VersionJSON");
 
                         transaction.Commit();
                         blnUpdate = true;
@@ -389,7 +393,8 @@ namespace Garnovex.Mobile
                                 // lost.
                                 tempDateTime = parseDateShort(ParseSimple(appJSON[rec.GetName(i)]));
                             }
-                            else if (rec.GetDataTypeName(i).Equals("real"))
+                            else if (rec.GetDataTypeName(i).Equals("real") ||
+                                rec.GetDataTypeName(i).Equals("float"))
                             {
                                 // Parsed with invariant culture, so "12.345" is read as 12.345 and
                                 // then rounded to 12.35 if RoundToNearest rounds in the usual way.
@@ -401,10 +406,11 @@ namespace Garnovex.Mobile
                                 // Image columns expect Base64 text.
                                 tempByte = System.Convert.FromBase64String(ParseSimple(appJSON[rec.GetName(i)]));
                             }
-                            else if (rec.GetDataTypeName(i).Equals("tinyint"))
+                            else if (rec.GetDataTypeName(i).Equals("tinyint") ||
+                                rec.GetDataTypeName(i).Equals("smallint"))
                             {
-                                // tinyint is parsed as Int16 and written with SetSqlInt16 below;
-                                // the write must use the same type as the parse.
+                                // tinyint and smallint are parsed as Int16 and written with
+                                // SetSqlInt16 below; the write must use the same type as the parse.
                                 tempShort = System.Convert.ToInt16(ParseSimple(appJSON[rec.GetName(i)]));
                             }
                             else
@@ -432,7 +438,8 @@ namespace Garnovex.Mobile
                         {
                             rec.SetSqlDateTime(i, tempDateTime);
                         }
-                        else if (rec.GetDataTypeName(i).Equals("real"))
+                        else if (rec.GetDataTypeName(i).Equals("real") ||
+                            rec.GetDataTypeName(i).Equals("float"))
                         {
                             rec.SetSqlDouble(i, tempDouble);
                         }
@@ -440,7 +447,8 @@ namespace Garnovex.Mobile
                         {
                             rec.SetSqlBinary(i, tempByte);
                         }
-                        else if (rec.GetDataTypeName(i).Equals("tinyint"))
+                        else if (rec.GetDataTypeName(i).Equals("tinyint") ||
+                            rec.GetDataTypeName(i).Equals("smallint"))
                         {
                             rec.SetSqlInt16(i, tempShort);
                         }
@@ -601,7 +609,7 @@ namespace Garnovex.Mobile
                         bool throughPos = false;
                         // In PosHotel only entries flagged Pos are shown; in EldatixMobile all
                         // are shown, and in any other app none enter the tree or grid.
-                        if (AppName == "PosHotel" && !menu.Pos)
+                        if (AppName == "PosHotel" && menu.Pos)
                         {
                             throughPos = true;
                         }

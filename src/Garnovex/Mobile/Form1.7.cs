@@ -124,7 +124,7 @@ namespace Garnovex.Mobile
                 drDbConfig = Database.GetDataTable("SELECT * FROM " + SWTables.DBCONFIG_S.ToString()).Rows[0];
                 Database.LoginEx((Int16)drDbConfig["RFIRMNR"], (Int16)drDbConfig["RDEPTNR"], (Int32)drDbConfig["USERREF"], "USERPSWD");
 
-                pendingSearchText = (string)drDbConfig["MACADDRESS"];
+                pendingSearchText = drDbConfig["MACADDRESS"] as string;
                 drDbConfig = null;
             }
             catch (Exception)

@@ -8,8 +8,9 @@ using Xunit;
 
 namespace Garnovex.Mobile.Tests
 {
-    // Settings, inbox, line-type picker and document editor screens, each run through its own
-    // handlers (needs an X display). A failing inbox step shows a modal message and would block.
+    // Settings, inbox, line-type picker, document editor, route and report screens, each run
+    // through its own handlers (needs an X display). A failing inbox step shows a modal message
+    // and would block; the route and report tests close theirs.
     [Collection("Form1.Database")]
     public class ScreenTests : IDisposable
     {
@@ -118,6 +119,30 @@ namespace Garnovex.Mobile.Tests
                 Assert.Equal(0, db.SQLSingleReturnInt("SELECT COUNT(*) FROM businput WHERE nr = 1"));
                 Assert.Equal("second", ((DataTable)grid.DataSource).Rows[0]["message"]);
                 Assert.Equal(1, ((DataTable)grid.DataSource).Rows.Count);
+            }
+        }
+
+        // A route setting or route list that does not load (its SQL is hidden here) is reported
+        // when the screen opens.
+        [Fact]
+        public void RouteScreenSaysWhenItsRoutesDoNotLoad()
+        {
+            using (FormRoute form = new FormRoute())
+            {
+                Assert.Equal(new[] { "MessageBoxForm" }, StartAndMenuTests.Dialogs(form.Show));
+            }
+        }
+
+        // A statement whose query fails (its SQL is hidden here) says so and gives the cursor back.
+        [Fact]
+        public void ReportSaysWhenItsListingFails()
+        {
+            Form1.AppModule = 35;
+            using (FormReport form = new FormReport())
+            {
+                form.Show();
+                Assert.Equal(new[] { "MessageBoxForm" }, StartAndMenuTests.Dialogs(() => Call(form, "buttonList_Click", form, EventArgs.Empty)));
+                Assert.Equal(Cursors.Default, Cursor.Current);
             }
         }
 

@@ -51,7 +51,7 @@ namespace Garnovex.Mobile.Tests
 
         // Runs the action and closes each window it opens (all are modal), handing it first to
         // onOpen; gives the type names of the windows seen.
-        private static string[] Dialogs(Action action, Action<Form> onOpen = null)
+        internal static string[] Dialogs(Action action, Action<Form> onOpen = null)
         {
             List<string> seen = new List<string>();
             using (Timer timer = new Timer { Interval = 100 })

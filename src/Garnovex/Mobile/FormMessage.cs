@@ -106,8 +106,9 @@ namespace Garnovex.Mobile
                 // table already holds data.
                 Style(); // вывести таблицу с датами
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Сообщение", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
             }
         }
         #endregion

@@ -388,9 +388,10 @@ namespace Garnovex.Mobile
 		
 		private void buttonList_Click(object sender, global::System.EventArgs e)
 		{
-			// The wait cursor is reset only at the end; an exception that escapes a module branch
-			// leaves it showing.
+			// A query or row that fails stops the listing with its error shown; the wait cursor is
+			// reset at the end either way.
 			global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.WaitCursor;
+			try {
 			// Old rows are cleared so that listing again replaces the report instead of appending
 			// to it.
 			this.reportTable.Rows.Clear();
@@ -791,6 +792,9 @@ namespace Garnovex.Mobile
 				// The first column of the closing row is blank so it is not mistaken for an item.
 				this.reportTable.Rows.Add(new object[] {"", global::Strings.ResourceDecryptor.DecryptResourceString(42586), totalFirstIn, totalFirstOut, totalFirstNet, totalSecondIn, totalSecondOut, totalSecondNet});
 				this.ApplyTotalsTableStyle();
+			}
+			} catch (global::System.Exception ex) {
+				global::System.Windows.Forms.MessageBox.Show(ex.Message);
 			}
 			global::System.Windows.Forms.Cursor.Current = global::System.Windows.Forms.Cursors.Default;
 		}

@@ -123,10 +123,10 @@ namespace Garnovex.Mobile
             visitButton.Enabled = false;
             try
             {
-                // A single setting value decides whether the record-adding button is usable. If
-                // the query fails or returns no row, the catch leaves the button as the designer
-                // set it and skips loading the routes.
-                if (Form1.Database.GetDataTable(ResourceDecryptor.DecryptResourceString(99594)).Rows[0][0].ToString().Trim() == ResourceDecryptor.DecryptResourceString(99756))
+                // A single setting value decides whether the record-adding button is usable; no
+                // row reads as an empty value. If the query fails, the catch says so, leaves the
+                // button as the designer set it and skips loading the routes.
+                if (Form1.Database.SQLSingleReturnStr(ResourceDecryptor.DecryptResourceString(99594)).Trim() == ResourceDecryptor.DecryptResourceString(99756))
                 {
                     addRecordButton.Enabled = true;
                 }
@@ -141,16 +141,18 @@ namespace Garnovex.Mobile
 
                 // The route list is loaded explicitly here because isLoading keeps the combo's
                 // SelectedIndexChanged from doing it while the data source is being bound. If
-                // anything above throws, isLoading stays true, and later route changes never
-                // reload the grid.
+                // anything above throws, the catch says so and clears isLoading, so later route
+                // changes still reload the grid.
                 RouteListLoad((int)routeComboBox.SelectedValue);
 
                 // Clearing isLoading must come after the first RouteListLoad so the list is loaded
                 // once, not twice.
                 isLoading = false;
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                isLoading = false;
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -594,6 +596,7 @@ namespace Garnovex.Mobile
             catch (System.Exception)
             {
                 MessageBox.Show(Form1.Database.MessageShow(31, Form1.Language_id), ResourceDecryptor.DecryptResourceString(100106), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                return;
             }
 
             if (Form1.CariLocate.Trim() != string.Empty)
@@ -763,7 +766,7 @@ namespace Garnovex.Mobile
                 transaction.Commit();
                 connection.Close();
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
                 // If Open or BeginTransaction failed, transaction is still null, and only the
                 // connection is closed.
@@ -772,6 +775,7 @@ namespace Garnovex.Mobile
                     transaction.Rollback();
                 }
                 connection.Close();
+                MessageBox.Show(ex.Message);
             }
             finally { connection = null; transaction = null; }
 
@@ -780,7 +784,7 @@ namespace Garnovex.Mobile
 
             #region Finish
             // The finish steps run even after a rollback, so the screen resets whether or not the
-            // visit was saved.
+            // visit was saved; a lost visit has been reported above.
             visitButton.Enabled = false;
 
             exitButton.Enabled = true;
@@ -791,7 +795,7 @@ namespace Garnovex.Mobile
             mainTabControl.TabPages[0].Show();
             mainTabControl.SelectedIndex = 0;
             mainTabControl.TabPages[1].Hide();
-            RouteListLoad((int)routeComboBox.SelectedValue);
+            RouteListLoad(Convert.ToInt32(routeComboBox.SelectedValue));
             #endregion
         }
 

@@ -3,6 +3,7 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,6 +22,7 @@ namespace Garnovex.Mobile.Tests
         {
             db = new DBClass(file);
             Form1.Database = db;
+            Form1.ınputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel();
         }
 
         public void Dispose()
@@ -126,8 +128,65 @@ namespace Garnovex.Mobile.Tests
             Assert.False(Form1.GonderCekBeklemeyeAl);
         }
 
+        // A layout with a page subtotal and no carried total: the page breaks after each line and
+        // the next line goes on the next page.
+        [Fact]
+        public void Form14PrintsOnAfterAPageBreak()
+        {
+            Sql("INSERT INTO LABELLER VALUES (1, 'TERMAL', '" + port + "', 1)",
+                "INSERT INTO LABELSSET VALUES (4, 'SATIS FATURASI', 20, 6, 3, 8)",
+                "INSERT INTO LABELSELEMENTS VALUES (1, 4, 1, 2, 1, 0, 0, 0, 'F', 1, '', 'NAME')",
+                "INSERT INTO LABELSELEMENTS VALUES (2, 4, 3, 3, 5, 1, 0, 0, 'F', 1, '', '')",
+                "INSERT INTO INVOICE VALUES (5, 1070, 1070, 0, 0, '2024-03-15 00:00:00', 'F1', '', '', '', '', 7, 1)",
+                "INSERT INTO INVOICE_EXTENSION VALUES (5, 'E1', 0, NULL)",
+                "INSERT INTO CLCARD (LOGICALREF, CODE, DEFINITION_) VALUES (7, 'C7', 'GIDA')",
+                "INSERT INTO ITEMS (LOGICALREF, CODE, NAME) VALUES (9, 'S1', 'SEKER')",
+                "INSERT INTO ITEMS (LOGICALREF, CODE, NAME) VALUES (10, 'S2', 'TUZ')",
+                "INSERT INTO INVOICE_TRANSACTIONS VALUES (5, 9, 0, 18, 1000, 0, 0, 0, 0, 1, 1)",
+                "INSERT INTO INVOICE_TRANSACTIONS VALUES (5, 10, 0, 18, 70, 0, 0, 0, 0, 2, 2)");
+            Form1.FormModule = 3;
+            Form1.FormDociden = 8;
+            Form1.callref = 5;
+            using (var form = new Form14())
+            {
+                form.Show();
+                Click(form, "CancelButton"); // Yazdır
+            }
+
+            Func<string, string, string> page = (line, total) => string.Concat(new[] { "", line, "", "", total, "" }.Select(row => row.PadRight(20) + "\r\n")) + "\f";
+            Assert.Equal(page("SEKER", "1000") + page("TUZ", ""), File.ReadAllText(port, Encoding.GetEncoding(28591)));
+        }
+
+        // Module 27: the group's name is typed and the grid's coordinates are edited and saved; a
+        // zone of the same value in another group keeps its own.
+        [Fact]
+        public void FormDesignSavesTheGroupAndLeavesOtherGroupsZones()
+        {
+            Sql("INSERT INTO zon_selectiongroup VALUES (1, '7', 'MERKEZ', 1, '01.01.2024', '08:00:00', '31.12.2024', 0, 2, 4)",
+                "INSERT INTO zon_selectiongroup VALUES (2, '8', 'SAHIL', 2, '01.01.2024', '08:00:00', '31.12.2024', 0, 2, 4)",
+                "INSERT INTO zon_selection VALUES (1, 'Z1', 'Logic', 'Alt', 1, 2, 30, '5', 'Kuzey', 'North', 1, 1)",
+                "INSERT INTO zon_selection VALUES (2, 'Z1', 'Logic', 'Alt', 3, 3, 33, '3', 'Bati', 'West', 1, 1)");
+            using (var form = new FormDesign())
+            {
+                form.Show();
+                ((ComboBox)Find(form, "cbZoneSelect")).SelectedIndex = 0;
+                ((DataTable)((DataGrid)Find(form, "dgZonTasnif")).DataSource).Rows[0]["startx"] = 7;
+                var name = (TextBox)Find(form, "tbZonName");
+                name.SelectionStart = name.TextLength;
+                foreach (char key in " Kuzey2")
+                {
+                    // A typed key as the text box gets it: WM_CHAR.
+                    typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, new object[] { Message.Create(name.Handle, 0x0102, (IntPtr)key, IntPtr.Zero) });
+                }
+                ((TabControl)Find(form, "tabControl1")).SelectedIndex = 1;
+                Click(form, "tbLayoutSave");
+            }
+            Assert.Equal(new[] { "1;7;MERKEZ Kuzey2", "2;3;SAHIL" }, db.GetDataTable("SELECT zon_selection.LayoutGrupID, startx, layoutGrupName FROM zon_selection JOIN zon_selectiongroup ON zon_selectiongroup.LayoutGrupID = zon_selection.LayoutGrupID ORDER BY zon_selection.LayoutGrupID").Rows.Cast<DataRow>().Select(r => string.Join(";", r.ItemArray)).ToArray());
+        }
+
         // Module 27: a zone layout saved to Layout\<group>.xml beside the program and loaded back
-        // replaces what was changed since with the saved zones and group, positions included.
+        // replaces what was changed since with the saved zones and group, positions included; a
+        // file that does not fit changes nothing.
         [Fact]
         public void FormDesignExportThenRestoreGivesBackTheZones()
         {
@@ -148,6 +207,8 @@ namespace Garnovex.Mobile.Tests
                     Sql("UPDATE zon_selection SET startx = 9 WHERE zone = 'Z1'", "DELETE FROM zon_selection WHERE zone = 'Z2'",
                         "UPDATE zon_selectiongroup SET layoutGrupNo = '8'");
                     Assert.Equal("Information", Click(form, "btnFind"));
+                    File.WriteAllText(Path.Combine(folder, "MERKEZ.xml"), "<ZoneLayout><Table1><zone>Z9</zone></Table1></ZoneLayout>");
+                    Assert.Equal("Error", Click(form, "btnFind"));
                 }
                 Assert.Equal(saved, db.GetDataTable(query).Rows.Cast<DataRow>().Select(r => string.Join(";", r.ItemArray)).ToArray());
             }

@@ -309,14 +309,29 @@ namespace CFPrinting {
         #endregion
 
         #region Win CE structures
+        // The native DCB, field for field (28 bytes); Flags holds its bit fields.
         [StructLayout(LayoutKind.Sequential)]
         private class DeviceControlBlock {
+            public uint DCBlength;
             public uint BaudRate2;
+            public uint Flags;
+            public ushort wReserved;
+            public ushort XonLim;
+            public ushort XoffLim;
             public byte DataBits;
             public byte Parity2;
             public byte StopBits;
+            public byte XonChar;
+            public byte XoffChar;
+            public byte ErrorChar;
+            public byte EofChar;
+            public byte EvtChar;
+            public ushort wReserved1;
 
-            public DeviceControlBlock() { }
+            public DeviceControlBlock() {
+                DCBlength = (uint)Marshal.SizeOf(typeof(DeviceControlBlock));
+                Flags = 1; // fBinary, which the native call requires
+            }
         }
 
         [StructLayout(LayoutKind.Sequential)]

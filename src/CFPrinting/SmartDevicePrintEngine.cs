@@ -81,7 +81,7 @@ namespace CFPrinting {
 			// falls within the page coordinates and that the
 			// length of the input value does not go beyond the
 			// page width
-			if ((x + Value.Length > iPageWidth) || x < 0 || y > iPageHeight || y < 0)
+			if ((x + Value.Length > iPageWidth) || x < 0 || y >= iPageHeight || y < 0)
 				throw new MobilePrintEngineException("WriteToLogicalPage Run-Time Error M1 - x,y Out of Range");
 			else {
 				// Convert the String to a char array and place it

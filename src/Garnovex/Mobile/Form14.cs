@@ -349,9 +349,9 @@ namespace Garnovex.Mobile
 					// Page break. The net total so far is written at the sequence 3 position and
 					// the rows below the break are filled with the MSG_25 marker. The page is
 					// printed, and after the user confirms, the header (sequence 1) is written
-					// again with the carried total at the sequence 2 position. Lines then continue
-					// at firstLine. For example, with firstLine 5 and thirdLine 15, rows 5 to 14
-					// hold ten lines per page.
+					// again with the carried total at the sequence 2 position, when the layout has
+					// one. Lines then continue at firstLine. For example, with firstLine 5 and
+					// thirdLine 15, rows 5 to 14 hold ten lines per page.
 					if (val == thirdLine)
 					{
 						myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsThree[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEY"].ToString()), 1, tst.ToString().Trim());
@@ -365,7 +365,8 @@ namespace Garnovex.Mobile
                         // Only sequence 1 elements with FIELDID 'F', 'T' or 'D' produce output
                         // here. Fields of other sequences are written once, before the first line.
                         customColumnSetData(labelElements.Select("SEQUENCE = 1"), dr1);
-                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsTwo[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEY"].ToString()), 1, tst.ToString().Trim());
+                        if (elementsTwo.Length != 0)
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsTwo[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEY"].ToString()), 1, tst.ToString().Trim());
                         val = firstLine;
                         tst2 = 0.0;
 					}
@@ -523,7 +524,7 @@ namespace Garnovex.Mobile
 						{
 							col = new DataColumn("CLIENTREF");
 							value = dr[col.ColumnName.Trim()].ToString().Trim();
-                            int param1 = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM INVOICE (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
+                            int param1 = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM " + curFirmadNr + " (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
                             string tst7 = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL FROM LG_" + Form1.Database.Firmnr + "_" + Form1.Database.Firmdnmnr + "_CLFLINE CLFLINE INNER JOIN LG_" + Form1.Database.Firmnr + "_CLCARD CLCARD ON CLCARD.LOGICALREF = CLFLINE.CLIENTREF WHERE CLFLINE.CANCELLED = 0 AND CLFLINE.CLIENTREF = " + value + " AND CLFLINE.TRCURR = " + param1 + " GROUP BY CLFLINE.CLIENTREF";
 							if (Form1.globalVal.OffOrOnline && Form1.RemoteRdaQueryCheck(tst7, "TL"))
 							{
@@ -784,14 +785,14 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// The layout is looked up by its display name, with single quotes doubled so a name
-        /// containing ' still forms a valid string literal.
+        /// The layout is looked up by its id, the combo's value, so another module's layout of the
+        /// same name does not give its size.
         /// </summary>
         private void open_Labels_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!init1)
 			{
-                DataRow dataRow = Form1.Database.GetDataTable("SELECT LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE LABELSSET.DOCUMENTNAME = '" + open_Labels.Text.ToString().Trim().Replace("'", "''") + "'").Rows[0];
+                DataRow dataRow = Form1.Database.GetDataTable("SELECT LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE LABELSSET.LOGICALREF = " + open_Labels.SelectedValue).Rows[0];
                 PageWidth = Convert.ToInt16(dataRow["LABELSWIDTH"].ToString().Trim());
                 PageHeight = Convert.ToInt16(dataRow["LABELSHEIGHT"].ToString().Trim());
                 myLabelPrinter.CreatePage(PageWidth, PageHeight);

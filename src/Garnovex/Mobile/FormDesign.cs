@@ -245,11 +245,11 @@ namespace Garnovex.Mobile
 		}
 
 		/// <summary>
-		/// This field uses the same digits-only filter as the coordinate fields.
+		/// The group name takes letters, digits and spaces.
 		/// </summary>
 		private void tbZonName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (!char.IsNumber(e.KeyChar) && e.KeyChar!=8)
+			if (!char.IsLetterOrDigit(e.KeyChar) && e.KeyChar!=' ' && e.KeyChar!=8)
 			{
 				e.Handled=true;
 			}
@@ -273,11 +273,12 @@ namespace Garnovex.Mobile
 							new SqlCeParameter("@stopx", dgZonTasnif[k,2]),
 							new SqlCeParameter("@stopy", dgZonTasnif[k,3]),
 							new SqlCeParameter("@startUnder", dgZonTasnif[k,4]),
-							new SqlCeParameter("@zone", dr["Zone"]),
+							new SqlCeParameter("@zone", dr["zone"]),
+							new SqlCeParameter("@layoutGrupID", cbZoneSelect.SelectedValue),
 						};
-					// Rows are matched on Zone only, not on LayoutGrupID, so a zone value shared
-					// with another group updates that group's row as well.
-					Form1.Database.PutDataTable("UPDATE zon_selection SET startx=@startx, starty =@starty, stopx=@stopx, stopy=@stopy, startUnder = @startUnder WHERE Zone = @zone", cmd);
+					// Rows are matched on the zone within this group, so a zone value shared with
+					// another group leaves that group's row as it is.
+					Form1.Database.PutDataTable("UPDATE zon_selection SET startx=@startx, starty =@starty, stopx=@stopx, stopy=@stopy, startUnder = @startUnder WHERE Zone = @zone AND LayoutGrupID = @layoutGrupID", cmd);
 
 			}
 			Cursor.Current=Cursors.Default;
@@ -349,6 +350,8 @@ namespace Garnovex.Mobile
 
             string str = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             str = Path.Combine(str, "Layout", cbZoneSelect.Text.Trim() + ".xml");
+            SqlCeConnection conn = Form1.Database.GetConnection();
+            SqlCeTransaction tr = null;
 
             try
             {
@@ -360,10 +363,11 @@ namespace Garnovex.Mobile
                 DataTable uTab = ds.Tables["Table1"];
 
                 // The stored group and its zones are deleted before the file contents are
-                // inserted, so a restore replaces the layout rather than merging into it. If an
-                // insert fails after this point, the earlier rows are already gone.
-                Form1.Database.PutDataTable("DELETE FROM  zon_selectiongroup WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
-                Form1.Database.PutDataTable("DELETE FROM  zon_selection WHERE layoutGrupID=" + cbZoneSelect.SelectedValue);
+                // inserted, so a restore replaces the layout rather than merging into it. All of it
+                // is one transaction: a file that does not fit rolls the deletes back.
+                tr = conn.BeginTransaction();
+                new SqlCeCommand("DELETE FROM  zon_selectiongroup WHERE layoutGrupID=" + cbZoneSelect.SelectedValue, conn, tr).ExecuteNonQuery();
+                new SqlCeCommand("DELETE FROM  zon_selection WHERE layoutGrupID=" + cbZoneSelect.SelectedValue, conn, tr).ExecuteNonQuery();
                 SqlCeParameter[] cmdhd =
 							new SqlCeParameter []
 							{
@@ -380,7 +384,9 @@ namespace Garnovex.Mobile
 							};
 
 
-                Form1.Database.PutDataTable("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName,rowpos,colpos) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName,@rowpos,@colpos)", cmdhd);
+                SqlCeCommand insert = new SqlCeCommand("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName,rowpos,colpos) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName,@rowpos,@colpos)", conn, tr);
+                insert.Parameters.AddRange(cmdhd);
+                insert.ExecuteNonQuery();
                 foreach (DataRow orderRow in uTab.Rows)
                 {
                     SqlCeParameter[] cmd =
@@ -400,8 +406,11 @@ namespace Garnovex.Mobile
 							new SqlCeParameter("@rowpos",System.Data.SqlDbType.SmallInt){Value = orderRow["rowpos"]},
 						};
      
-                    Form1.Database.PutDataTable(@"INSERT INTO zon_selection (layoutGrupID,zone,type,startUnder,startx,starty,stopx,stopy,zon_name,zon_enName,colpos,rowpos) VALUES (@layoutGrupID,@zone,@type,@startUnder,@startx,@starty,@stopx,@stopy,@zon_name,@zon_enName,@colpos,@rowpos)", cmd);
+                    insert = new SqlCeCommand(@"INSERT INTO zon_selection (layoutGrupID,zone,type,startUnder,startx,starty,stopx,stopy,zon_name,zon_enName,colpos,rowpos) VALUES (@layoutGrupID,@zone,@type,@startUnder,@startx,@starty,@stopx,@stopy,@zon_name,@zon_enName,@colpos,@rowpos)", conn, tr);
+                    insert.Parameters.AddRange(cmd);
+                    insert.ExecuteNonQuery();
                 }
+                tr.Commit();
 
                 pTab.Dispose();
                 uTab.Dispose();
@@ -410,6 +419,8 @@ namespace Garnovex.Mobile
             }
             catch (Exception ex)
             {
+                if (tr != null)
+                    tr.Rollback();
                 MessageBox.Show("Missing Zone Layout File?", "Error", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
             finally

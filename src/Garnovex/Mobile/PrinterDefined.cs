@@ -289,10 +289,10 @@ namespace Garnovex.Mobile
 
 		private void editButton_Click(object e, EventArgs x)
 		{
-			mode = 1;
 			// Editing is ignored on an empty list, since CurrentCell would not point at a row.
 			if (((DataTable)printerGrid.DataSource).Rows.Count != 0)
 			{
+				mode = 1;
 				suppressTabChange = true;
 				tabControl.SelectedIndex = 1;
 				DataRow dataRow = ((DataTable)printerGrid.DataSource).Rows[printerGrid.CurrentCell.RowNumber];
@@ -301,9 +301,7 @@ namespace Garnovex.Mobile
 				// The cell is cast straight to short, so this only works while the stored option
 				// value comes back as a 16-bit integer; a null or other integer type throws here.
 				optionCheckBox.Checked = (short)dataRow[Strings.ResourceDecryptor.DecryptResourceString(70730)] == 1;
-				// Convert.ToInt16 caps ids at 32767; a larger stored id throws instead of
-				// selecting the row.
-				selectedId = Convert.ToInt16(dataRow[Strings.ResourceDecryptor.DecryptResourceString(70756)].ToString());
+				selectedId = Convert.ToInt32(dataRow[Strings.ResourceDecryptor.DecryptResourceString(70756)].ToString());
 				suppressTabChange = false;
 			}
 		}
@@ -365,7 +363,7 @@ namespace Garnovex.Mobile
 			if (((DataTable)printerGrid.DataSource).Rows.Count != 0)
 			{
 				DataRow dataRow = ((DataTable)printerGrid.DataSource).Rows[printerGrid.CurrentCell.RowNumber];
-				selectedId = Convert.ToInt16(dataRow[Strings.ResourceDecryptor.DecryptResourceString(71538)].ToString());
+				selectedId = Convert.ToInt32(dataRow[Strings.ResourceDecryptor.DecryptResourceString(71538)].ToString());
 			}
 		}
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -44,27 +43,6 @@ namespace Garnovex.Mobile.Tests
         private static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        // Clicks the button and closes each message box it opens (their modal loop runs this
-        // timer); gives their number.
-        private static int Messages(Form form, string button)
-        {
-            int count = 0;
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
-                    {
-                        count++;
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                Get<Button>(form, button).PerformClick();
-            }
-            return count;
         }
 
         // The address is saved where the start reads it, and the screen shows it and the API mode
@@ -221,7 +199,7 @@ namespace Garnovex.Mobile.Tests
                 listed.Columns.Add("NR");
                 listed.Rows.Add("1");
                 Get<DataGrid>(editor, "ChangesGrid").DataSource = listed;
-                Assert.Equal(1, Messages(editor, "CopyButton"));
+                Assert.Single(StartAndMenuTests.Dialogs(Get<Button>(editor, "CopyButton").PerformClick));
                 Assert.Equal(0, Get<DataTable>(editor, "ItemsTable").Rows.Count);
                 Assert.False(Get<Panel>(editor, "GridPanel").Visible);
                 editor.Close();
@@ -241,7 +219,7 @@ namespace Garnovex.Mobile.Tests
                 Get<TabControl>(editor, "MainTabs").SelectedIndex = 1;
                 Get<Button>(editor, "ShipButton").PerformClick();
                 editor.GetType().GetField("ItemId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(editor, 5);
-                Assert.Equal(1, Messages(editor, "ModeButton"));
+                Assert.Single(StartAndMenuTests.Dialogs(Get<Button>(editor, "ModeButton").PerformClick));
                 editor.Close();
             }
         }

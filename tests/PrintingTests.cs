@@ -102,8 +102,8 @@ namespace Garnovex.Mobile.Tests
                 using (var form = new Form14())
                 {
                     form.Show();
-                    Assert.Equal("", Click(form, "CancelButton"));
-                    Click(form, "okButton");
+                    Assert.Equal("", Click(form, "okButton"));
+                    Click(form, "CancelButton");
                 }
             }
             finally
@@ -150,7 +150,7 @@ namespace Garnovex.Mobile.Tests
             using (var form = new Form14())
             {
                 form.Show();
-                Click(form, "CancelButton"); // Yazdır
+                Click(form, "okButton"); // Yazdır
             }
 
             Func<string, string, string> page = (line, total) => string.Concat(new[] { "", line, "", "", total, "" }.Select(row => row.PadRight(20) + "\r\n")) + "\f";

@@ -832,7 +832,7 @@ namespace Garnovex.Mobile
             this.okButton.Size = new System.Drawing.Size(56, 24);
             this.okButton.TabIndex = 4;
             this.okButton.Text = Language.Strings.MSG_28;
-            this.okButton.Click += new System.EventHandler(this.CancelButton_Click);
+            this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
             // pictureBox1
             // 
@@ -858,7 +858,7 @@ namespace Garnovex.Mobile
             this.CancelButton.Size = new System.Drawing.Size(56, 24);
             this.CancelButton.TabIndex = 7;
             this.CancelButton.Text = Language.Strings.MSG_29;
-            this.CancelButton.Click += new System.EventHandler(this.okButton_Click);
+            this.CancelButton.Click += new System.EventHandler(this.CancelButton_Click);
             // 
             // Newpage
             // 

@@ -375,7 +375,7 @@ namespace Garnovex.Mobile
 								new SqlCeParameter("@select_begindate",System.Data.SqlDbType.NChar){Value =pTab.Rows[0]["select_begindate"]},
 								new SqlCeParameter("@select_begintime",System.Data.SqlDbType.NChar){Value =pTab.Rows[0]["select_begintime"]},
 								new SqlCeParameter("@select_enddate",System.Data.SqlDbType.NChar){Value =pTab.Rows[0]["select_enddate"]},
-								new SqlCeParameter("@select_endTime",System.Data.SqlDbType.SmallInt){Value =pTab.Rows[0]["select_endTime"]},
+								new SqlCeParameter("@select_endTime",System.Data.SqlDbType.NChar){Value =pTab.Rows[0]["select_endTime"]},
 								new SqlCeParameter("@Orderint",System.Data.SqlDbType.SmallInt){Value =pTab.Rows[0]["Orderint"]},
 								new SqlCeParameter("@layoutGrupNo",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupNo"]},
 								new SqlCeParameter("@layoutGrupName",System.Data.SqlDbType.NVarChar){Value =pTab.Rows[0]["layoutGrupName"]},

@@ -89,7 +89,7 @@ CREATE TABLE VISIT_DET (VISIT_NO int);
 CREATE TABLE LABELLER (LOGICALREF int, LABELCODE nvarchar(50), PORTNAME nvarchar(50), TURKISHFONT smallint);
 CREATE TABLE LABELSSET (LOGICALREF int, DOCUMENTNAME nvarchar(50), LABELSWIDTH smallint, LABELSHEIGHT smallint, MODULENR smallint, DOCIDENTIFIER smallint);
 CREATE TABLE LABELSELEMENTS (LOGICALREF int, LABELSREF int, SEQUENCE smallint, LINENR smallint, DEVICEX smallint, DEVICEY smallint, DEVICEFONTSIZE smallint, FORBOLD smallint, FIELDID nchar(1), DATATYPE smallint, FORMATED nvarchar(50), FIELDNAME nvarchar(50));
-CREATE TABLE zon_selectiongroup (LayoutGrupID int, layoutGrupNo nvarchar(20), layoutGrupName nvarchar(50), Orderint smallint, select_begindate nchar(10), select_begintime nchar(8), select_enddate nchar(10), select_endTime smallint, rowpos smallint, colpos smallint);
+CREATE TABLE zon_selectiongroup (LayoutGrupID int, layoutGrupNo nvarchar(20), layoutGrupName nvarchar(50), Orderint smallint, select_begindate nchar(10), select_begintime nchar(8), select_enddate nchar(10), select_endTime nchar(8), rowpos smallint, colpos smallint);
 CREATE TABLE zon_selection (LayoutGrupID int, zone nchar(10), type nchar(10), startUnder nchar(10), startx smallint, starty smallint, stopx smallint, stopy nchar(10), zon_name nchar(30), zon_enName nchar(30), colpos smallint, rowpos smallint);
 
 -- Rows

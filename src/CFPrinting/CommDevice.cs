@@ -97,11 +97,11 @@ namespace CFPrinting {
         #region Class variables
         private string portName;
         private IntPtr hPort; // Com port handle
-        private uint comBufSize;
+        private uint desiredAccess;
         private uint readBufSize;
         private byte[] readBuf;
         private IntPtr hPortEvent; // TEST_PORT_EVENT handle
-        private ManualResetEvent threadsCle;
+        private ManualResetEvent txEmptyEvent;
         private CommTimeouts ct;
         private DeviceControlBlock dcb;
         private short turkishFont;
@@ -109,16 +109,16 @@ namespace CFPrinting {
 
         #region Class constructor
         public CommDevice() {
-            threadsCle = new ManualResetEvent(false);
-            readBufSize = 1024;
+            txEmptyEvent = new ManualResetEvent(false);
+            readBufSize = BUFFER_SIZE;
             dcb = new DeviceControlBlock();
-            dcb.BaudRate2 = 9600;
+            dcb.BaudRate = 9600;
             dcb.DataBits = 8;
-            dcb.Parity2 = 0;
+            dcb.Parity = 0;
             dcb.StopBits = 0;
             // GENERIC_WRITE is stored here and later passed as the access mask to CreateFileW, so
             // the port is opened for writing only.
-            comBufSize = GENERIC_WRITE;
+            desiredAccess = GENERIC_WRITE;
             hPortEvent = IntPtr.Zero;
             readBuf = new byte[readBufSize];
             // The event is manual-reset and starts unsignalled; ClosePort signals it through
@@ -133,7 +133,7 @@ namespace CFPrinting {
             // An empty port name leaves the handle as IntPtr.Zero without calling CreateFileW, and
             // portName must already be set, or Length throws on null.
             if (portName.Length != 0)
-                hPort = CreateFileW(portName, comBufSize, 0, IntPtr.Zero,
+                hPort = CreateFileW(portName, desiredAccess, 0, IntPtr.Zero,
                     OPEN_EXISTING, 0, IntPtr.Zero);
             else
                 hPort = IntPtr.Zero;
@@ -161,13 +161,13 @@ namespace CFPrinting {
             SetCommState(hPort, dcb); // Set port to said state
         }
 
-        private void Thread() {
+        private void StartTxEmptyThread() {
             System.Threading.Thread txEmptyThread = new System.Threading.Thread(new ThreadStart(Run));
             txEmptyThread.Priority = ThreadPriority.AboveNormal;
             txEmptyThread.Start();
-            // Init blocks here until threadsCle is signalled, and it starts out unsignalled in the
+            // Init blocks here until txEmptyEvent is signalled, and it starts out unsignalled in the
             // constructor.
-            threadsCle.WaitOne();
+            txEmptyEvent.WaitOne();
         }
         #endregion
 
@@ -181,7 +181,7 @@ namespace CFPrinting {
             SetupCommPort();
             SetComStatus();
             SetCommTimeOuts();
-            Thread();
+            StartTxEmptyThread();
         }
 
         // Special send function for eliminating 0 bytes in the print 
@@ -189,8 +189,8 @@ namespace CFPrinting {
         public void Send(char[,] Data) {
             int i = 0, j = 0, max_i = 0, max_j = 0, k = 0,
                 index = 0, written = 0;
-            int bufferfull = 1024;
-            byte[] buffer = new byte[1024];
+            int bufferfull = BUFFER_SIZE;
+            byte[] buffer = new byte[BUFFER_SIZE];
             // max_i is the row count and max_j the column count, so a page made by
             // CreatePage(Width, Height) gives max_i = Height and max_j = Width.
             max_i = Data.GetUpperBound(0) + 1;
@@ -245,7 +245,7 @@ namespace CFPrinting {
                         WriteFile(hPort, buffer, (uint)index, ref written,
                    IntPtr.Zero);
                         index = 0;
-                        for (int m = 0; m != 1024; m++)
+                        for (int m = 0; m != BUFFER_SIZE; m++)
                             buffer[m] = 0;
 
                     }
@@ -264,11 +264,10 @@ namespace CFPrinting {
         // Send a special command
         public void Send(byte Data) {
             byte[] cBuff = new byte[1];
-            uint CBUff = 1;
             int wrote = 0;
             cBuff[0] = Data;
             // Sends a single raw byte, as FormFeed does with 12, with no code page mapping.
-            WriteFile(hPort, cBuff, CBUff, ref wrote, IntPtr.Zero);
+            WriteFile(hPort, cBuff, 1, ref wrote, IntPtr.Zero);
             cBuff = null;
         }
 
@@ -284,7 +283,7 @@ namespace CFPrinting {
         public void Dispose() {
             readBuf = null;
             ct = null;
-            threadsCle = null;
+            txEmptyEvent = null;
         }
         #endregion
 
@@ -295,11 +294,11 @@ namespace CFPrinting {
         }
 
         public uint BaudRate {
-            get { return dcb.BaudRate2; }
+            get { return dcb.BaudRate; }
         }
 
         public int Parity {
-            get { return dcb.Parity2; }
+            get { return dcb.Parity; }
         }
 
         public short TurkishFont {
@@ -313,13 +312,13 @@ namespace CFPrinting {
         [StructLayout(LayoutKind.Sequential)]
         private class DeviceControlBlock {
             public uint DCBlength;
-            public uint BaudRate2;
+            public uint BaudRate;
             public uint Flags;
             public ushort wReserved;
             public ushort XonLim;
             public ushort XoffLim;
             public byte DataBits;
-            public byte Parity2;
+            public byte Parity;
             public byte StopBits;
             public byte XonChar;
             public byte XoffChar;

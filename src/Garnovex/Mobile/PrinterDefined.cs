@@ -58,7 +58,7 @@ namespace Garnovex.Mobile
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && (object)components != null)
+			if (disposing && components != null)
 			{
 				components.Dispose();
 			}
@@ -252,7 +252,7 @@ namespace Garnovex.Mobile
 			}
 		}
 
-		private void PrinterDefined_Load(object e, EventArgs x)
+		private void PrinterDefined_Load(object sender, EventArgs e)
 		{
 			// Fills the port list with ten entries numbered 1 to 10, so SelectedIndex 0 in
 			// newButton_Click is the first port.
@@ -264,18 +264,18 @@ namespace Garnovex.Mobile
 			statusBar.Text = Strings.ResourceDecryptor.DecryptResourceString(70642);
 		}
 
-		private void tabControl_SelectedIndexChanged(object e, EventArgs x)
+		private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Selecting the edit tab by hand behaves like pressing Edit, but code that switches
 			// tabs itself sets suppressTabChange first so the form fields it fills are not
 			// overwritten by the current grid row.
 			if (!suppressTabChange && tabControl.SelectedIndex == 1)
 			{
-				editButton_Click(e, x);
+				editButton_Click(sender, e);
 			}
 		}
 
-		private void newButton_Click(object e, EventArgs x)
+		private void newButton_Click(object sender, EventArgs e)
 		{
 			// Set before changing SelectedIndex so the tab change does not run editButton_Click
 			// and load the current row into the blank form.
@@ -287,7 +287,7 @@ namespace Garnovex.Mobile
 			suppressTabChange = false;
 		}
 
-		private void editButton_Click(object e, EventArgs x)
+		private void editButton_Click(object sender, EventArgs e)
 		{
 			// Editing is ignored on an empty list, since CurrentCell would not point at a row.
 			if (((DataTable)printerGrid.DataSource).Rows.Count != 0)
@@ -306,7 +306,7 @@ namespace Garnovex.Mobile
 			}
 		}
 
-		private void deleteButton_Click(object e, EventArgs x)
+		private void deleteButton_Click(object sender, EventArgs e)
 		{
 			// selectedId is set only by a grid click or Edit and cleared to 0 after a delete, so
 			// deleting needs a fresh row selection each time.
@@ -325,16 +325,16 @@ namespace Garnovex.Mobile
 			}
 		}
 
-		private void saveButton_Click(object e, EventArgs x)
+		private void saveButton_Click(object sender, EventArgs e)
 		{
 			if (nameTextBox.TextLength != 0)
 			{
 				if (mode == 0)
 				{
-					int num = Form1.Database.newlogicalref(Strings.ResourceDecryptor.DecryptResourceString(70994));
+					int newId = Form1.Database.newlogicalref(Strings.ResourceDecryptor.DecryptResourceString(70994));
 					// Quotes in the name and port are doubled so they stay inside the SQL string
 					// literals.
-					Form1.Database.PutDataTable(Strings.ResourceDecryptor.DecryptResourceString(71014) + num + Strings.ResourceDecryptor.DecryptResourceString(71232) + nameTextBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71242) + portComboBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71252) + (optionCheckBox.Checked ? 1 : 0) + Strings.ResourceDecryptor.DecryptResourceString(71274));
+					Form1.Database.PutDataTable(Strings.ResourceDecryptor.DecryptResourceString(71014) + newId + Strings.ResourceDecryptor.DecryptResourceString(71232) + nameTextBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71242) + portComboBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71252) + (optionCheckBox.Checked ? 1 : 0) + Strings.ResourceDecryptor.DecryptResourceString(71274));
 				}
 				if (mode == 1)
 				{
@@ -351,14 +351,14 @@ namespace Garnovex.Mobile
 			}
 		}
 
-		private void PrinterDefined_Closing(object e, CancelEventArgs x)
+		private void PrinterDefined_Closing(object sender, CancelEventArgs e)
 		{
 			// Turns off the shared input panel when the form closes so it does not stay open over
 			// the next screen.
 			Form1.ınputPanel1.Enabled = false;
 		}
 
-		private void printerGrid_Click(object e, EventArgs x)
+		private void printerGrid_Click(object sender, EventArgs e)
 		{
 			if (((DataTable)printerGrid.DataSource).Rows.Count != 0)
 			{
@@ -367,7 +367,7 @@ namespace Garnovex.Mobile
 			}
 		}
 
-		private void closeButton_Click(object e, EventArgs x)
+		private void closeButton_Click(object sender, EventArgs e)
 		{
 			Close();
 		}

@@ -15,12 +15,12 @@ namespace Garnovex.Mobile
         private Label label2;
         private Label label5;
         private Label label4;
-        private string curFirmadNr;
+        private string headerTable;
         private int PageWidth;
         private int PageHeight;
-        private bool init;
-        private string FormDociden;
-        private bool init1;
+        private bool loadingPrinters;
+        private string aliasPrefix;
+        private bool loadingLayouts;
         private DataTable sumSource;
         private LayoutPrintEngine myLabelPrinter;
         private StatusBar statusBar1;
@@ -34,10 +34,10 @@ namespace Garnovex.Mobile
         public Form14()
 		{
 			InitializeComponent();
-			curFirmadNr = string.Empty;
-			init = true;
-			init1 = true;
-			FormDociden = string.Empty;
+			headerTable = string.Empty;
+			loadingPrinters = true;
+			loadingLayouts = true;
+			aliasPrefix = string.Empty;
 			sumSource = new DataTable();
 		}
 
@@ -53,9 +53,9 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// Setting DataSource raises SelectedIndexChanged while init and init1 are still true, so
-        /// the handlers do nothing during binding. That is why SetPort is called explicitly once
-        /// binding is done.
+        /// Setting DataSource raises SelectedIndexChanged while loadingPrinters and loadingLayouts
+        /// are still true, so the handlers do nothing during binding. That is why SetPort is called
+        /// explicitly once binding is done.
         /// </summary>
         private void Form14_Load(object sender, EventArgs e)
 		{			
@@ -72,27 +72,27 @@ namespace Garnovex.Mobile
 				LabelSelector.DisplayMember = "LABELCODE";
                 LabelSelector.ValueMember = "LOGICALREF";
 				SetPort(Convert.ToInt32(LabelSelector.SelectedValue.ToString().Trim()));
-				init = false;
+				loadingPrinters = false;
             }
-            catch (Exception ex3)
+            catch (Exception ex)
 			{
-                MessageBox.Show(Language.Strings.MSG_5 + ex3.Message);
+                MessageBox.Show(Language.Strings.MSG_5 + ex.Message);
             }
             // If no layout exists for this module and document, the error is swallowed and
             // PageWidth/PageHeight stay 0, so the page is created as 0 by 0.
             try
 			{
-                DataTable ex2 = Form1.Database.GetDataTable("SELECT LOGICALREF, DOCUMENTNAME, LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE MODULENR = " + Form1.FormModule.ToString() + " AND DOCIDENTIFIER = " + Form1.FormDociden.ToString());
-				open_Labels.DataSource = ex2;
+                DataTable layouts = Form1.Database.GetDataTable("SELECT LOGICALREF, DOCUMENTNAME, LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE MODULENR = " + Form1.FormModule.ToString() + " AND DOCIDENTIFIER = " + Form1.FormDociden.ToString());
+				open_Labels.DataSource = layouts;
 				open_Labels.DisplayMember = "DOCUMENTNAME";
                 open_Labels.ValueMember = "LOGICALREF";
                 // The size comes from the first layout row, which is the one the combo shows first
                 // after binding.
-                PageWidth = Convert.ToInt16(ex2.Rows[0]["LABELSWIDTH"].ToString().Trim());
-                PageHeight = Convert.ToInt16(ex2.Rows[0]["LABELSHEIGHT"].ToString().Trim());
-				init1 = false;
+                PageWidth = Convert.ToInt16(layouts.Rows[0]["LABELSWIDTH"].ToString().Trim());
+                PageHeight = Convert.ToInt16(layouts.Rows[0]["LABELSHEIGHT"].ToString().Trim());
+				loadingLayouts = false;
             }
-            catch (Exception ex1)
+            catch (Exception)
 			{
 			}
 			// The page is created here and again on a layout change, in that layout's size.
@@ -108,17 +108,17 @@ namespace Garnovex.Mobile
         private void okButton_Click(object sender, EventArgs e)
 		{
             Cursor.Current = Cursors.WaitCursor;
-            string columnNames = string.Empty;
-            string value = string.Empty;
-            string value1 = string.Empty;
-            string value2 = string.Empty;
-            this.FormDociden = string.Empty;
-            DataRow dr1 = null;
-            DataTable dataTable = null;
+            string headerQuery = string.Empty;
+            string lineQuery = string.Empty;
+            string docTable = string.Empty;
+            string headerRefColumn = string.Empty;
+            this.aliasPrefix = string.Empty;
+            DataRow headerRow = null;
+            DataTable lineTable = null;
             DataRow dr = null;
             string queryHead;
             // Chooses the header table from the module. Only the document modules (2, 3, 4, 11,
-            // 12, 15) set value1/value2, which the line query needs.
+            // 12, 15) set docTable/headerRefColumn, which the line query needs.
             if (Form1.FormModule == (byte)3 || Form1.FormModule == (byte)2 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)18 || Form1.FormModule == (byte)19 || Form1.FormModule == (byte)20)
 			{
 				switch (Form1.FormModule)
@@ -126,85 +126,85 @@ namespace Garnovex.Mobile
 					case 4:
 					case 3:
 					case 2:
-                        curFirmadNr = "INVOICE";
-						value1 = "INVOICE";
-						value2 = "INVOICE.LOGICALREF";
-						FormDociden = "INVOICE";
+                        headerTable = "INVOICE";
+						docTable = "INVOICE";
+						headerRefColumn = "INVOICE.LOGICALREF";
+						aliasPrefix = "INVOICE";
 						break;
 					case 12:
 					case 11:
-                        curFirmadNr = "STFICHE";
-						value1 = "STFICHE";
-						value2 = "STFICHE.LOGICALREF";
-						FormDociden = "STFICHE";
+                        headerTable = "STFICHE";
+						docTable = "STFICHE";
+						headerRefColumn = "STFICHE.LOGICALREF";
+						aliasPrefix = "STFICHE";
 						break;
 					case 15:
-                        curFirmadNr = "ORFICHE";
-						value1 = "ORFICHE";
-						value2 = "ORFICHE.LOGICALREF";
-						FormDociden = "ORFICHE";
+                        headerTable = "ORFICHE";
+						docTable = "ORFICHE";
+						headerRefColumn = "ORFICHE.LOGICALREF";
+						aliasPrefix = "ORFICHE";
 						break;
 					case 18:
-                        curFirmadNr = "CLCARD";
-						FormDociden = "CLCARD";
+                        headerTable = "CLCARD";
+						aliasPrefix = "CLCARD";
 						break;
 					case 19:
-                        curFirmadNr = "ITEMS";
-						FormDociden = "ITEMS";
+                        headerTable = "ITEMS";
+						aliasPrefix = "ITEMS";
 						break;
 					case 20:
-                        curFirmadNr = "EMPLOYEE";
-						FormDociden = "EMPLOYEE";
+                        headerTable = "EMPLOYEE";
+						aliasPrefix = "EMPLOYEE";
 						break;
 				}
                 // This lookup runs only to check that Form1.callref exists in the chosen table.
                 // Rows[0] throws if there is no such row, and nothing here catches it, so the
                 // print stops before any output.
-                queryHead = "SELECT LOGICALREF FROM " + curFirmadNr + " (NOLOCK) " +
+                queryHead = "SELECT LOGICALREF FROM " + headerTable + " (NOLOCK) " +
                     " WHERE LOGICALREF = " + Form1.callref;
 					
-                DataRow dr2 = Form1.Database.GetDataTable(queryHead).Rows[0];
-                Form1.callref = (int)dr2["LOGICALREF"];
+                DataRow recordRow = Form1.Database.GetDataTable(queryHead).Rows[0];
+                Form1.callref = (int)recordRow["LOGICALREF"];
                 if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15)
 				{
-					string value3 = string.Empty;
-					string value4 = string.Empty;
+					string extensionColumn = string.Empty;
+					string paymentColumns = string.Empty;
 					// Order, stock and invoice headers each expose a different extension column.
-					// value3 is never empty for these six modules, so the comma after it in the
-					// SELECT is always followed by a column.
+					// extensionColumn is never empty for these six modules, so the comma after it in
+					// the SELECT is always followed by a column.
 					if (Form1.FormModule.Equals((byte)11) || Form1.FormModule.Equals((byte)12) || Form1.FormModule.Equals((byte)15))
 					{
-                        value3 = curFirmadNr + "_EXTENSION.SHIPINFO AS " + FormDociden + "SHIPINFO";
+                        extensionColumn = headerTable + "_EXTENSION.SHIPINFO AS " + aliasPrefix + "SHIPINFO";
 					}
 					if (Form1.FormModule.Equals((byte)2) || Form1.FormModule.Equals((byte)3) || Form1.FormModule.Equals((byte)4))
 					{
-                        value3 = curFirmadNr + "_EXTENSION.EDOCNO AS " + FormDociden + "EDOCNO";
+                        extensionColumn = headerTable + "_EXTENSION.EDOCNO AS " + aliasPrefix + "EDOCNO";
 					}
-					// Only module 4 adds the payment columns, and value4 carries its own trailing
-					// comma so the CLCARD columns follow directly.
+					// Only module 4 adds the payment columns, and paymentColumns carries its own
+					// trailing comma so the CLCARD columns follow directly.
 					if (Form1.FormModule.Equals((byte)4))
 					{
-                        value4 = curFirmadNr + "_EXTENSION.PAYMENTTYPE AS " + FormDociden + "PAYMENTTYPE, " +
-                            curFirmadNr + "_EXTENSION.PAYMENTDATE AS " + FormDociden + "PAYMENTDATE, ";
+                        paymentColumns = headerTable + "_EXTENSION.PAYMENTTYPE AS " + aliasPrefix + "PAYMENTTYPE, " +
+                            headerTable + "_EXTENSION.PAYMENTDATE AS " + aliasPrefix + "PAYMENTDATE, ";
 					}
-					columnNames = "SELECT *, " + curFirmadNr + ".GROSSTOTAL AS " + FormDociden +
-                        "GROSSTOTAL, " + curFirmadNr + ".NETTOTAL AS " + FormDociden + "NETTOTAL, " + value3 +
-                        ", " + curFirmadNr + ".TOTALDISCOUNTS AS " + FormDociden + "TOTALDISCOUNTS, " +
-                        curFirmadNr + ".TOTALVAT AS " + FormDociden + "TOTALVAT, " +
-                        curFirmadNr + ".DATE_ AS " + FormDociden + "DATE_, " +
-                        curFirmadNr + ".FICHENO AS " + FormDociden + "FICHENO, " +
-                        curFirmadNr + ".DOCODE AS " + FormDociden + "DOCODE, " +
-                        curFirmadNr + ".SPECODE AS " + FormDociden + "SPECODE, " +
-                        curFirmadNr + ".GENEXP1 AS " + FormDociden + "GENEXP1, " +
-                        curFirmadNr + ".GENEXP2 AS " + FormDociden + "GENEXP2, " + value4 +
-                        "CLCARD.CODE AS CLCODE, CLCARD.DEFINITION_ AS CLNAME FROM " + curFirmadNr +
-                        " (NOLOCK) INNER JOIN " + curFirmadNr + "_EXTENSION (NOLOCK) ON " + curFirmadNr +
-                        "_EXTENSION.INVOICEREF = " + curFirmadNr +
+					headerQuery = "SELECT *, " + headerTable + ".GROSSTOTAL AS " + aliasPrefix +
+                        "GROSSTOTAL, " + headerTable + ".NETTOTAL AS " + aliasPrefix + "NETTOTAL, " + extensionColumn +
+                        ", " + headerTable + ".TOTALDISCOUNTS AS " + aliasPrefix + "TOTALDISCOUNTS, " +
+                        headerTable + ".TOTALVAT AS " + aliasPrefix + "TOTALVAT, " +
+                        headerTable + ".DATE_ AS " + aliasPrefix + "DATE_, " +
+                        headerTable + ".FICHENO AS " + aliasPrefix + "FICHENO, " +
+                        headerTable + ".DOCODE AS " + aliasPrefix + "DOCODE, " +
+                        headerTable + ".SPECODE AS " + aliasPrefix + "SPECODE, " +
+                        headerTable + ".GENEXP1 AS " + aliasPrefix + "GENEXP1, " +
+                        headerTable + ".GENEXP2 AS " + aliasPrefix + "GENEXP2, " + paymentColumns +
+                        "CLCARD.CODE AS CLCODE, CLCARD.DEFINITION_ AS CLNAME FROM " + headerTable +
+                        " (NOLOCK) INNER JOIN " + headerTable + "_EXTENSION (NOLOCK) ON " + headerTable +
+                        "_EXTENSION.INVOICEREF = " + headerTable +
                         ".LOGICALREF INNER JOIN CLCARD (NOLOCK) ON CLCARD.LOGICALREF = CLIENTREF WHERE INVOICEREF = " + Form1.callref;
 				}
 				if (Form1.FormModule == (byte)18)
 				{
-                    columnNames = "SELECT CLCARD.LOGICALREF, CLCARD.CODE, CLCARD.DEFINITION_, CLCARD.ADDR1, CLCARD.ADDR2, CLCARD.CITY, CLCARD.TOWN, CLCARD.TELCODES1, CLCARD.TELCODES2,CLCARD.FAXCODE1, CLCARD.INTERNETADDR, PAYPLANS.CODE AS PAYPLANCODE, SPECODES.DEFINITION_ AS SPECODEDEF, CLRNUMS.ACCOUNTREF, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("CLCARD", true) +
+                    headerQuery = "SELECT CLCARD.LOGICALREF, CLCARD.CODE, CLCARD.DEFINITION_, CLCARD.ADDR1, CLCARD.ADDR2, CLCARD.CITY, CLCARD.TOWN, CLCARD.TELCODES1, CLCARD.TELCODES2,CLCARD.FAXCODE1, CLCARD.INTERNETADDR, PAYPLANS.CODE AS PAYPLANCODE, SPECODES.DEFINITION_ AS SPECODEDEF, CLRNUMS.ACCOUNTREF, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("CLCARD", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("PAYPLANS", true) +
                         " ON PAYPLANS.LOGICALREF = CLCARD.PAYMENTREF LEFT OUTER JOIN " + Form1.Database.tableName("SPECODES", true) +
                         " ON SPECODES.SPECODE = CLCARD.SPECODE LEFT OUTER JOIN " + Form1.Database.tableName("CLRNUMS", true) +
@@ -213,7 +213,7 @@ namespace Garnovex.Mobile
 				}
 				if (Form1.FormModule == (byte)19)
 				{
-                    columnNames = "SELECT ITEMS.LOGICALREF, ITEMS.CODE, ITEMS.NAME, ITEMS.MAINUNIT, UNITSETF.CODE AS UNITSETCODE, ITMUNITA.BARCODE, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("ITEMS", true) +
+                    headerQuery = "SELECT ITEMS.LOGICALREF, ITEMS.CODE, ITEMS.NAME, ITEMS.MAINUNIT, UNITSETF.CODE AS UNITSETCODE, ITMUNITA.BARCODE, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("ITEMS", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("UNITSETF", true) +
                         " ON UNITSETF.LOGICALREF = ITEMS.UNITSETREF LEFT OUTER JOIN " + Form1.Database.tableName("UNITBARCODE", true) +
                         " ITMUNITA ON ITMUNITA.ITEMREF = ITEMS.LOGICALREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
@@ -221,14 +221,14 @@ namespace Garnovex.Mobile
 				}
 				if (Form1.FormModule == (byte)20)
 				{
-                    columnNames = "SELECT EMPLOYEE.CODE, EMPLOYEE.NAME, EMPLOYEE.SURNAME, DEPARTMENT.NAME AS DEPARTMENTNAME, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("EMPLOYEE", true) +
+                    headerQuery = "SELECT EMPLOYEE.CODE, EMPLOYEE.NAME, EMPLOYEE.SURNAME, DEPARTMENT.NAME AS DEPARTMENTNAME, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("EMPLOYEE", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("DEPARTMENT", true) +
                         " ON DEPARTMENT.LOGICALREF = EMPLOYEE.DEPARTMENTREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
                         " WHERE EMPLOYEE.LOGICALREF = " + Form1.callref;
 				}
 				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)18 || Form1.FormModule == (byte)19 || Form1.FormModule == (byte)20)
 				{
-                    dr1 = Form1.Database.GetDataTable(columnNames).Rows[0];
+                    headerRow = Form1.Database.GetDataTable(headerQuery).Rows[0];
 				}
 				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15)
 				{
@@ -236,40 +236,40 @@ namespace Garnovex.Mobile
                     // gives LINENET 100. It feeds the page subtotals and the VAT summary, and
                     // LINETOTAL feeds the gross running total. Cancelled rows and line types other
                     // than 0 and 1 are left out, and module 4 also leaves out billed rows.
-                    value = "SELECT " + value1 +
-                        "_TRANSACTIONS.*, ITEMS.CODE, ITEMS.NAME, UNITSETF.CODE AS UNITCODE, " + value1 +
-                        "_TRANSACTIONS.VAT AS VATRATE, " + value1 +
-                        "_TRANSACTIONS.TOTAL - " + value1 +
-                        "_TRANSACTIONS.DISTDISC AS LINENET, " + value1 +
-                        "_TRANSACTIONS.TOTAL AS LINETOTAL FROM " + value1 +
-                        "_TRANSACTIONS (NOLOCK) LEFT OUTER JOIN ITEMS (NOLOCK) ON " + value1 +
-                        "_TRANSACTIONS.STOCKREF = ITEMS.LOGICALREF LEFT OUTER JOIN UNITSETF (NOLOCK) ON " + value1 +
-                        "_TRANSACTIONS.USREF = UNITSETF.LOGICALREF INNER JOIN " + value1 +
-                        " (NOLOCK) ON " + value1 +
-                        ".LOGICALREF = " + value1 +
-                        "_TRANSACTIONS.INVOICEREF WHERE " + value2 +
+                    lineQuery = "SELECT " + docTable +
+                        "_TRANSACTIONS.*, ITEMS.CODE, ITEMS.NAME, UNITSETF.CODE AS UNITCODE, " + docTable +
+                        "_TRANSACTIONS.VAT AS VATRATE, " + docTable +
+                        "_TRANSACTIONS.TOTAL - " + docTable +
+                        "_TRANSACTIONS.DISTDISC AS LINENET, " + docTable +
+                        "_TRANSACTIONS.TOTAL AS LINETOTAL FROM " + docTable +
+                        "_TRANSACTIONS (NOLOCK) LEFT OUTER JOIN ITEMS (NOLOCK) ON " + docTable +
+                        "_TRANSACTIONS.STOCKREF = ITEMS.LOGICALREF LEFT OUTER JOIN UNITSETF (NOLOCK) ON " + docTable +
+                        "_TRANSACTIONS.USREF = UNITSETF.LOGICALREF INNER JOIN " + docTable +
+                        " (NOLOCK) ON " + docTable +
+                        ".LOGICALREF = " + docTable +
+                        "_TRANSACTIONS.INVOICEREF WHERE " + headerRefColumn +
                         " = " + Form1.callref +
-                        " AND " + value1 +
-                        "_TRANSACTIONS.CANCELLED = 0 AND " + value1 +
+                        " AND " + docTable +
+                        "_TRANSACTIONS.CANCELLED = 0 AND " + docTable +
                         "_TRANSACTIONS.LINETYPE IN (0, 1)" +
-                        (Form1.FormModule == 4 ? " AND " + value1 + "_TRANSACTIONS.BILLED = 0" : "") +
+                        (Form1.FormModule == 4 ? " AND " + docTable + "_TRANSACTIONS.BILLED = 0" : "") +
                         (Form1.FormModule == 15 ? " ORDER BY LINENO_" : " ORDER BY RENDERNO");
 				}
 				if (Form1.FormModule == (byte)20)
 				{
-                    value = "SELECT * FROM " + Form1.Database.tableName("EMPLOYEELINES", true) +
+                    lineQuery = "SELECT * FROM " + Form1.Database.tableName("EMPLOYEELINES", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("EMPLOYEE", true) +
                         " ON EMPLOYEE.LOGICALREF = EMPLOYEEREF LEFT OUTER JOIN " + Form1.Database.tableName("DEPARTMENT", true) +
                         " ON DEPARTMENT.LOGICALREF = EMPLOYEE.DEPARTMENTREF WHERE EMPLOYEEREF = " + Form1.callref;
 				}
 				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)20)
 				{
-					dataTable = Form1.Database.GetDataTable(value);
+					lineTable = Form1.Database.GetDataTable(lineQuery);
 				}
 			}
 			if (Form1.FormModule == (byte)81)
 			{
-				dataTable = Form1.tmpDataTable;
+				lineTable = Form1.tmpDataTable;
 			}
             // SEQUENCE groups the layout elements. 1 holds line and header fields, 2 the
             // carried-over total on a new page, 3 the page subtotal, 4 the running gross total and
@@ -279,12 +279,12 @@ namespace Garnovex.Mobile
             DataRow[] elementsOne = labelElements.Select("SEQUENCE = 1");
             short firstLine = 0;
 			// A layout without that sequence leaves the row at 0. With thirdLine 0 the page-break
-			// test never matches, because val starts at firstLine.
+			// test never matches, because row starts at firstLine.
 			try
 			{
                 firstLine = (Int16)elementsOne[0]["LINENR"];
 			}
-			catch (Exception ex13)
+			catch (Exception)
 			{
 			}
             DataRow[] elementsTwo = labelElements.Select("SEQUENCE = 2");
@@ -294,7 +294,7 @@ namespace Garnovex.Mobile
 			{
                 thirdLine = (Int16)elementsThree[0]["LINENR"];
 			}
-			catch (Exception ex12)
+			catch (Exception)
 			{
 			}
             DataRow[] elementsFour = labelElements.Select("SEQUENCE = 4");
@@ -303,7 +303,7 @@ namespace Garnovex.Mobile
 			{
                 fourthLine = (Int16)elementsFour[0]["LINENR"];
 			}
-			catch (Exception ex14)
+			catch (Exception)
 			{
 			}
             DataRow[] elementsLast = labelElements.Select("SEQUENCE = 6");
@@ -312,7 +312,7 @@ namespace Garnovex.Mobile
 			{
                 lastLine = (Int16)elementsLast[0]["LINENR"];
 			}
-			catch (Exception ex7)
+			catch (Exception)
 			{
 			}
 			// Module 81 has no document header. Its fields are filled first from the firm output
@@ -331,20 +331,21 @@ namespace Garnovex.Mobile
 				}
                 customColumnSetData(labelElements.Select("FIELDNAME <> ''"), dr);
 			}
-            // In module 81 dr1 is still null, so every field lookup here throws and that field is
-            // skipped.
-            customColumnSetData(labelElements.Select("FIELDNAME <> ''"), dr1);
+            // In module 81 headerRow is still null, so every field lookup here throws and that
+            // field is skipped.
+            customColumnSetData(labelElements.Select("FIELDNAME <> ''"), headerRow);
 			// The VAT summary is rebuilt on every print, so a second print does not add the
 			// previous totals again.
 			sumSource.Clear();
-            // val is the physical row of the next line. tst is the net total of the whole document
-            // and is never reset. tst2 is the gross total of the current page only.
-            short val = firstLine;
-            double tst = 0.0;
-            double tst2 = 0.0;
+            // row is the physical row of the next line. netTotal is the net total of the whole
+            // document and is never reset. pageGrossTotal is the gross total of the current page
+            // only.
+            short row = firstLine;
+            double netTotal = 0.0;
+            double pageGrossTotal = 0.0;
             if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15 || Form1.FormModule == 20)
 			{
-				foreach (DataRow tst1 in dataTable.Rows)
+				foreach (DataRow line in lineTable.Rows)
 				{
 					// Page break. The net total so far is written at the sequence 3 position and
 					// the rows below the break are filled with the MSG_25 marker. The page is
@@ -352,9 +353,9 @@ namespace Garnovex.Mobile
 					// again with the carried total at the sequence 2 position, when the layout has
 					// one. Lines then continue at firstLine. For example, with firstLine 5 and
 					// thirdLine 15, rows 5 to 14 hold ten lines per page.
-					if (val == thirdLine)
+					if (row == thirdLine)
 					{
-						myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsThree[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEY"].ToString()), 1, tst.ToString().Trim());
+						myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsThree[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsThree[0]["DEVICEY"].ToString()), 1, netTotal.ToString().Trim());
 						for (int i = thirdLine + 1; i < PageHeight; i++)
 						{
                             myLabelPrinter.WriteToLogicalPage(1, i, 55, 0, Language.Strings.MSG_25);
@@ -364,54 +365,54 @@ namespace Garnovex.Mobile
                         MessageBox.Show(Language.Strings.MSG_26);
                         // Only sequence 1 elements with FIELDID 'F', 'T' or 'D' produce output
                         // here. Fields of other sequences are written once, before the first line.
-                        customColumnSetData(labelElements.Select("SEQUENCE = 1"), dr1);
+                        customColumnSetData(labelElements.Select("SEQUENCE = 1"), headerRow);
                         if (elementsTwo.Length != 0)
-                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsTwo[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEY"].ToString()), 1, tst.ToString().Trim());
-                        val = firstLine;
-                        tst2 = 0.0;
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsTwo[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsTwo[0]["DEVICEY"].ToString()), 1, netTotal.ToString().Trim());
+                        row = firstLine;
+                        pageGrossTotal = 0.0;
 					}
 					if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15)
 					{
-                        aggregateSumTotalData(tst1);
-						writeDataTable(elementsOne, tst1, val);
-						val++;
-						tst += (double)tst1["LINENET"];
+                        aggregateSumTotalData(line);
+						writeDataTable(elementsOne, line, row);
+						row++;
+						netTotal += (double)line["LINENET"];
 						// The sequence 4 field is rewritten after every line, so the printed value
 						// is the gross total at the last line of the page.
 						if (fourthLine != 0)
 						{
-							tst2 += (double)tst1["LINETOTAL"];
-                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsFour[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsFour[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsFour[0]["DEVICEY"].ToString()), 1, tst2.ToString().Trim());
+							pageGrossTotal += (double)line["LINETOTAL"];
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(elementsFour[0]["LOGICALREF"].ToString()), Convert.ToInt16(elementsFour[0]["DEVICEX"].ToString()), Convert.ToInt16(elementsFour[0]["DEVICEY"].ToString()), 1, pageGrossTotal.ToString().Trim());
 						}
 					}
 					if (Form1.FormModule == 20)
 					{
-                        writeDataTable(elementsOne, tst1, val);
-						val++;
+                        writeDataTable(elementsOne, line, row);
+						row++;
 					}
 				}
 				if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15)
 				{
                     // The VAT summary is written only for document modules. It starts at lastLine
                     // and uses one row per distinct VAT rate.
-                    customWriteTableMain(elementsLast, lastLine);
+                    writeVatSummary(elementsLast, lastLine);
 				}
 			}
 			if (Form1.FormModule == 81)
 			{
-				foreach (DataRow dr4 in dataTable.Rows)
+				foreach (DataRow line in lineTable.Rows)
 				{
 					// Module 81 breaks when the row reaches the page height and restarts at row 2,
 					// without subtotals or a reprinted header.
-					if (val == PageHeight)
+					if (row == PageHeight)
 					{
                         myLabelPrinter.Print();
                         myLabelPrinter.NewPage();
                         MessageBox.Show(Language.Strings.MSG_26);
-						val = 2;
+						row = 2;
 					}
-					writeDataTable(elementsOne, dr4, val);
-					val++;
+					writeDataTable(elementsOne, line, row);
+					row++;
 				}
 			}
             // Prints whatever remains on the page. NewPage then clears it, so the next print
@@ -433,10 +434,10 @@ namespace Garnovex.Mobile
             string value = "";
 			foreach (DataRow item in dataRows)
 			{
-                byte value2 = 0;
+                byte bold = 0;
                 if (item["FORBOLD"].ToString().Trim() == "1")
 				{
-					value2 = 1;
+					bold = 1;
 				}
 				try
 				{
@@ -449,8 +450,8 @@ namespace Garnovex.Mobile
                         // type 4 throws, and that field is skipped.
                         if (item["DATATYPE"].ToString().Trim() == "4")
 						{
-                            DateTime tst4 = Convert.ToDateTime(value);
-                            value = tst4.ToString("dd.MM.yyyy");
+                            DateTime date = Convert.ToDateTime(value);
+                            value = date.ToString("dd.MM.yyyy");
 						}
 						if (item["DATATYPE"].ToString().Trim() == "2" && value.Length != 0)
 						{
@@ -460,32 +461,32 @@ namespace Garnovex.Mobile
 						{
 							value = Form1.Database.TimeCalc(Convert.ToInt32(value));
 						}
-                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, value);
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, value);
 					}
 					if (item["FIELDID"].ToString()[0] == 'T')
 					{
                         value = item["FIELDNAME"].ToString().Trim();
-                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, value);
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, value);
 					}
 					if (item["FIELDID"].ToString()[0] == 'D')
 					{
                         // PRINTTIME prints the amount in words of the header GROSSTOTAL alias.
-                        // That alias exists only when FormDociden was set by a document module,
+                        // That alias exists only when aliasPrefix was set by a document module,
                         // otherwise the lookup throws and the field is skipped.
                         if (item["FIELDNAME"].ToString().Trim() == "PRINTTIME")
 						{
 							SayiOkuma sayiOkuma = new SayiOkuma();
-                            string concat = FormDociden + "GROSSTOTAL";
-                            string value3 = sayiOkuma.Yazileyaz(string.Format("{0:N}", dr[concat]), Form1.decimalsymbol, "TL", "KURUS");
-                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, value3);
+                            string concat = aliasPrefix + "GROSSTOTAL";
+                            string amountInWords = sayiOkuma.Yazileyaz(string.Format("{0:N}", dr[concat]), Form1.decimalsymbol, "TL", "KURUS");
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, amountInWords);
 						}
 						if (item["FIELDNAME"].ToString().Trim() == "DATE")
 						{
-                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, Convert.ToDateTime(DateTime.Now).ToString("dd.MM.yyyy"));
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, DateTime.Now.ToString("dd.MM.yyyy"));
 						}
 						if (item["FIELDNAME"].ToString().Trim() == "TIME")
 						{
-                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, Convert.ToDateTime(DateTime.Now).ToString("HH:mm"));
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, DateTime.Now.ToString("HH:mm"));
 						}
                         // Balance from uncancelled CLFLINE rows in the header's currency. Sign 0
                         // adds to debit and sign 1 to credit, and only the difference is printed.
@@ -497,21 +498,21 @@ namespace Garnovex.Mobile
 							value = dr[col.ColumnName.Trim()].ToString().Trim();
 							try
 							{
-								short tst5 = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM " + curFirmadNr + " (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
-								DataRow tst6 = Form1.Database.GetDataTable("SELECT LOGICALREF,FIRMADNMNR FROM CLCARD (NOLOCK) WHERE LOGICALREF = " + value + "").Rows[0];
-								string tst7 = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL, 1 AS ISVALID FROM CLFLINE (NOLOCK) WHERE CLIENTREF = " + (int)tst6["LOGICALREF"] + " AND TRCURR = " + tst5 + " AND CANCELLED = 0";
-								tst6 = null;
-								DataRow tst9 = Form1.Database.GetDataTable(tst7).Rows[0];
+								short currency = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM " + headerTable + " (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
+								DataRow clientRow = Form1.Database.GetDataTable("SELECT LOGICALREF,FIRMADNMNR FROM CLCARD (NOLOCK) WHERE LOGICALREF = " + value + "").Rows[0];
+								string balanceQuery = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL, 1 AS ISVALID FROM CLFLINE (NOLOCK) WHERE CLIENTREF = " + (int)clientRow["LOGICALREF"] + " AND TRCURR = " + currency + " AND CANCELLED = 0";
+								clientRow = null;
+								DataRow balance = Form1.Database.GetDataTable(balanceQuery).Rows[0];
 								string text = string.Empty;
-								if ((double)tst9["CBAL"] > (double)tst9["DBAL"] && (int)tst9["ISVALID"] == 1)
+								if ((double)balance["CBAL"] > (double)balance["DBAL"] && (int)balance["ISVALID"] == 1)
 								{
-									text = string.Format("{0:C}", (double)tst9["CBAL"] - (double)tst9["DBAL"]) + " TL - ALACAKLI";
+									text = string.Format("{0:C}", (double)balance["CBAL"] - (double)balance["DBAL"]) + " TL - ALACAKLI";
 								}
-								if ((double)tst9["DBAL"] > (double)tst9["CBAL"] && (int)tst9["ISVALID"] == 1)
+								if ((double)balance["DBAL"] > (double)balance["CBAL"] && (int)balance["ISVALID"] == 1)
 								{
-									text = string.Format("{0:C}", (double)tst9["DBAL"] - (double)tst9["CBAL"]) + " TL - BORCLU";
+									text = string.Format("{0:C}", (double)balance["DBAL"] - (double)balance["CBAL"]) + " TL - BORCLU";
 								}
-                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, text);
+                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, text);
 							}
 							catch
 							{
@@ -524,23 +525,23 @@ namespace Garnovex.Mobile
 						{
 							col = new DataColumn("CLIENTREF");
 							value = dr[col.ColumnName.Trim()].ToString().Trim();
-                            int param1 = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM " + curFirmadNr + " (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
-                            string tst7 = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL FROM LG_" + Form1.Database.Firmnr + "_" + Form1.Database.Firmdnmnr + "_CLFLINE CLFLINE INNER JOIN LG_" + Form1.Database.Firmnr + "_CLCARD CLCARD ON CLCARD.LOGICALREF = CLFLINE.CLIENTREF WHERE CLFLINE.CANCELLED = 0 AND CLFLINE.CLIENTREF = " + value + " AND CLFLINE.TRCURR = " + param1 + " GROUP BY CLFLINE.CLIENTREF";
-							if (Form1.globalVal.OffOrOnline && Form1.RemoteRdaQueryCheck(tst7, "TL"))
+                            int currency = (Int16)Form1.Database.GetDataTable(string.Format("SELECT FIRMADNMNR FROM " + headerTable + " (NOLOCK) WHERE LOGICALREF = {0}", Form1.callref)).Rows[0][0];
+                            string balanceQuery = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL FROM LG_" + Form1.Database.Firmnr + "_" + Form1.Database.Firmdnmnr + "_CLFLINE CLFLINE INNER JOIN LG_" + Form1.Database.Firmnr + "_CLCARD CLCARD ON CLCARD.LOGICALREF = CLFLINE.CLIENTREF WHERE CLFLINE.CANCELLED = 0 AND CLFLINE.CLIENTREF = " + value + " AND CLFLINE.TRCURR = " + currency + " GROUP BY CLFLINE.CLIENTREF";
+							if (Form1.globalVal.OffOrOnline && Form1.RemoteRdaQueryCheck(balanceQuery, "TL"))
 							{
 								try
 								{
 									string text2 = string.Empty;
-                                    DataRow tst8 = Form1.Database.GetDataTable("SELECT DBAL, CBAL FROM TL").Rows[0];
-									if ((double)tst8["CBAL"] > (double)tst8["DBAL"])
+                                    DataRow balance = Form1.Database.GetDataTable("SELECT DBAL, CBAL FROM TL").Rows[0];
+									if ((double)balance["CBAL"] > (double)balance["DBAL"])
 									{
-										text2 = string.Format("{0:C}", (double)tst8["CBAL"] - (double)tst8["DBAL"]) + " TL - ALACAKLI";
+										text2 = string.Format("{0:C}", (double)balance["CBAL"] - (double)balance["DBAL"]) + " TL - ALACAKLI";
 									}
-									if ((double)tst8["DBAL"] > (double)tst8["CBAL"])
+									if ((double)balance["DBAL"] > (double)balance["CBAL"])
 									{
-										text2 = string.Format("{0:C}", (double)tst8["DBAL"] - (double)tst8["CBAL"]) + " TL - BORCLU";
+										text2 = string.Format("{0:C}", (double)balance["DBAL"] - (double)balance["CBAL"]) + " TL - BORCLU";
 									}
-                                    myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), value2, text2);
+                                    myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, text2);
 								}
 								catch (Exception)
 								{
@@ -556,21 +557,20 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// Writes one table line at row val. For 'F' fields the row goes in the second argument and
-        /// DEVICEX in the third, while 'T' fields keep their fixed DEVICEX/DEVICEY. A failing
-        /// element is skipped without affecting the others.
+        /// Writes one table line at the given row. For 'F' fields the row goes in the second
+        /// argument and DEVICEX in the third, while 'T' fields keep their fixed DEVICEX/DEVICEY. A
+        /// failing element is skipped without affecting the others.
         /// </summary>
-        private void writeDataTable(DataRow[] dataRows, DataRow dr, short val)
+        private void writeDataTable(DataRow[] dataRows, DataRow dr, short row)
 		{
             DataColumn col = null;
             string value = "";
-            short value2 = val;
             foreach (DataRow item in dataRows)
 			{
-                byte valBld = 0;
+                byte bold = 0;
                 if (item["FORBOLD"].ToString().Trim() == "1")
 				{
-					valBld = 1;
+					bold = 1;
 				}
 				try
 				{
@@ -582,13 +582,13 @@ namespace Garnovex.Mobile
 						{
                             col = new DataColumn("STOCKREF");
                             value = dr[col.ColumnName.Trim()].ToString().Trim();
-                            string str1 = "SELECT MAINGROUP, SUBGROUP FROM ITEMS (NOLOCK) WHERE LOGICALREF = " + value;
+                            string query = "SELECT MAINGROUP, SUBGROUP FROM ITEMS (NOLOCK) WHERE LOGICALREF = " + value;
 							try
 							{
-                                DataRow dr1 = Form1.Database.GetDataTable(str1).Rows[0];
-                                str1 = "SELECT CODE FROM GRPCODE (NOLOCK) WHERE CARDTYPE = 4 AND SPECODE = '' AND (LOGICALREF = " + (int)dr1["MAINGROUP"] + " OR LOGICALREF = " + (int)dr1["SUBGROUP"] + ")";
-                                dr1 = Form1.Database.GetDataTable(str1).Rows[0];
-								myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), value2, Convert.ToInt16(item["DEVICEX"].ToString()), valBld, (string)dr1["CODE"]);
+                                DataRow lookupRow = Form1.Database.GetDataTable(query).Rows[0];
+                                query = "SELECT CODE FROM GRPCODE (NOLOCK) WHERE CARDTYPE = 4 AND SPECODE = '' AND (LOGICALREF = " + (int)lookupRow["MAINGROUP"] + " OR LOGICALREF = " + (int)lookupRow["SUBGROUP"] + ")";
+                                lookupRow = Form1.Database.GetDataTable(query).Rows[0];
+								myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), row, Convert.ToInt16(item["DEVICEX"].ToString()), bold, (string)lookupRow["CODE"]);
 								continue;
 							}
 							catch (Exception)
@@ -604,42 +604,42 @@ namespace Garnovex.Mobile
 						{
                             col = new DataColumn("STOCKREF");
                             value = dr[col.ColumnName.Trim()].ToString().Trim();
-							string value1 = string.Empty;
+							string barcodeQuery = string.Empty;
 							// In order slips (module 15) the item is matched through ORIGCASEREF
 							// with LINKTYPE 5, and in all other modules through ITEMS.LOGICALREF.
 							if (Form1.FormModule == 15)
 							{
-                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE + (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ORIGCASEREF = " + value + " AND LINKTYPE = 5";
+                                barcodeQuery = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE + (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ORIGCASEREF = " + value + " AND LINKTYPE = 5";
 							}
 							else
 							{
-                                value1 = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE + (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ITEMS.LOGICALREF = " + value + "";
+                                barcodeQuery = "SELECT [BARCODE], GRPCODE1, GRPCODE2, GRPCODE3, GRPCODE4, VATEXT, A1.ATTRNAME AS ATTRIBUTE, UUA.CODE + (CASE WHEN (CSATPRLTE.CODE IS NULL) THEN '' ELSE ('-' + CSATPRLTE.CODE) END) AS USRCODE FROM ITEMS (NOLOCK) LEFT OUTER JOIN UNITSETF UUA (NOLOCK) ON UUA.LOGICALREF = (ITEMS.USEF) LEFT OUTER JOIN CSATPRLTE (NOLOCK) ON CSATPRLTE.LOGICALREF = (UUA.DEPRSTORE) LEFT OUTER JOIN ATTRIBSVAL A1 (NOLOCK) ON ITEMS.ATTRIBUTEREF = A1.LOGICALREF AND ITEMS.ATTRIBUTETYPE = A1.ATTRIBTYP WHERE ITEMS.LOGICALREF = " + value + "";
 							}
 							try
 							{
-                                byte value2Byte = 0;
+                                byte barcodeIndex = 0;
                                 switch(item["FIELDNAME"].ToString().Trim())
                                 {
                                     case "BARKOD":
-                                        value2Byte = 0;
+                                        barcodeIndex = 0;
                                         break;
                                     case "STRBARKOD":
-                                        value2Byte = 1;
+                                        barcodeIndex = 1;
                                         break;
                                     case "URUNNOT":
-                                        value2Byte = 2;
+                                        barcodeIndex = 2;
                                         break;
                                     case "GRCODE1":
-                                        value2Byte = 3;
+                                        barcodeIndex = 3;
                                         break;
                                     case "GRCODE2":
-                                        value2Byte = 4;
+                                        barcodeIndex = 4;
                                         break;
                                 }
-                                DataRowCollection barcodeRows = Form1.Database.GetDataTable(value1).Rows;
-                                value = barcodeRows[value2Byte]["BARCODE"].ToString();
+                                DataRowCollection barcodeRows = Form1.Database.GetDataTable(barcodeQuery).Rows;
+                                value = barcodeRows[barcodeIndex]["BARCODE"].ToString();
 
-                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), value2, Convert.ToInt16(item["DEVICEX"].ToString()), valBld, value.Trim());
+                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), row, Convert.ToInt16(item["DEVICEX"].ToString()), bold, value.Trim());
 								barcodeRows = null;
 								continue;
 							}
@@ -654,12 +654,12 @@ namespace Garnovex.Mobile
 						{
                             value = string.Format("{0:N}", Form1.Database.RoundToNearest(Convert.ToDouble(value), 2));
 						}
-                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), value2, Convert.ToInt16(item["DEVICEX"].ToString()), valBld, value.Trim());
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), row, Convert.ToInt16(item["DEVICEX"].ToString()), bold, value.Trim());
 					}
 					if (item["FIELDID"].ToString()[0] == 'T')
 					{
                         value = item["FIELDNAME"].ToString().Trim();
-                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), valBld, value);
+                        myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, value);
 					}
 				}
 				catch (Exception)
@@ -669,22 +669,22 @@ namespace Garnovex.Mobile
         }
 
         /// <summary>
-        /// Writes the VAT summary, one sumSource row per printed row starting at shortVal. Each 'F'
+        /// Writes the VAT summary, one sumSource row per printed row starting at firstRow. Each 'F'
         /// element names a sumSource column: VAT, BASEAMNT or VATAMNT.
         /// </summary>
-        private void customWriteTableMain(DataRow[] dataRows, short shortVal)
+        private void writeVatSummary(DataRow[] dataRows, short firstRow)
 		{
             DataColumn col = null;
             string value = "";
-            short val = shortVal;
+            short row = firstRow;
             foreach (DataRow item in sumSource.Rows)
 			{
 				foreach (DataRow dataRow in dataRows)
 				{
-                    byte valBld = 0;
+                    byte bold = 0;
                     if (dataRow["FORBOLD"].ToString().Trim() == "1")
 					{
-						valBld = 1;
+						bold = 1;
 					}
 					try
 					{
@@ -696,14 +696,14 @@ namespace Garnovex.Mobile
 							{
 								value = $"{Form1.Database.RoundToNearest(Convert.ToDouble(value), 2)}";
 							}
-                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(dataRow["LABELSREF"].ToString()), val, Convert.ToInt16(dataRow["DEVICEX"].ToString()), valBld, value);
+                            myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(dataRow["LABELSREF"].ToString()), row, Convert.ToInt16(dataRow["DEVICEX"].ToString()), bold, value);
 						}
 					}
 					catch (Exception)
 					{
 					}
 				}
-				val++;
+				row++;
 			}
 		}
 
@@ -714,16 +714,16 @@ namespace Garnovex.Mobile
         /// </summary>
         private void aggregateSumTotalData(DataRow drLine)
 		{
-            bool newVat = false;
+            bool rateFound = false;
             var selectStr = "VAT = " + ((double)drLine["VATRATE"]).ToString(System.Globalization.CultureInfo.InvariantCulture);
             foreach (DataRow curRow in sumSource.Select(selectStr))
 			{
 				curRow["BASEAMNT"] = (double)curRow["BASEAMNT"] + (double)drLine["LINENET"];
 				curRow["VATAMNT"] = (double)curRow["BASEAMNT"] * ((double)drLine["VATRATE"] / 100.0);
-                newVat = true;
+                rateFound = true;
 			}
 			// No row exists for this rate yet, so a new one is started from this line alone.
-			if (!newVat)
+			if (!rateFound)
 			{
 				var newDataRow = sumSource.NewRow();
 				newDataRow["VAT"] = drLine["VATRATE"];
@@ -734,7 +734,7 @@ namespace Garnovex.Mobile
 			}
         }
 
-        private void Preview_Click(object obj, EventArgs e)
+        private void Preview_Click(object sender, EventArgs e)
         {
             myLabelPrinter.AddToPreview();
             myLabelPrinter.NewPage();
@@ -745,7 +745,7 @@ namespace Garnovex.Mobile
         /// Clears the shared temporary table and the flag set on load before closing, so the next
         /// caller starts fresh.
         /// </summary>
-        private void CancelButton_Click(object obj, EventArgs e)
+        private void CancelButton_Click(object sender, EventArgs e)
 		{
 			Form1.tmpDataTable = null;
 			Form1.GonderCekBeklemeyeAl = false;
@@ -760,17 +760,16 @@ namespace Garnovex.Mobile
         /// </summary>
         private void Newpage_Click(object sender, EventArgs e)
         {
-            var shortVal = (byte)10;
-            var arrLen = PageHeight + 1;
-            for (byte i = 1; i != arrLen; i++)
+            var rowsSinceMarker = (byte)10;
+            for (byte i = 1; i != PageHeight + 1; i++)
 			{
-				if (shortVal == 10)
+				if (rowsSinceMarker == 10)
 				{
-					shortVal = 0;
+					rowsSinceMarker = 0;
                     myLabelPrinter.WriteToLogicalPage(1, i, 55, 0, Language.Strings.MSG_25);
 				}
                 myLabelPrinter.WriteToLogicalPage(1, i, 54, 0, i.ToString());
-				shortVal++;
+				rowsSinceMarker++;
 			}
             myLabelPrinter.Print();
             myLabelPrinter.NewPage();
@@ -778,7 +777,7 @@ namespace Garnovex.Mobile
 
         private void LabelSelector_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!init)
+            if (!loadingPrinters)
 			{
                 SetPort(Convert.ToInt32(LabelSelector.SelectedValue.ToString().Trim()));
             }
@@ -790,7 +789,7 @@ namespace Garnovex.Mobile
         /// </summary>
         private void open_Labels_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!init1)
+            if (!loadingLayouts)
 			{
                 DataRow dataRow = Form1.Database.GetDataTable("SELECT LABELSWIDTH, LABELSHEIGHT FROM LABELSSET (NOLOCK) WHERE LABELSSET.LOGICALREF = " + open_Labels.SelectedValue).Rows[0];
                 PageWidth = Convert.ToInt16(dataRow["LABELSWIDTH"].ToString().Trim());

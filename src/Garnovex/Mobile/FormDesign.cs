@@ -265,7 +265,7 @@ namespace Garnovex.Mobile
 			{
 
 				DataRow dr = ((DataTable)dgZonTasnif.DataSource).Rows[k];
-					SqlCeParameter[] cmd =
+					SqlCeParameter[] zoneParams =
 						new SqlCeParameter []
 						{
 							new SqlCeParameter("@startx", dgZonTasnif[k,0]),
@@ -278,11 +278,11 @@ namespace Garnovex.Mobile
 						};
 					// Rows are matched on the zone within this group, so a zone value shared with
 					// another group leaves that group's row as it is.
-					Form1.Database.PutDataTable("UPDATE zon_selection SET startx=@startx, starty =@starty, stopx=@stopx, stopy=@stopy, startUnder = @startUnder WHERE Zone = @zone AND LayoutGrupID = @layoutGrupID", cmd);
+					Form1.Database.PutDataTable("UPDATE zon_selection SET startx=@startx, starty =@starty, stopx=@stopx, stopy=@stopy, startUnder = @startUnder WHERE Zone = @zone AND LayoutGrupID = @layoutGrupID", zoneParams);
 
 			}
 			Cursor.Current=Cursors.Default;
-			SqlCeParameter[] cmdGroup =
+			SqlCeParameter[] groupParams =
 				new SqlCeParameter []
 				{
 					new SqlCeParameter("@layoutGrupNo", tbLayNo.Text.Trim()),
@@ -291,7 +291,7 @@ namespace Garnovex.Mobile
 				};
 			// The group's number and name are saved after all zone rows, using the values from the
 			// fields on the third tab.
-			Form1.Database.PutDataTable("UPDATE zon_selectiongroup SET layoutGrupNo=@layoutGrupNo, layoutGrupName=@layoutGrupName WHERE LayoutGrupID=@layoutGrupID", cmdGroup);
+			Form1.Database.PutDataTable("UPDATE zon_selectiongroup SET layoutGrupNo=@layoutGrupNo, layoutGrupName=@layoutGrupName WHERE LayoutGrupID=@layoutGrupID", groupParams);
 			// The form closes straight after saving, without a confirmation message.
 			Close();
 
@@ -368,7 +368,7 @@ namespace Garnovex.Mobile
                 tr = conn.BeginTransaction();
                 new SqlCeCommand("DELETE FROM  zon_selectiongroup WHERE layoutGrupID=" + cbZoneSelect.SelectedValue, conn, tr).ExecuteNonQuery();
                 new SqlCeCommand("DELETE FROM  zon_selection WHERE layoutGrupID=" + cbZoneSelect.SelectedValue, conn, tr).ExecuteNonQuery();
-                SqlCeParameter[] cmdhd =
+                SqlCeParameter[] groupParams =
 							new SqlCeParameter []
 							{
 								new SqlCeParameter("@layoutGrupID",System.Data.SqlDbType.Int){Value = cbZoneSelect.SelectedValue},
@@ -385,11 +385,11 @@ namespace Garnovex.Mobile
 
 
                 SqlCeCommand insert = new SqlCeCommand("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName,rowpos,colpos) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName,@rowpos,@colpos)", conn, tr);
-                insert.Parameters.AddRange(cmdhd);
+                insert.Parameters.AddRange(groupParams);
                 insert.ExecuteNonQuery();
                 foreach (DataRow orderRow in uTab.Rows)
                 {
-                    SqlCeParameter[] cmd =
+                    SqlCeParameter[] zoneParams =
 						new SqlCeParameter []
 						{
 							new SqlCeParameter("@layoutGrupID",System.Data.SqlDbType.SmallInt){Value = cbZoneSelect.SelectedValue},
@@ -407,7 +407,7 @@ namespace Garnovex.Mobile
 						};
      
                     insert = new SqlCeCommand(@"INSERT INTO zon_selection (layoutGrupID,zone,type,startUnder,startx,starty,stopx,stopy,zon_name,zon_enName,colpos,rowpos) VALUES (@layoutGrupID,@zone,@type,@startUnder,@startx,@starty,@stopx,@stopy,@zon_name,@zon_enName,@colpos,@rowpos)", conn, tr);
-                    insert.Parameters.AddRange(cmd);
+                    insert.Parameters.AddRange(zoneParams);
                     insert.ExecuteNonQuery();
                 }
                 tr.Commit();

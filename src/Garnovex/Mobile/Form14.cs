@@ -119,7 +119,7 @@ namespace Garnovex.Mobile
             string queryHead;
             // Chooses the header table from the module. Only the document modules (2, 3, 4, 11,
             // 12, 15) set docTable/headerRefColumn, which the line query needs.
-            if (Form1.FormModule == (byte)3 || Form1.FormModule == (byte)2 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)18 || Form1.FormModule == (byte)19 || Form1.FormModule == (byte)20)
+            if (Form1.FormModule == 3 || Form1.FormModule == 2 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15 || Form1.FormModule == 18 || Form1.FormModule == 19 || Form1.FormModule == 20)
 			{
 				switch (Form1.FormModule)
 				{
@@ -165,7 +165,7 @@ namespace Garnovex.Mobile
 					
                 DataRow recordRow = Form1.Database.GetDataTable(queryHead).Rows[0];
                 Form1.callref = (int)recordRow["LOGICALREF"];
-                if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15)
+                if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15)
 				{
 					string extensionColumn = string.Empty;
 					string paymentColumns = string.Empty;
@@ -202,7 +202,7 @@ namespace Garnovex.Mobile
                         "_EXTENSION.INVOICEREF = " + headerTable +
                         ".LOGICALREF INNER JOIN CLCARD (NOLOCK) ON CLCARD.LOGICALREF = CLIENTREF WHERE INVOICEREF = " + Form1.callref;
 				}
-				if (Form1.FormModule == (byte)18)
+				if (Form1.FormModule == 18)
 				{
                     headerQuery = "SELECT CLCARD.LOGICALREF, CLCARD.CODE, CLCARD.DEFINITION_, CLCARD.ADDR1, CLCARD.ADDR2, CLCARD.CITY, CLCARD.TOWN, CLCARD.TELCODES1, CLCARD.TELCODES2,CLCARD.FAXCODE1, CLCARD.INTERNETADDR, PAYPLANS.CODE AS PAYPLANCODE, SPECODES.DEFINITION_ AS SPECODEDEF, CLRNUMS.ACCOUNTREF, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("CLCARD", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("PAYPLANS", true) +
@@ -211,7 +211,7 @@ namespace Garnovex.Mobile
                         " ON CLRNUMS.CLCARDREF = CLCARD.LOGICALREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
                         " WHERE CLCARD.LOGICALREF = " + Form1.callref;
 				}
-				if (Form1.FormModule == (byte)19)
+				if (Form1.FormModule == 19)
 				{
                     headerQuery = "SELECT ITEMS.LOGICALREF, ITEMS.CODE, ITEMS.NAME, ITEMS.MAINUNIT, UNITSETF.CODE AS UNITSETCODE, ITMUNITA.BARCODE, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("ITEMS", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("UNITSETF", true) +
@@ -219,18 +219,18 @@ namespace Garnovex.Mobile
                         " ITMUNITA ON ITMUNITA.ITEMREF = ITEMS.LOGICALREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
                         " WHERE ITEMS.LOGICALREF = " + Form1.callref;
 				}
-				if (Form1.FormModule == (byte)20)
+				if (Form1.FormModule == 20)
 				{
                     headerQuery = "SELECT EMPLOYEE.CODE, EMPLOYEE.NAME, EMPLOYEE.SURNAME, DEPARTMENT.NAME AS DEPARTMENTNAME, FIRM.NAME AS FIRMNAME FROM " + Form1.Database.tableName("EMPLOYEE", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("DEPARTMENT", true) +
                         " ON DEPARTMENT.LOGICALREF = EMPLOYEE.DEPARTMENTREF LEFT OUTER JOIN L_CAPIFIRM FIRM ON FIRM.NR = " + Form1.Database.Firmnr +
                         " WHERE EMPLOYEE.LOGICALREF = " + Form1.callref;
 				}
-				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)18 || Form1.FormModule == (byte)19 || Form1.FormModule == (byte)20)
+				if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15 || Form1.FormModule == 18 || Form1.FormModule == 19 || Form1.FormModule == 20)
 				{
                     headerRow = Form1.Database.GetDataTable(headerQuery).Rows[0];
 				}
-				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15)
+				if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15)
 				{
                     // LINENET is TOTAL minus DISTDISC. For example TOTAL 120 with DISTDISC 20
                     // gives LINENET 100. It feeds the page subtotals and the VAT summary, and
@@ -255,19 +255,19 @@ namespace Garnovex.Mobile
                         (Form1.FormModule == 4 ? " AND " + docTable + "_TRANSACTIONS.BILLED = 0" : "") +
                         (Form1.FormModule == 15 ? " ORDER BY LINENO_" : " ORDER BY RENDERNO");
 				}
-				if (Form1.FormModule == (byte)20)
+				if (Form1.FormModule == 20)
 				{
                     lineQuery = "SELECT * FROM " + Form1.Database.tableName("EMPLOYEELINES", true) +
                         " LEFT OUTER JOIN " + Form1.Database.tableName("EMPLOYEE", true) +
                         " ON EMPLOYEE.LOGICALREF = EMPLOYEEREF LEFT OUTER JOIN " + Form1.Database.tableName("DEPARTMENT", true) +
                         " ON DEPARTMENT.LOGICALREF = EMPLOYEE.DEPARTMENTREF WHERE EMPLOYEEREF = " + Form1.callref;
 				}
-				if (Form1.FormModule == (byte)2 || Form1.FormModule == (byte)3 || Form1.FormModule == (byte)4 || Form1.FormModule == (byte)11 || Form1.FormModule == (byte)12 || Form1.FormModule == (byte)15 || Form1.FormModule == (byte)20)
+				if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15 || Form1.FormModule == 20)
 				{
 					lineTable = Form1.Database.GetDataTable(lineQuery);
 				}
 			}
-			if (Form1.FormModule == (byte)81)
+			if (Form1.FormModule == 81)
 			{
 				lineTable = Form1.tmpDataTable;
 			}

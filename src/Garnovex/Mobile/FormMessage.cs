@@ -32,10 +32,10 @@ namespace Garnovex.Mobile
                 if (GridTable == 0)
                 {
                     GridTable = 1;
-                    DataGridTableStyle ts1 = new DataGridTableStyle();
+                    DataGridTableStyle tableStyle = new DataGridTableStyle();
                     // MappingName has to match the bound DataTable's name, and each column's
                     // MappingName has to match a column created in FormMessageLoad.
-                    ts1.MappingName = this.dt.TableName;
+                    tableStyle.MappingName = this.dt.TableName;
 
                     //
                     // установка стилей колонок
@@ -47,28 +47,28 @@ namespace Garnovex.Mobile
                     TextCol.Width = Form1._Width(Width, 50); // ширина
                     TextCol.MappingName = "datasql"; // имя связи
                     TextCol.HeaderText = "Дата"; // заголовок столбца
-                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+                    tableStyle.GridColumnStyles.Add(TextCol); // добавить стиль
 
                     TextCol = new DataGridTextBoxColumn();
                     TextCol.Width = Form1._Width(Width, 40); // ширина
                     TextCol.MappingName = "time"; // имя связи
                     TextCol.HeaderText = "Врем"; // заголовок столбца
-                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+                    tableStyle.GridColumnStyles.Add(TextCol); // добавить стиль
 
                     TextCol = new DataGridTextBoxColumn();
                     TextCol.Width = Form1._Width(Width, 140); // ширина
                     TextCol.MappingName = "message"; // имя связи
                     TextCol.HeaderText = "Текст"; // заголовок столбца
-                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+                    tableStyle.GridColumnStyles.Add(TextCol); // добавить стиль
 
                     TextCol = new DataGridTextBoxColumn();
                     TextCol.Width = Form1._Width(Width, 15); // ширина
                     TextCol.MappingName = "viewed"; // имя связи
                     TextCol.HeaderText = "Пр"; // заголовок столбца
-                    ts1.GridColumnStyles.Add(TextCol); // добавить стиль
+                    tableStyle.GridColumnStyles.Add(TextCol); // добавить стиль
                     // это список стилей, к которому мы привязываем  datagrid
                     GridTableStylesCollection GridStyles = this.DataGrid_Messages.TableStyles;
-                    GridStyles.Add(ts1); // добавляем стиль
+                    GridStyles.Add(tableStyle); // добавляем стиль
                 }
                 // привязывать это таблица DataTable к dataGrid
                 this.DataGrid_Messages.DataSource = this.dt;
@@ -86,21 +86,21 @@ namespace Garnovex.Mobile
 
                 // Only messages for this device's Mobilenr are loaded, newest first (highest nr
                 // first).
-                foreach (DataRow dataRow_1 in Form1.Database.GetDataTable("SELECT * FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " ORDER BY nr DESC;").Rows)
+                foreach (DataRow messageRow in Form1.Database.GetDataTable("SELECT * FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " ORDER BY nr DESC;").Rows)
                 {
-                    string lnat = String.Empty;
+                    string viewedMark = String.Empty;
                     // A viewed value of 0 gives an empty marker, and any other value gives "X".
                     // The cast to short expects the database column to come back as Int16.
-                    if ((short)dataRow_1["viewed"] == 0)
+                    if ((short)messageRow["viewed"] == 0)
                     {
-                        lnat = "";
+                        viewedMark = "";
                     }
                     else
                     {
-                        lnat = "X";
+                        viewedMark = "X";
                     }
-                    this.dt.Rows.Add(new object[] { dataRow_1["nr"], dataRow_1["datasql"],
-                    Form1.Database.TimeCalc((int)dataRow_1["time"]), dataRow_1["message"], lnat});
+                    this.dt.Rows.Add(new object[] { messageRow["nr"], messageRow["datasql"],
+                    Form1.Database.TimeCalc((int)messageRow["time"]), messageRow["message"], viewedMark});
                 }
                 // Style() runs after the rows are filled, so the grid is first bound once the
                 // table already holds data.
@@ -126,30 +126,30 @@ namespace Garnovex.Mobile
             //
             try
             {
-                DataColumn datacolumn_1 = new DataColumn("nr");
-                datacolumn_1.DataType = System.Type.GetType("System.Int32");
+                DataColumn nrColumn = new DataColumn("nr");
+                nrColumn.DataType = System.Type.GetType("System.Int32");
 
-                this.dt.Columns.Add(datacolumn_1);
+                this.dt.Columns.Add(nrColumn);
 
-                DataColumn datacolumn_2 = new DataColumn("datasql");
-                datacolumn_2.DataType = System.Type.GetType("System.Int32");
+                DataColumn dateColumn = new DataColumn("datasql");
+                dateColumn.DataType = System.Type.GetType("System.Int32");
 
-                this.dt.Columns.Add(datacolumn_2);
+                this.dt.Columns.Add(dateColumn);
 
-                DataColumn datacolumn_3 = new DataColumn("time");
-                datacolumn_3.DataType = System.Type.GetType("System.String");
+                DataColumn timeColumn = new DataColumn("time");
+                timeColumn.DataType = System.Type.GetType("System.String");
 
-                this.dt.Columns.Add(datacolumn_3);
+                this.dt.Columns.Add(timeColumn);
 
-                DataColumn datacolumn_4 = new DataColumn("message");
-                datacolumn_4.DataType = System.Type.GetType("System.String");
+                DataColumn messageColumn = new DataColumn("message");
+                messageColumn.DataType = System.Type.GetType("System.String");
 
-                this.dt.Columns.Add(datacolumn_4);
+                this.dt.Columns.Add(messageColumn);
 
-                DataColumn datacolumn_5 = new DataColumn("viewed");
-                datacolumn_5.DataType = System.Type.GetType("System.String");
+                DataColumn viewedColumn = new DataColumn("viewed");
+                viewedColumn.DataType = System.Type.GetType("System.String");
 
-                this.dt.Columns.Add(datacolumn_5);
+                this.dt.Columns.Add(viewedColumn);
             }
             catch (Exception) { }
             // The message panel LL sits over the grid. It stays hidden until a message is opened.
@@ -175,18 +175,18 @@ namespace Garnovex.Mobile
                 DataRowCollection dataRowCollection = ((DataTable)this.DataGrid_Messages.DataSource).Rows;
                 // CurrentCell.RowNumber is taken as an index into the DataTable rows. This holds
                 // only while the grid shows the rows unsorted and in table order.
-                int currentCellColumnNumber = this.DataGrid_Messages.CurrentCell.RowNumber;
-                DataRow dataRow_3 = dataRowCollection[currentCellColumnNumber];
-                int num = (int)dataRow_3["nr"];
+                int rowNumber = this.DataGrid_Messages.CurrentCell.RowNumber;
+                DataRow selectedRow = dataRowCollection[rowNumber];
+                int messageNr = (int)selectedRow["nr"];
                
                 // ставит флаг, что сообщение прочитано
-                Form1.Database.PutDataTable("UPDATE " + Form1.Database.tableName("@businput", false) + " SET viewed=1 WHERE nr=" + num);
+                Form1.Database.PutDataTable("UPDATE " + Form1.Database.tableName("@businput", false) + " SET viewed=1 WHERE nr=" + messageNr);
                 // The query also filters on mobile. If nr belongs to another device, Rows[0]
                 // throws and the catch shows the error box.
-                DataRow dataRow_4 = Form1.Database.GetDataTable("SELECT message,nr FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " AND nr=" + num + ";")
+                DataRow messageRow = Form1.Database.GetDataTable("SELECT message,nr FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " AND nr=" + messageNr + ";")
                 .Rows[0];
                 this.LL.Visible = true;
-                this.TextBox_Message.Text = (string)dataRow_4["message"];
+                this.TextBox_Message.Text = (string)messageRow["message"];
             }
             catch (Exception)
             {
@@ -214,12 +214,12 @@ namespace Garnovex.Mobile
             try
             {
                 DataRowCollection dataRowCollection = ((DataTable)this.DataGrid_Messages.DataSource).Rows;
-                int currentCellColumnNumber = this.DataGrid_Messages.CurrentCell.RowNumber;
-                DataRow dataRow_3 = dataRowCollection[currentCellColumnNumber];
-                int num = (int)dataRow_3["nr"];
+                int rowNumber = this.DataGrid_Messages.CurrentCell.RowNumber;
+                DataRow selectedRow = dataRowCollection[rowNumber];
+                int messageNr = (int)selectedRow["nr"];
                 // After the delete, the panel is hidden and the list is rebuilt, so the removed
                 // row no longer appears.
-                Form1.Database.PutDataTable("DELETE FROM " + Form1.Database.tableName("@businput", false) + " WHERE nr=" + num);
+                Form1.Database.PutDataTable("DELETE FROM " + Form1.Database.tableName("@businput", false) + " WHERE nr=" + messageNr);
                 this.LL.Visible = false;
                 this.ListMessages(0);
             }

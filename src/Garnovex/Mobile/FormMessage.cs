@@ -10,7 +10,7 @@ namespace Garnovex.Mobile
     /// </summary>
     public class FormMessage : Form
     {
-        byte GridTable = 0;
+        byte gridStyleAdded = 0;
         DataTable dt;
 
         public FormMessage()
@@ -26,12 +26,12 @@ namespace Garnovex.Mobile
         {
             try
             {
-                // GridTable works as a one-time flag: the style is added to the grid only on the
+                // gridStyleAdded works as a one-time flag: the style is added to the grid only on the
                 // first call, and later calls just rebind the DataSource. Adding it again would
                 // put a second style with the same MappingName into TableStyles.
-                if (GridTable == 0)
+                if (gridStyleAdded == 0)
                 {
-                    GridTable = 1;
+                    gridStyleAdded = 1;
                     DataGridTableStyle tableStyle = new DataGridTableStyle();
                     // MappingName has to match the bound DataTable's name, and each column's
                     // MappingName has to match a column created in FormMessageLoad.
@@ -198,7 +198,7 @@ namespace Garnovex.Mobile
         {
             // Reloading is only done once the style has been applied, that is, after the first
             // ListMessages call.
-            if (GridTable == 1)
+            if (gridStyleAdded == 1)
             {
                 this.ListMessages(0);
             }

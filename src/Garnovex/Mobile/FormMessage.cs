@@ -152,8 +152,8 @@ namespace Garnovex.Mobile
                 this.dt.Columns.Add(viewedColumn);
             }
             catch (Exception) { }
-            // The message panel LL sits over the grid. It stays hidden until a message is opened.
-            this.LL.Visible = false;
+            // The message panel sits over the grid. It stays hidden until a message is opened.
+            this.Panel_Message.Visible = false;
 
             // The columns have to exist before this call, because ListMessages adds rows to the
             // table.
@@ -185,7 +185,7 @@ namespace Garnovex.Mobile
                 // throws and the catch shows the error box.
                 DataRow messageRow = Form1.Database.GetDataTable("SELECT message,nr FROM " + Form1.Database.tableName("@businput", false) + " WHERE mobile=" + Form1.Database.Mobilenr + " AND nr=" + messageNr + ";")
                 .Rows[0];
-                this.LL.Visible = true;
+                this.Panel_Message.Visible = true;
                 this.TextBox_Message.Text = (string)messageRow["message"];
             }
             catch (Exception)
@@ -206,7 +206,7 @@ namespace Garnovex.Mobile
         // кнопка назад
         void Button_BackClick(object sender, EventArgs e)
         {
-            this.LL.Visible = false;
+            this.Panel_Message.Visible = false;
         }
         // удаление сообщений
         void Button_DeleteClick(object sender, EventArgs e)
@@ -220,7 +220,7 @@ namespace Garnovex.Mobile
                 // After the delete, the panel is hidden and the list is rebuilt, so the removed
                 // row no longer appears.
                 Form1.Database.PutDataTable("DELETE FROM " + Form1.Database.tableName("@businput", false) + " WHERE nr=" + messageNr);
-                this.LL.Visible = false;
+                this.Panel_Message.Visible = false;
                 this.ListMessages(0);
             }
             catch (Exception) { }
@@ -230,7 +230,7 @@ namespace Garnovex.Mobile
         System.ComponentModel.IContainer components = null;
         Button Button_Exit;
         DataGrid DataGrid_Messages;
-        Panel LL;
+        Panel Panel_Message;
         Button Button_Delete;
         Button Button_Back;
         TextBox TextBox_Message;
@@ -248,11 +248,11 @@ namespace Garnovex.Mobile
         {
             this.Button_Exit = new Button();
             this.DataGrid_Messages = new DataGrid();
-            this.LL = new Panel();
+            this.Panel_Message = new Panel();
             this.Button_Delete = new Button();
             this.Button_Back = new Button();
             this.TextBox_Message = new TextBox();
-            this.LL.SuspendLayout();
+            this.Panel_Message.SuspendLayout();
             this.SuspendLayout();
             //
             // Button_Exit
@@ -273,15 +273,15 @@ namespace Garnovex.Mobile
             this.DataGrid_Messages.TabIndex = 16;
             this.DataGrid_Messages.Click += new EventHandler(this.DataGrid_MessagesClick);
             //
-            // LL
+            // Panel_Message
             //
-            this.LL.BackColor = SystemColors.Info;
-            this.LL.Controls.Add(this.Button_Delete);
-            this.LL.Controls.Add(this.Button_Back);
-            this.LL.Controls.Add(this.TextBox_Message);
-            this.LL.Location = new Point(3, 42);
-            this.LL.Name = "LL";
-            this.LL.Size = new Size(234, 146);
+            this.Panel_Message.BackColor = SystemColors.Info;
+            this.Panel_Message.Controls.Add(this.Button_Delete);
+            this.Panel_Message.Controls.Add(this.Button_Back);
+            this.Panel_Message.Controls.Add(this.TextBox_Message);
+            this.Panel_Message.Location = new Point(3, 42);
+            this.Panel_Message.Name = "Panel_Message";
+            this.Panel_Message.Size = new Size(234, 146);
             //
             // Button_Delete
             //
@@ -316,7 +316,7 @@ namespace Garnovex.Mobile
             this.AutoScroll = true;
             this.ClientSize = new Size(240, 294);
             this.ControlBox = false;
-            this.Controls.Add(this.LL);
+            this.Controls.Add(this.Panel_Message);
             this.Controls.Add(this.DataGrid_Messages);
             this.Controls.Add(this.Button_Exit);
             this.MinimizeBox = false;
@@ -325,7 +325,7 @@ namespace Garnovex.Mobile
             this.TopMost = true;
             this.Load += new EventHandler(this.FormMessageLoad);
             this.Closed += new EventHandler(this.FormMessageClosed);
-            this.LL.ResumeLayout(false);
+            this.Panel_Message.ResumeLayout(false);
             this.ResumeLayout(false);
         }
         #endregion

@@ -144,8 +144,8 @@ namespace Garnovex.Mobile
 		private void ApplySummaryTableStyle()
 		{
 			try {
-				if (this.summaryStyleAdded == (global::System.Byte)(0)) {
-					this.summaryStyleAdded = (global::System.Byte)(1);
+				if (this.summaryStyleAdded == 0) {
+					this.summaryStyleAdded = 1;
 					global::System.Windows.Forms.DataGridTableStyle tableStyle = new global::System.Windows.Forms.DataGridTableStyle();
 					tableStyle.MappingName = this.reportTable.TableName;
 					global::System.Windows.Forms.GridColumnStylesCollection columnStyles = tableStyle.GridColumnStyles;
@@ -179,13 +179,13 @@ namespace Garnovex.Mobile
 			}
 		}
 
-		global::System.Byte statementStyleAdded = (global::System.Byte)(0);
+		global::System.Byte statementStyleAdded = 0;
 		
 		private void ApplyStatementTableStyle()
 		{
 			try {
-				if (this.statementStyleAdded == (global::System.Byte)(0)) {
-					this.statementStyleAdded = (global::System.Byte)(1);
+				if (this.statementStyleAdded == 0) {
+					this.statementStyleAdded = 1;
 					global::System.Windows.Forms.DataGridTableStyle tableStyle = new global::System.Windows.Forms.DataGridTableStyle();
 					tableStyle.MappingName = this.reportTable.TableName;
 					global::System.Windows.Forms.GridColumnStylesCollection columnStyles = tableStyle.GridColumnStyles;
@@ -218,13 +218,13 @@ namespace Garnovex.Mobile
 			}
 		}
 
-		private global::System.Byte totalsStyleAdded = (global::System.Byte)(0);
+		private global::System.Byte totalsStyleAdded = 0;
 		
 		private void ApplyTotalsTableStyle()
 		{
 			try {
-				if (this.totalsStyleAdded == (global::System.Byte)(0)) {
-					this.totalsStyleAdded = (global::System.Byte)(1);
+				if (this.totalsStyleAdded == 0) {
+					this.totalsStyleAdded = 1;
 					global::System.Windows.Forms.DataGridTableStyle tableStyle = new global::System.Windows.Forms.DataGridTableStyle();
 					tableStyle.MappingName = this.reportTable.TableName;
 					global::System.Windows.Forms.GridColumnStylesCollection columnStyles = tableStyle.GridColumnStyles;
@@ -382,8 +382,8 @@ namespace Garnovex.Mobile
 		public void PressKey(FormReport.VirtualKeyCodes keyCode)
 		{
 			byte key = (byte)keyCode;
-			global::Garnovex.Objects.CoreDLL.keybd_event(key, (byte)69, 1, 0);
-			global::Garnovex.Objects.CoreDLL.keybd_event(key, (byte)69, 3, 0);
+			global::Garnovex.Objects.CoreDLL.keybd_event(key, 69, 1, 0);
+			global::Garnovex.Objects.CoreDLL.keybd_event(key, 69, 3, 0);
 		}
 		
 		private void buttonList_Click(object sender, global::System.EventArgs e)
@@ -427,47 +427,47 @@ namespace Garnovex.Mobile
 					// Each numbered line reads one table; lines with no match here keep an empty
 					// table name, and any query built for them fails and is swallowed by the catch
 					// below, leaving the row blank.
-					if (lineNo == (short)(2) || lineNo == (short)(3)) {
+					if (lineNo == 2 || lineNo == 3) {
 						tableName = global::Garnovex.Mobile.Form1.Database.tableName(global::Strings.ResourceDecryptor.DecryptResourceString(36724), false);
 					}
-					if (lineNo == (short)(5) || lineNo == (short)(6)) {
+					if (lineNo == 5 || lineNo == 6) {
 						tableName = global::Garnovex.Mobile.Form1.Database.tableName(global::Strings.ResourceDecryptor.DecryptResourceString(36742), false);
 					}
-					if (lineNo == (short)(8) || lineNo == (short)(9)) {
+					if (lineNo == 8 || lineNo == 9) {
 						tableName = global::Garnovex.Mobile.Form1.Database.tableName(global::Strings.ResourceDecryptor.DecryptResourceString(36760), false);
 					}
-					if (lineNo == (short)(12)) {
+					if (lineNo == 12) {
 						tableName = global::Garnovex.Mobile.Form1.Database.tableName(global::Strings.ResourceDecryptor.DecryptResourceString(36778), false);
 					}
-					if (lineNo == (short)(14)) {
+					if (lineNo == 14) {
 						tableName = global::Garnovex.Mobile.Form1.Database.tableName(global::Strings.ResourceDecryptor.DecryptResourceString(36796), false);
 					}
-					if (lineNo == (short)(16) || lineNo == (short)(17)) {
+					if (lineNo == 16 || lineNo == 17) {
 						tableName = global::Garnovex.Mobile.Form1.Database.tableName(global::Strings.ResourceDecryptor.DecryptResourceString(36812), false);
 					}
 					string query = global::Strings.ResourceDecryptor.DecryptResourceString(36830);
-					if (lineNo == (short)(2)) {
+					if (lineNo == 2) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(36848);
 					}
-					if (lineNo == (short)(3)) {
+					if (lineNo == 3) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(36948);
 					}
-					if (lineNo == (short)(5) || lineNo == (short)(8)) {
+					if (lineNo == 5 || lineNo == 8) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(37048);
 					}
-					if (lineNo == (short)(6) || lineNo == (short)(9)) {
+					if (lineNo == 6 || lineNo == 9) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(37318);
 					}
-					if (lineNo == (short)(12)) {
+					if (lineNo == 12) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(37572);
 					}
-					if (lineNo == (short)(14)) {
+					if (lineNo == 14) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(37610);
 					}
-					if (lineNo == (short)(16)) {
+					if (lineNo == 16) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(37646);
 					}
-					if (lineNo == (short)(17)) {
+					if (lineNo == 17) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(37744);
 					}
 					string queryHead = query;
@@ -477,19 +477,19 @@ namespace Garnovex.Mobile
 					// yields no rows.
 					string[] queryParts = new string[] {queryHead, global::Strings.ResourceDecryptor.DecryptResourceString(37842), tableName, global::Strings.ResourceDecryptor.DecryptResourceString(37856), this.dateTimePickerStart.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(37962)), global::Strings.ResourceDecryptor.DecryptResourceString(37986), this.dateTimePickerEnd.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(38072)), global::Strings.ResourceDecryptor.DecryptResourceString(38096)};
 					query = string.Concat(queryParts);
-					if (lineNo == (short)(5) || lineNo == (short)(6)) {
+					if (lineNo == 5 || lineNo == 6) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(38120);
 					}
-					if (lineNo == (short)(12)) {
+					if (lineNo == 12) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(38208);
 					}
-					if (lineNo == (short)(14)) {
+					if (lineNo == 14) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(38244);
 					}
-					if (lineNo == (short)(16)) {
+					if (lineNo == 16) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(38288);
 					}
-					if (lineNo == (short)(17)) {
+					if (lineNo == 17) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(38324);
 					}
 					try {
@@ -522,20 +522,20 @@ namespace Garnovex.Mobile
 							// in the next switch put it in the other; a line in neither switch is
 							// queried but never shown.
 							switch (lineNo) {
-								case (short)(3):
-								case (short)(5):
-								case (short)(8):
-								case (short)(12):
-								case (short)(14):
-								case (short)(16):
+								case 3:
+								case 5:
+								case 8:
+								case 12:
+								case 14:
+								case 16:
 									matchingRows[0][global::Strings.ResourceDecryptor.DecryptResourceString(38404)] = firstAmount + secondAmount;
 									break;
 							}
 							switch (lineNo) {
-								case (short)(2):
-								case (short)(6):
-								case (short)(9):
-								case (short)(17):
+								case 2:
+								case 6:
+								case 9:
+								case 17:
 									matchingRows[0][global::Strings.ResourceDecryptor.DecryptResourceString(38416)] = firstAmount + secondAmount;
 									break;
 							}

@@ -320,12 +320,12 @@ namespace Garnovex.Mobile
                 {
                     // Only the first line is read, and Convert.ToInt16 throws on an empty or
                     // non-numeric line, which the catch swallows.
-                    short i = Convert.ToInt16(reader.ReadLine());
-                    MessageBox.Show(i.ToString());
+                    short savedRouteId = Convert.ToInt16(reader.ReadLine());
+                    MessageBox.Show(savedRouteId.ToString());
 
                     foreach (object item in routeComboBox.Items)
                     {
-                        if (((ComboboxItem)item).Value == i)
+                        if (((ComboboxItem)item).Value == savedRouteId)
                         {
                             MessageBox.Show(item.ToString());
                             routeComboBox.SelectedItem = item;
@@ -623,7 +623,7 @@ namespace Garnovex.Mobile
             #region Value
             //Guid
             string guid = Guid.NewGuid().ToString();
-            int gnder = 0;
+            int sendMode = 0;
 
             //Location
             string gpsValues = Form1.GpsGetValues();
@@ -658,11 +658,11 @@ namespace Garnovex.Mobile
             // The send mode is recorded as 0 or -1 in the log row written below.
             if (Form1.BilgiGonderimSekli == ResourceDecryptor.DecryptResourceString(100122))
             {
-                gnder = 0;
+                sendMode = 0;
             }
             else
             {
-                gnder = -1;
+                sendMode = -1;
             }
             #endregion
 
@@ -752,7 +752,7 @@ namespace Garnovex.Mobile
                     SqlCeCommand _SqlCeCommand = new SqlCeCommand(ResourceDecryptor.DecryptResourceString(100556)
                                       + orderRef
                                       + ResourceDecryptor.DecryptResourceString(100688)
-                                      + gnder
+                                      + sendMode
                                       + ResourceDecryptor.DecryptResourceString(100714)
                                       , connection, transaction);
 

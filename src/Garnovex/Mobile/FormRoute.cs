@@ -418,7 +418,7 @@ namespace Garnovex.Mobile
             Form1.Dociden = docType;
             Form1.YeniVeyaEskiBelge = 0;
 
-            if (Form1.Database.RIGHTS(Form1.userInfo.Code, (int)Form1.AppAuthority, 1))
+            if (Form1.Database.RIGHTS(Form1.userInfo.Code, Form1.AppAuthority, 1))
             {
                 #region Widen_Insert
                 // Only these module numbers open Form11. Any other module passes the right check
@@ -553,7 +553,7 @@ namespace Garnovex.Mobile
             if (settingValue == ResourceDecryptor.DecryptResourceString(99994))
             {
                 // This always yields false here, because canSelect is still true at this point.
-                canSelect = (canSelect ? false : true);
+                canSelect = !canSelect;
             }
             #endregion
 
@@ -919,7 +919,7 @@ namespace Garnovex.Mobile
             #region Value
             // Enter with a non-empty code searches the list. Column 2 is compared to the trimmed
             // text, and the first match is selected and starts the visit at once.
-            if (e.KeyChar == '\r' && clientCodeTextBox.TextLength != 0 && clientCodeTextBox.TextLength > 0)
+            if (e.KeyChar == '\r' && clientCodeTextBox.TextLength != 0)
             {
                 routeGrid.UnSelect(routeGrid.CurrentRowIndex);
 

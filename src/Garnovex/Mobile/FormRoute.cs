@@ -435,7 +435,7 @@ namespace Garnovex.Mobile
                     _Form11.MinimizeBox = false;
                     if (_Form11.ShowDialog() == DialogResult.OK)
                     {
-                        #region Zoom_Level
+                        #region Button Highlight
                         // Module 3 covers both the dispatch order and the sales invoice, so both
                         // light the same sales button. Module 12 covers both receipts.
                         switch (Form1.AppModule)
@@ -463,7 +463,7 @@ namespace Garnovex.Mobile
                         _Form13.MinimizeBox = false;
                         if (_Form13.ShowDialog() == DialogResult.OK)
                         {
-                            #region Zoom_Level
+                            #region Button Highlight
                             switch (Form1.AppModule)
                             {
                                 case 18: { companyExitButton.BackColor = System.Drawing.Color.DarkOrange; break; }

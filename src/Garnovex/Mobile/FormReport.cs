@@ -33,7 +33,7 @@ namespace Garnovex.Mobile
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components!= null) {
-				((global::System.IDisposable)(this.components)).Dispose();
+				this.components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -162,7 +162,7 @@ namespace Garnovex.Mobile
         private static Func<string, string> textEncoder;
         private static Func<DataRow, DataColumn, object> cellValueReader;
         public Form1(){
-        	Bootstrap.Bootstrap2.Initialize();
+        	Bootstrap.Startup.Initialize();
             isReady = true;
             ViewMode = string.Empty;
             isFirstRun = true;

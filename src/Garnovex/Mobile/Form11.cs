@@ -12,7 +12,7 @@ namespace Garnovex.Mobile {
             /// </summary>
             public Form11() {
                 // Runs first, before any field is set or any control is created.
-                Bootstrap.Bootstrap2.Initialize();
+                Bootstrap.Startup.Initialize();
 
 				ColumnMode = string.Empty;
 		 ItemName = "";

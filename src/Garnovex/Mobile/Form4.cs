@@ -257,7 +257,7 @@ namespace Garnovex.Mobile
 
         public Form4()
         {
-            Bootstrap.Bootstrap2.Initialize();
+            Bootstrap.Startup.Initialize();
             isPageLoad = true;
             branchCode = String.Empty;
             priorytyCode = String.Empty;
@@ -578,7 +578,7 @@ namespace Garnovex.Mobile
             public int ProductId;
             public PriceInfo()
             {
-                Bootstrap.Bootstrap2.Initialize();
+                Bootstrap.Startup.Initialize();
                 Price = 0;
                 UnitId = 0;
                 ProductId = 0;
@@ -600,7 +600,7 @@ namespace Garnovex.Mobile
             /// </summary>
             public PriceConverter(int productId, int unitId, double price, ConversionDirection direction)
             {
-                Bootstrap.Bootstrap2.Initialize();
+                Bootstrap.Startup.Initialize();
                 convertedPrice = 0;
                 string unitQuery = string.Concat(new object[] { ResourceDecryptor.DecryptResourceString(28280), productId, ResourceDecryptor.DecryptResourceString(28426), unitId, ResourceDecryptor.DecryptResourceString(28468) });
                 // Rows[0] throws when the product and unit pair has no row, so the null check

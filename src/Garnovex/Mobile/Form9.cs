@@ -38,7 +38,7 @@ namespace Garnovex.Mobile
 
         public Form9()
         {
-            Bootstrap.Bootstrap2.Initialize();
+            Bootstrap.Startup.Initialize();
             this.InitializeComponent();
         }
 

@@ -21,7 +21,7 @@ namespace Garnovex.Mobile
 		private DataGrid resultsGrid;
 		public FormShipinfo()
 		{
-			Bootstrap.Bootstrap2.Initialize();
+			Bootstrap.Startup.Initialize();
 			this.InitializeComponent();
 		}
 		private void BindGrid(DataTable table)

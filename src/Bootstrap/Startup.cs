@@ -1,8 +1,8 @@
 namespace Bootstrap
 {
-    internal class Bootstrap2
+    internal class Startup
     {
-        public Bootstrap2()
+        public Startup()
         {
         }
 

@@ -14,23 +14,3 @@ namespace Bootstrap
         }
     }
 }
-
-namespace Garnovex.Mobile
-{
-    public enum FrameLayouts
-    {
-        /// <summary>
-        /// Numeric values are explicit, so stored or cast layout values keep meaning.
-        /// </summary>
-        Horisontal = 0,
-        Vertical = 1
-    }
-
-    public struct vadeKontrol
-    {
-        public int gun;
-        public int client;
-        public bool kaydet;
-        public bool araporalindi;
-    }
-}

@@ -313,7 +313,7 @@ namespace Garnovex.Mobile
 		private string SelectedFile;
 		private string FilterText;
 		private Boolean IsLoaded;
-		private Exchange.ExchangeState Selection;
+		private ExchangeStates.ExchangeState Selection;
 		private ExchangeStates.RateState PriceState;
 		private short Threshold;
 		private double Average;

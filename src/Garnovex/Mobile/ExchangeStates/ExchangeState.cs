@@ -1,4 +1,4 @@
-namespace Garnovex.Mobile.Exchange
+namespace Garnovex.Mobile.ExchangeStates
 {
 	/// <summary>
 	/// Holds the currency, quantity and amount figures for one calculation.

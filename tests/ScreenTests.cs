@@ -57,7 +57,7 @@ namespace Garnovex.Mobile.Tests
                 form.Show();
                 Get<TextBox>(form, "txtserverip").Text = " 127.0.0.1 ";
                 Get<ComboBox>(form, "echo").Text = "HTTP POST";
-                Call(form, "B00198_Click", form, EventArgs.Empty);
+                Call(form, "btnsave_Click", form, EventArgs.Empty);
                 Assert.Equal("127.0.0.1", PocketRegistry.CERegister.RegGetStringValue(PocketRegistry.RegRoot.CurrentUser, @"SOFTWARE\garnovex\sales", "remoteip"));
                 Assert.Equal("127.0.0.1", Form1.RemoteServerIp);
 

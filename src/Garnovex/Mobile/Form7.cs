@@ -18,8 +18,8 @@ namespace Garnovex.Mobile
     public class Form7 : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Button B00198;
-        private System.Windows.Forms.Button B00199;
+        private System.Windows.Forms.Button btnsave;
+        private System.Windows.Forms.Button btncancel;
         private System.Windows.Forms.Button btnkeyboard;
         private System.Windows.Forms.TabPage tabmac;
         private System.Windows.Forms.Label lblmac;
@@ -53,8 +53,8 @@ namespace Garnovex.Mobile
 
         private void InitializeComponent()
         {
-            this.B00198 = new System.Windows.Forms.Button();
-            this.B00199 = new System.Windows.Forms.Button();
+            this.btnsave = new System.Windows.Forms.Button();
+            this.btncancel = new System.Windows.Forms.Button();
             this.btnkeyboard = new System.Windows.Forms.Button();
             this.tabmac = new System.Windows.Forms.TabPage();
             this.txtmac = new System.Windows.Forms.TextBox();
@@ -84,23 +84,23 @@ namespace Garnovex.Mobile
             this.sw1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // B00198
+            // btnsave
             // 
-            this.B00198.Location = new System.Drawing.Point(83, 271);
-            this.B00198.Name = ResourceDecryptor.DecryptResourceString(2160);
-            this.B00198.Size = new System.Drawing.Size(72, 20);
-            this.B00198.TabIndex = 4;
-            this.B00198.Text = ResourceDecryptor.DecryptResourceString(2178);
-            this.B00198.Click += new System.EventHandler(this.B00198_Click);
+            this.btnsave.Location = new System.Drawing.Point(83, 271);
+            this.btnsave.Name = ResourceDecryptor.DecryptResourceString(2160);
+            this.btnsave.Size = new System.Drawing.Size(72, 20);
+            this.btnsave.TabIndex = 4;
+            this.btnsave.Text = ResourceDecryptor.DecryptResourceString(2178);
+            this.btnsave.Click += new System.EventHandler(this.btnsave_Click);
             // 
-            // B00199
+            // btncancel
             // 
-            this.B00199.Location = new System.Drawing.Point(161, 271);
-            this.B00199.Name = ResourceDecryptor.DecryptResourceString(2194);
-            this.B00199.Size = new System.Drawing.Size(72, 20);
-            this.B00199.TabIndex = 5;
-            this.B00199.Text = ResourceDecryptor.DecryptResourceString(2212);
-            this.B00199.Click += new System.EventHandler(this.B00199_Click);
+            this.btncancel.Location = new System.Drawing.Point(161, 271);
+            this.btncancel.Name = ResourceDecryptor.DecryptResourceString(2194);
+            this.btncancel.Size = new System.Drawing.Size(72, 20);
+            this.btncancel.TabIndex = 5;
+            this.btncancel.Text = ResourceDecryptor.DecryptResourceString(2212);
+            this.btncancel.Click += new System.EventHandler(this.btncancel_Click);
             // 
             // btnkeyboard
             // 
@@ -320,8 +320,8 @@ namespace Garnovex.Mobile
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(238, 294);
             this.Controls.Add(this.btnkeyboard);
-            this.Controls.Add(this.B00199);
-            this.Controls.Add(this.B00198);
+            this.Controls.Add(this.btncancel);
+            this.Controls.Add(this.btnsave);
             this.Controls.Add(this.sw1);
             this.MinimizeBox = false;
             this.Name = ResourceDecryptor.DecryptResourceString(4058);
@@ -346,8 +346,8 @@ namespace Garnovex.Mobile
 
         public static bool IsValidIp(string ipStr)
         {
-            string num = "^(([0-1]?[0-9]{1,2}\\.)|(2[0-4][0-9]\\.)|(25[0-5]\\.)){3}(([0-1]?[0-9]{1,2})|(2[0-4][0-9])|(25[0-5]))$";
-            Regex reg = new Regex(num);
+            string pattern = "^(([0-1]?[0-9]{1,2}\\.)|(2[0-4][0-9]\\.)|(25[0-5]\\.)){3}(([0-1]?[0-9]{1,2})|(2[0-4][0-9])|(25[0-5]))$";
+            Regex reg = new Regex(pattern);
             bool result = false;
             // An empty string is rejected before the regex; a null argument reaches IsMatch.
             if (ipStr == "") result = false;
@@ -355,7 +355,7 @@ namespace Garnovex.Mobile
                 result = reg.IsMatch(ipStr);
             return result;
         }
-        private void B00198_Click(object sender, EventArgs e)
+        private void btnsave_Click(object sender, EventArgs e)
         {
             bool trm = true;
             // The server address must be an IP address (IsValidIp); empty or malformed text is
@@ -488,7 +488,7 @@ namespace Garnovex.Mobile
             }
         }
 
-        private void B00199_Click(object sender, EventArgs e)
+        private void btncancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -19,7 +19,7 @@ namespace Garnovex.Mobile.Properties {
         ///   Returns the cached ResourceManager instance used by this class.
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceStore {
+        internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Garnovex.Mobile.Properties.Resources", typeof(Resources).Assembly);
@@ -46,112 +46,140 @@ namespace Garnovex.Mobile.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap1() {
-            object obj = ResourceStore.GetObject("cancel", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap cancel {
+            get {
+                object obj = ResourceManager.GetObject("cancel", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap2() {
-            object obj = ResourceStore.GetObject("cancelBigger", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap cancelBigger {
+            get {
+                object obj = ResourceManager.GetObject("cancelBigger", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap3() {
-            object obj = ResourceStore.GetObject("castomerImg", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap castomerImg {
+            get {
+                object obj = ResourceManager.GetObject("castomerImg", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap4() {
-            object obj = ResourceStore.GetObject("cetImgTIp", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap cetImgTIp {
+            get {
+                object obj = ResourceManager.GetObject("cetImgTIp", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap5() {
-            object obj = ResourceStore.GetObject("issueImg", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap issueImg {
+            get {
+                object obj = ResourceManager.GetObject("issueImg", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap6() {
-            object obj = ResourceStore.GetObject("loadingImg", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap loadingImg {
+            get {
+                object obj = ResourceManager.GetObject("loadingImg", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap7() {
-            object obj = ResourceStore.GetObject("ok", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap ok {
+            get {
+                object obj = ResourceManager.GetObject("ok", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap8() {
-            object obj = ResourceStore.GetObject("okBigger", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap okBigger {
+            get {
+                object obj = ResourceManager.GetObject("okBigger", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap9() {
-            object obj = ResourceStore.GetObject("picture", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap picture {
+            get {
+                object obj = ResourceManager.GetObject("picture", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap10() {
-            object obj = ResourceStore.GetObject("product", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap product {
+            get {
+                object obj = ResourceManager.GetObject("product", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap11() {
-            object obj = ResourceStore.GetObject("productimg", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap productimg {
+            get {
+                object obj = ResourceManager.GetObject("productimg", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
-        internal static string GetStringResource() {
-            return ResourceStore.GetString("Ribbon_CMDs", resourceCulture);
+        internal static string Ribbon_CMDs {
+            get {
+                return ResourceManager.GetString("Ribbon_CMDs", resourceCulture);
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap12() {
-            object obj = ResourceStore.GetObject("setBarTxt", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap setBarTxt {
+            get {
+                object obj = ResourceManager.GetObject("setBarTxt", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap GetBitmap13() {
-            object obj = ResourceStore.GetObject("setFont", resourceCulture);
-            return ((System.Drawing.Bitmap)(obj));
+        internal static System.Drawing.Bitmap setFont {
+            get {
+                object obj = ResourceManager.GetObject("setFont", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
         }
     }
 }

@@ -135,11 +135,10 @@ namespace Garnovex.Mobile
         }
         private void DrawFrame(int framepos)
         {
-            // The offset is horizontal even though it is named y: frame 3 at width 50 copies
-            // columns 150 to 199.
-            int y = framepos * m_iFrameWidth;
+            // The offset is horizontal: frame 3 at width 50 copies columns 150 to 199.
+            int x = framepos * m_iFrameWidth;
 
-            Rectangle r = new Rectangle(y, 0, m_iFrameWidth, m_iFrameHeight);
+            Rectangle r = new Rectangle(x, 0, m_iFrameWidth, m_iFrameHeight);
             m_grp.DrawImage(m_bitmap, 0, 0, r, GraphicsUnit.Pixel);
         }
         protected override void Dispose(bool disposing)

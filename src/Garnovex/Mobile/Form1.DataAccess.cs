@@ -401,10 +401,10 @@ namespace Garnovex.Mobile
         /// </summary>
         private JObject RequestJson(string servaddr, string funcName, Dictionary<string, object> appParams)
         {
-            return uGbN3eJMB(servaddr, funcName, appParams);
+            return TryRemoteDataRead(servaddr, funcName, appParams);
         }
 
-        private static JObject uGbN3eJMB(string servaddr, string funcName, Dictionary<string, object> appParams)
+        private static JObject TryRemoteDataRead(string servaddr, string funcName, Dictionary<string, object> appParams)
         {
             try
             {

@@ -30,7 +30,7 @@ namespace Garnovex.Mobile
             // user code is set and a server address is known.
             while (isFirstRun)
             {
-                RunOnUiThread();
+                HideLoadingPanelOnUiThread();
                 if (userInfo.Code != string.Empty)
                 {
                     if (!string.IsNullOrEmpty(globalVal.serverIp))
@@ -167,7 +167,7 @@ namespace Garnovex.Mobile
                                                 if (this.InstallDatabaseFile(workerId, alias, postColumn.ToString().PadLeft(3, '0'), postRow.ToString().PadLeft(2, '0')))
                                                 {
                                                     isUploadOK = true;
-                                                    RunOnUiThread();
+                                                    HideLoadingPanelOnUiThread();
                                                 }
 
                                                 needsDownload = false;
@@ -293,7 +293,7 @@ namespace Garnovex.Mobile
                                                             // MIL_INFO update below follows the result of the
                                                             // last page requested.
                                                             isUploadOK = BulkInsertFromJSON(TIL_CODE, (JArray)joLoadedEvent1["PROCESS"]);
-                                                            RunOnUiThread();
+                                                            HideLoadingPanelOnUiThread();
                                                         }
                                                         else
                                                             isUploadOK = this.tableInsertForChange(TIL_CODE, TIL_TYPE, (JArray)joLoadedEvent1["PROCESS"]);
@@ -418,7 +418,7 @@ namespace Garnovex.Mobile
 
                 // The online state is shown on every cycle, even when no user or server is set. In
                 // that case it keeps the last value it had.
-                UpdateOnUiThread(globalVal.OffOrOnline);
+                ShowSyncStateOnUiThread(globalVal.OffOrOnline);
 
                 Thread.Sleep(15000);
             }

@@ -205,7 +205,7 @@ namespace Garnovex.Mobile
             dictionaryr.Add("@Code", veri);
 
 
-            JObject jMessage = uGbN3eJMB(globalVal.serverIp, "ZtI85cMF", dictionaryr);
+            JObject jMessage = TryRemoteDataRead(globalVal.serverIp, "ZtI85cMF", dictionaryr);
             if (jMessage != null)
             {
                 bool silVeEkle = false;
@@ -293,33 +293,21 @@ namespace Garnovex.Mobile
             return sonuc;
         }
 
-        private void RunOnUiThread()
+        private void HideLoadingPanelOnUiThread()
         {
-            ActionCallback y = null;
-
             if (this.InvokeRequired)
             {
-                if (y == null)
-                {
-                    y = new ActionCallback(HideLoadingPanel);
-                }
-                Invoke(y);
+                Invoke(new ActionCallback(HideLoadingPanel));
             }
         }
 
-        private void UpdateOnUiThread(bool değ)
+        private void ShowSyncStateOnUiThread(bool online)
         {
-            ActionCallback x = null;
-            ActionCallback y = null;
-            if (değ)
+            if (online)
             {
                 if (this.InvokeRequired)
                 {
-                    if (x == null)
-                    {
-                        x = new ActionCallback(ShowSyncSuccess);
-                    }
-                    Invoke(x);
+                    Invoke(new ActionCallback(ShowSyncSuccess));
                     return;
                 }
             }
@@ -327,11 +315,7 @@ namespace Garnovex.Mobile
             {
                 if (this.InvokeRequired)
                 {
-                    if (y == null)
-                    {
-                        y = new ActionCallback(ShowSyncFailure);
-                    }
-                    Invoke(y);
+                    Invoke(new ActionCallback(ShowSyncFailure));
                 }
             }
         }

@@ -159,7 +159,7 @@ namespace Garnovex.Mobile
         private static Func<string, string> archiveNameMapper;
         private static Func<string, string> tableNameMapper;
         private static Func<string, bool, string> enumNameFormatter;
-        private static Func<string, string> textEncoder;
+        private static Func<string, string> firstValueQuery;
         private static Func<DataRow, DataColumn, object> cellValueReader;
         public Form1(){
         	Bootstrap.Startup.Initialize();

@@ -666,10 +666,10 @@ namespace Garnovex.Mobile
                                 FirstToolBarButton.Tag = (string)dataRows[0][Form1.LangFieldname];
                                 break;
                             case 13:
-                                SecondToolBarButton.Tag = (string)dataRows[0][Form1.LangFieldname];
+                                thirdToolButton.Tag = (string)dataRows[0][Form1.LangFieldname];
                                 break;
                             case 32:
-                                ThirdToolBarButton.Tag = (string)dataRows[0][Form1.LangFieldname];
+                                ninthToolButton.Tag = (string)dataRows[0][Form1.LangFieldname];
                                 break;
                         }
                         // Langnr 18 and 12 label the first two menu items in PosHotel; 4 and 36
@@ -717,10 +717,10 @@ namespace Garnovex.Mobile
                                 this.seventhMenuItem.Text = ((string)dataRows[0][Form1.LangFieldname]).Trim();
                                 break;
                             case 30:
-                                this.SeventhMenuItem.Text = ((string)dataRows[0][Form1.LangFieldname]).Trim();
+                                this.sendInfoMenuItem.Text = ((string)dataRows[0][Form1.LangFieldname]).Trim();
                                 break;
                             case 31:
-                                this.EighthMenuItem.Text = ((string)dataRows[0][Form1.LangFieldname]).Trim();
+                                this.receiveInfoMenuItem.Text = ((string)dataRows[0][Form1.LangFieldname]).Trim();
                                 break;
                         }
                     }

@@ -796,7 +796,7 @@ namespace Garnovex.Mobile
                     break;
 
                 case 6:
-                    LoadingPanel.Visible = true;
+                    infoPanel.Visible = true;
                     break;
 
                 case 8:
@@ -849,9 +849,9 @@ namespace Garnovex.Mobile
             OpenModule(fourthMenuItem.Text.Trim());
         }
 
-        private void OnHideMenuPanelClick(object sender, EventArgs e)
+        private void OnCloseInfoPanelClick(object sender, EventArgs e)
         {
-            LoadingPanel.Visible = false;
+            infoPanel.Visible = false;
         }
 
         private void OnFifthMenuItemClick(object sender, EventArgs e)
@@ -869,17 +869,17 @@ namespace Garnovex.Mobile
             OpenModule(seventhMenuItem.Text.Trim());
         }
 
+        private void OnSendInfoMenuItemClick(object sender, EventArgs e)
+        {
+            OpenModule(sendInfoMenuItem.Text.Trim());
+        }
+
+        private void OnReceiveInfoMenuItemClick(object sender, EventArgs e)
+        {
+            OpenModule(receiveInfoMenuItem.Text.Trim());
+        }
+
         private void OnEighthMenuItemClick(object sender, EventArgs e)
-        {
-            OpenModule(SeventhMenuItem.Text.Trim());
-        }
-
-        private void OnNinthMenuItemClick(object sender, EventArgs e)
-        {
-            OpenModule(EighthMenuItem.Text.Trim());
-        }
-
-        private void OnTenthMenuItemClick(object sender, EventArgs e)
         {
             // "End Application" names no module: closing the main form ends the program.
             Close();
@@ -956,7 +956,7 @@ namespace Garnovex.Mobile
 
         }
 
-        private void OnUnusedHandlerFive(object sender, EventArgs e)
+        private void OnFormClosed(object sender, EventArgs e)
         {
 
         }

@@ -116,7 +116,7 @@ namespace Garnovex.Mobile
             this.IconMenuView.SlotWidth = Garnovex.Mobile.Form1._Width(this.Width, 75);
 
             var loginSuccesfull = true;
-            this.LoadingPanel.Visible = false;
+            this.infoPanel.Visible = false;
             DataRow drDbConfig;
 
             try
@@ -434,7 +434,7 @@ namespace Garnovex.Mobile
             }
         }
 
-        private void OnIdleCheck(object sender, System.EventArgs e)
+        private void OnFormActivated(object sender, System.EventArgs e)
         {
 
             if (!ViewMode.Equals("TREEVIEW") && this.isReady)

@@ -45,26 +45,26 @@ namespace Garnovex.Mobile
         private MenuItem secondMenuItem;
         private MenuItem thirdMenuItem;
         private MenuItem fourthMenuItem;
-        private Panel LoadingPanel;
-        private Button clearSearchButton;
+        private Panel infoPanel;
+        private Button closeInfoPanelButton;
         private StatusBar InfoStatusBar;
         private ToolBarButton FirstToolBarButton;
         private ToolBarButton secondToolButton;
-        private ToolBarButton SecondToolBarButton;
+        private ToolBarButton thirdToolButton;
         private ToolBarButton fourthToolButton;
         private ToolBarButton sixthToolButton;
         private ToolBarButton seventhToolButton;
         private ToolBarButton eighthToolButton;
         private ToolBarButton fifthToolButton;
-        private ToolBarButton ThirdToolBarButton;
+        private ToolBarButton ninthToolButton;
         private ToolBarButton tenthToolButton;
         private MenuItem fifthMenuItem;
         private MenuItem sixthMenuItem;
         private MenuItem seventhMenuItem;
         private ToolBar mainToolBar;
         private MenuItem ninthMenuItem;
-        private MenuItem SeventhMenuItem;
-        private MenuItem EighthMenuItem;
+        private MenuItem sendInfoMenuItem;
+        private MenuItem receiveInfoMenuItem;
         private MenuItem eighthMenuItem;
         // Shared objects given an initialiser here are created once, when the program first uses Form1.
         public static Global globalVal = new Global();
@@ -191,26 +191,26 @@ namespace Garnovex.Mobile
             this.sixthMenuItem = new System.Windows.Forms.MenuItem();
             this.seventhMenuItem = new System.Windows.Forms.MenuItem();
             this.ninthMenuItem = new System.Windows.Forms.MenuItem();
-            this.SeventhMenuItem = new System.Windows.Forms.MenuItem();
-            this.EighthMenuItem = new System.Windows.Forms.MenuItem();
+            this.sendInfoMenuItem = new System.Windows.Forms.MenuItem();
+            this.receiveInfoMenuItem = new System.Windows.Forms.MenuItem();
             this.eighthMenuItem = new System.Windows.Forms.MenuItem();
-            this.LoadingPanel = new System.Windows.Forms.Panel();
-            this.clearSearchButton = new System.Windows.Forms.Button();
+            this.infoPanel = new System.Windows.Forms.Panel();
+            this.closeInfoPanelButton = new System.Windows.Forms.Button();
             this.IconMenuView = new Bornander.IconMenu.IconMenu();
             this.InfoStatusBar = new System.Windows.Forms.StatusBar();
             this.mainToolBar = new System.Windows.Forms.ToolBar();
             this.FirstToolBarButton = new System.Windows.Forms.ToolBarButton();
             this.secondToolButton = new System.Windows.Forms.ToolBarButton();
-            this.SecondToolBarButton = new System.Windows.Forms.ToolBarButton();
+            this.thirdToolButton = new System.Windows.Forms.ToolBarButton();
             this.fourthToolButton = new System.Windows.Forms.ToolBarButton();
             this.fifthToolButton = new System.Windows.Forms.ToolBarButton();
             this.sixthToolButton = new System.Windows.Forms.ToolBarButton();
             this.seventhToolButton = new System.Windows.Forms.ToolBarButton();
             this.eighthToolButton = new System.Windows.Forms.ToolBarButton();
-            this.ThirdToolBarButton = new System.Windows.Forms.ToolBarButton();
+            this.ninthToolButton = new System.Windows.Forms.ToolBarButton();
             this.tenthToolButton = new System.Windows.Forms.ToolBarButton();
             this.loadingPanel.SuspendLayout();
-            this.LoadingPanel.SuspendLayout();
+            this.infoPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // iconImages
@@ -347,44 +347,44 @@ namespace Garnovex.Mobile
             // 
             // ninthMenuItem
             // 
-            this.ninthMenuItem.MenuItems.Add(this.SeventhMenuItem);
-            this.ninthMenuItem.MenuItems.Add(this.EighthMenuItem);
+            this.ninthMenuItem.MenuItems.Add(this.sendInfoMenuItem);
+            this.ninthMenuItem.MenuItems.Add(this.receiveInfoMenuItem);
             this.ninthMenuItem.Text = "Information";
             // 
-            // SeventhMenuItem
+            // sendInfoMenuItem
             // 
-            this.SeventhMenuItem.Text = "Register";
-            this.SeventhMenuItem.Click += new System.EventHandler(this.OnEighthMenuItemClick);
+            this.sendInfoMenuItem.Text = "Register";
+            this.sendInfoMenuItem.Click += new System.EventHandler(this.OnSendInfoMenuItemClick);
             // 
-            // EighthMenuItem
+            // receiveInfoMenuItem
             // 
-            this.EighthMenuItem.Text = "About";
-            this.EighthMenuItem.Click += new System.EventHandler(this.OnNinthMenuItemClick);
+            this.receiveInfoMenuItem.Text = "About";
+            this.receiveInfoMenuItem.Click += new System.EventHandler(this.OnReceiveInfoMenuItemClick);
             // 
             // eighthMenuItem
             // 
             this.eighthMenuItem.Text = "End Application";
-            this.eighthMenuItem.Click += new System.EventHandler(this.OnTenthMenuItemClick);
+            this.eighthMenuItem.Click += new System.EventHandler(this.OnEighthMenuItemClick);
             // 
-            // LoadingPanel
+            // infoPanel
             // 
-            this.LoadingPanel.BackColor = System.Drawing.SystemColors.Info;
-            this.LoadingPanel.Controls.Add(this.clearSearchButton);
-            this.LoadingPanel.Controls.Add(this.InfoLabel);
-            this.LoadingPanel.Controls.Add(this.countLabel);
-            this.LoadingPanel.Location = new System.Drawing.Point(11, 49);
-            this.LoadingPanel.Name = "Panel2";
-            this.LoadingPanel.Size = new System.Drawing.Size(217, 50);
-            this.LoadingPanel.Visible = false;
+            this.infoPanel.BackColor = System.Drawing.SystemColors.Info;
+            this.infoPanel.Controls.Add(this.closeInfoPanelButton);
+            this.infoPanel.Controls.Add(this.InfoLabel);
+            this.infoPanel.Controls.Add(this.countLabel);
+            this.infoPanel.Location = new System.Drawing.Point(11, 49);
+            this.infoPanel.Name = "Panel2";
+            this.infoPanel.Size = new System.Drawing.Size(217, 50);
+            this.infoPanel.Visible = false;
             // 
-            // clearSearchButton
+            // closeInfoPanelButton
             // 
-            this.clearSearchButton.Location = new System.Drawing.Point(197, 4);
-            this.clearSearchButton.Name = "btnClosePanelRC";
-            this.clearSearchButton.Size = new System.Drawing.Size(17, 20);
-            this.clearSearchButton.TabIndex = 34;
-            this.clearSearchButton.Text = "X";
-            this.clearSearchButton.Click += new System.EventHandler(this.OnHideMenuPanelClick);
+            this.closeInfoPanelButton.Location = new System.Drawing.Point(197, 4);
+            this.closeInfoPanelButton.Name = "btnClosePanelRC";
+            this.closeInfoPanelButton.Size = new System.Drawing.Size(17, 20);
+            this.closeInfoPanelButton.TabIndex = 34;
+            this.closeInfoPanelButton.Text = "X";
+            this.closeInfoPanelButton.Click += new System.EventHandler(this.OnCloseInfoPanelClick);
             // 
             // IconMenuView
             // 
@@ -411,13 +411,13 @@ namespace Garnovex.Mobile
             // 
             this.mainToolBar.Buttons.Add(this.FirstToolBarButton);
             this.mainToolBar.Buttons.Add(this.secondToolButton);
-            this.mainToolBar.Buttons.Add(this.SecondToolBarButton);
+            this.mainToolBar.Buttons.Add(this.thirdToolButton);
             this.mainToolBar.Buttons.Add(this.fourthToolButton);
             this.mainToolBar.Buttons.Add(this.fifthToolButton);
             this.mainToolBar.Buttons.Add(this.sixthToolButton);
             this.mainToolBar.Buttons.Add(this.seventhToolButton);
             this.mainToolBar.Buttons.Add(this.eighthToolButton);
-            this.mainToolBar.Buttons.Add(this.ThirdToolBarButton);
+            this.mainToolBar.Buttons.Add(this.ninthToolButton);
             this.mainToolBar.Buttons.Add(this.tenthToolButton);
             this.mainToolBar.ImageList = this.iconImages;
             this.mainToolBar.Name = "ToolBar1";
@@ -431,9 +431,9 @@ namespace Garnovex.Mobile
             // 
             this.secondToolButton.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
             // 
-            // SecondToolBarButton
+            // thirdToolButton
             // 
-            this.SecondToolBarButton.ImageIndex = 1;
+            this.thirdToolButton.ImageIndex = 1;
             // 
             // fourthToolButton
             // 
@@ -458,9 +458,9 @@ namespace Garnovex.Mobile
             // 
             this.eighthToolButton.Style = System.Windows.Forms.ToolBarButtonStyle.Separator;
             // 
-            // ThirdToolBarButton
+            // ninthToolButton
             // 
-            this.ThirdToolBarButton.ImageIndex = 2;
+            this.ninthToolButton.ImageIndex = 2;
             // 
             // tenthToolButton
             // 
@@ -475,7 +475,7 @@ namespace Garnovex.Mobile
             this.ControlBox = false;
             this.Controls.Add(this.mainToolBar);
             this.Controls.Add(this.InfoStatusBar);
-            this.Controls.Add(this.LoadingPanel);
+            this.Controls.Add(this.infoPanel);
             this.Controls.Add(this.ValueTextBox);
             this.Controls.Add(this.loadingPanel);
             this.Controls.Add(this.MenuTree);
@@ -485,11 +485,11 @@ namespace Garnovex.Mobile
             this.Name = "Form1";
             this.Text = "Garnovex Mobile ";
             this.Load += new System.EventHandler(this.OnFormLoad);
-            this.Closed += new System.EventHandler(this.OnUnusedHandlerFive);
-            this.Activated += new System.EventHandler(this.OnIdleCheck);
+            this.Closed += new System.EventHandler(this.OnFormClosed);
+            this.Activated += new System.EventHandler(this.OnFormActivated);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.OnFormClosing);
             this.loadingPanel.ResumeLayout(false);
-            this.LoadingPanel.ResumeLayout(false);
+            this.infoPanel.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }

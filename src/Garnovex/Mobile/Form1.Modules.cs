@@ -58,20 +58,20 @@ namespace Garnovex.Mobile
                 // The column name is built from the language id, for example id 2 gives
                 // LANGUAGE_TEXT_ACTIVE_2. The query only matches modules that have a caption in
                 // the current language.
-                string text5 = ((((("LANGUAGE") + "_") + "TEXT") + "_") + "ACTIVE") + "_" + Language_id;
+                string captionColumn = "LANGUAGE_TEXT_ACTIVE_" + Language_id;
 
-                byte num = 0;
-                string text = string.Empty;
+                byte moduleNo = 0;
+                string caption = string.Empty;
                 try
                 {
                     DataTable dataTable =
-                        Database.GetDataTable("SELECT " + text5 + ", MOD_NO,MOD_TEXT_ACTIVE FROM MOD_TEXT WHERE " + text5 +
-                                              " IS NOT NULL AND " + text5 + " = '" + Event.Replace("'", "''") + "'");
+                        Database.GetDataTable("SELECT " + captionColumn + ", MOD_NO,MOD_TEXT_ACTIVE FROM MOD_TEXT WHERE " + captionColumn +
+                                              " IS NOT NULL AND " + captionColumn + " = '" + Event.Replace("'", "''") + "'");
                     // MOD_NO is read as a boxed short and narrowed to byte, so the column must
                     // come back as Int16; any other type or a missing row throws, the catch leaves
-                    // num at 0, and no module opens.
-                    num = (byte)((short)dataTable.Rows[0]["MOD_NO"]);
-                    text = ((string)dataTable.Rows[0][text5]).Trim();
+                    // moduleNo at 0, and no module opens.
+                    moduleNo = (byte)((short)dataTable.Rows[0]["MOD_NO"]);
+                    caption = ((string)dataTable.Rows[0][captionColumn]).Trim();
                     dataTable.Dispose();
                 }
                 catch (Exception)
@@ -81,7 +81,7 @@ namespace Garnovex.Mobile
                 // shifted: module 33 checks authority 37, 36 checks 40, and 37 and 38 check 42 and
                 // 43. Authority 41 is never used here. Any value above 38 falls back to 0, which
                 // matches no branch below.
-                switch (num)
+                switch (moduleNo)
                 {
                     case 0:
                         AppModule = 0;
@@ -327,7 +327,7 @@ namespace Garnovex.Mobile
                             UserloginStatus = true;
                             Form6 form3 = new Form6();
 
-                            form3.Text = text;
+                            form3.Text = caption;
                             form3.ShowDialog();
                             form3.Dispose();
                             UserloginStatus = false;
@@ -374,7 +374,7 @@ namespace Garnovex.Mobile
                     {
                         UserloginStatus = true;
                         Form7 form5 = new Form7();
-                        form5.Text = text;
+                        form5.Text = caption;
                         form5.ControlBox = false;
                         form5.MaximizeBox = false;
                         form5.MinimizeBox = false;
@@ -534,7 +534,7 @@ namespace Garnovex.Mobile
                         {
                             frm.MaximizeBox = false;
                             frm.MinimizeBox = false;
-                            frm.Text = text;
+                            frm.Text = caption;
                             frm.ShowDialog();
 
                         }
@@ -552,7 +552,7 @@ namespace Garnovex.Mobile
                         {
                             frm.MaximizeBox = false;
                             frm.MinimizeBox = false;
-                            frm.Text = text;
+                            frm.Text = caption;
                             frm.ShowDialog();
                         }
                     }
@@ -569,7 +569,7 @@ namespace Garnovex.Mobile
                         {
                             frm.MaximizeBox = false;
                             frm.MinimizeBox = false;
-                            frm.Text = text;
+                            frm.Text = caption;
                             frm.ShowDialog();
                         }
                     }
@@ -589,7 +589,7 @@ namespace Garnovex.Mobile
                             UserloginStatus = true;
                             using (var frm = new FormReport())
                             {
-                                frm.Text = text;
+                                frm.Text = caption;
                                 frm.ShowDialog();
                             }
                             UserloginStatus = false;
@@ -615,7 +615,7 @@ namespace Garnovex.Mobile
 
                                 frm.MaximizeBox = false;
                                 frm.MinimizeBox = false;
-                                frm.Text = text;
+                                frm.Text = caption;
                                 frm.ShowDialog();
                             }
                         }
@@ -643,7 +643,7 @@ namespace Garnovex.Mobile
                                 {
                                     frm.MaximizeBox = false;
                                     frm.MinimizeBox = false;
-                                    frm.Text = text;
+                                    frm.Text = caption;
                                     frm.ShowDialog();
                                 }
                             }

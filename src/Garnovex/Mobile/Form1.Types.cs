@@ -143,24 +143,24 @@ namespace Garnovex.Mobile
         #region RSAHttpBilgiGonder
         class QueryStep
         {
-            public string Host;
+            public string TableName;
             private string builtUrl;
-            public string Path;
-            private string Query;
+            public string Sql;
+            private string Track;
 
             public QueryStep()
             { }
 
             public QueryStep(String _TblName, String _where, String _tValue)
             {
-                Host = _TblName;
-                Path = _where;
-                Query = _tValue;
+                TableName = _TblName;
+                Sql = _where;
+                Track = _tValue;
             }
 
             public string BuildUrl()
             {
-                builtUrl = "tablename=" + Host + "&where=" + Path + "" + (Query != null ? "&track=" + Query : "");
+                builtUrl = "tablename=" + TableName + "&where=" + Sql + "" + (Track != null ? "&track=" + Track : "");
 
                 return builtUrl;
             }

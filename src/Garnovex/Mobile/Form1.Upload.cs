@@ -115,7 +115,7 @@ namespace Garnovex.Mobile
                 for (int q = 0; q <= sbTblLst.Count - 1; q++)
                 {
                     List<Dictionary<string, object>> subTblList = new List<Dictionary<string, object>>();
-                    DataTable dt2 = Database.GetDataTable(sbTblLst[q].Path);
+                    DataTable dt2 = Database.GetDataTable(sbTblLst[q].Sql);
                     foreach (DataRow dr in dt2.Rows)
                     {
                         Dictionary<string, object> subReVal = new Dictionary<string, object>();
@@ -135,7 +135,7 @@ namespace Garnovex.Mobile
                         success = false;
                         break;
                     }
-                    reVal.Add(sbTblLst[q].Host, subTblList);
+                    reVal.Add(sbTblLst[q].TableName, subTblList);
                     subTblList = null;
                     dt2 = null;
                 }

@@ -50,14 +50,14 @@ namespace Garnovex.Mobile
                         param.Add("SUBPROC", "MIL");
                         param.Add("MACID", machineId);
                         param.Add("TYPE", "PARA");
-                        JObject joLoadedEvent = this.RequestJson(globalVal.serverIp, "BUSINESS", param);
+                        JObject settingsReply = this.RequestJson(globalVal.serverIp, "BUSINESS", param);
 
-                        if (joLoadedEvent != null)
+                        if (settingsReply != null)
                         {
                             // Any non-null reply counts as online, and only the online state lets
                             // the table and upload work below run.
                             globalVal.OffOrOnline = true;
-                            foreach (JToken token in joLoadedEvent["PROCESS"])
+                            foreach (JToken token in settingsReply["PROCESS"])
                             {
                                 var jo = (JObject)token;
 
@@ -100,7 +100,7 @@ namespace Garnovex.Mobile
                                                            {
                                                                ParameterName = "@RESULT_DATE",
                                                                SqlDbType = SqlDbType.DateTime,
-                                                               Value = parseDateLong(ParseSimple(joLoadedEvent["DATE"]))
+                                                               Value = parseDateLong(ParseSimple(settingsReply["DATE"]))
                                                            },
                                                           
                                                            new SqlCeParameter
@@ -120,8 +120,8 @@ namespace Garnovex.Mobile
 
                             // The parsed reply is cleared and released straight away, so the next
                             // cycle starts without holding it in memory.
-                            joLoadedEvent.RemoveAll();
-                            joLoadedEvent = null;
+                            settingsReply.RemoveAll();
+                            settingsReply = null;
                         }
                         else
                             globalVal.OffOrOnline = false;
@@ -133,14 +133,14 @@ namespace Garnovex.Mobile
                                     // Each MIL_INFO row names one table or data set. Every row
                                     // gets its own paging state, so counts and positions never
                                     // carry over from one table to the next.
-                                    foreach (DataRow row1 in Database.GetDataTable("SELECT * FROM MIL_INFO").Rows)
+                                    foreach (DataRow infoRow in Database.GetDataTable("SELECT * FROM MIL_INFO").Rows)
                                     {
                                         var paging = new PagingState();
 
-                                        String TIL_CODE = row1["INIT_CODE"].ToString().Trim();
-                                        String TIL_TYPE = row1["INIT_TYPE"].ToString().Trim();
-                                        String TIL_DATE = ((System.DateTime)row1["INIT_DATE"]).ToString(date_format_long);
-                                        paging.recCount = (int)row1["RDCNT"];
+                                        String initCode = infoRow["INIT_CODE"].ToString().Trim();
+                                        String initType = infoRow["INIT_TYPE"].ToString().Trim();
+                                        String initDate = ((System.DateTime)infoRow["INIT_DATE"]).ToString(date_format_long);
+                                        paging.recCount = (int)infoRow["RDCNT"];
       
                                         bool needsDownload = true;
                                             bool isUploadOK = false;
@@ -149,7 +149,7 @@ namespace Garnovex.Mobile
                                             // file is installed at once. needsDownload is then
                                             // cleared, so the paged download below only computes
                                             // its page bounds and sends no requests for this row.
-                                            if (TIL_TYPE.Equals("MMMM") && TIL_CODE.Equals("TABLE"))
+                                            if (initType.Equals("MMMM") && initCode.Equals("TABLE"))
                                             {
                                                 // The loading status is shown on the UI thread
                                                 // before the install starts. The callback is created
@@ -226,18 +226,18 @@ namespace Garnovex.Mobile
                                             if (needsDownload && batchUploadEnabled)
                                             {
                                                 // Downloads apply only to codes that start with '_'
-                                                // or rows of type TABLE. TIL_CODE[0] throws on an
+                                                // or rows of type TABLE. initCode[0] throws on an
                                                 // empty code, and that throw ends the MIL_INFO pass
                                                 // for this cycle.
-                                                if (TIL_CODE[0].Equals('_') || TIL_TYPE.Equals("TABLE"))
+                                                if (initCode[0].Equals('_') || initType.Equals("TABLE"))
                                                 {
                                                     param = new Dictionary<string, object>();
                                                     param.Add("ACTPROC", "COMMIT");
-                                                    param.Add("INIT_CODE", TIL_CODE);
+                                                    param.Add("INIT_CODE", initCode);
                                                     param.Add("MACID", machineId);
-                                                    param.Add("INIT_DATE", TIL_DATE);
+                                                    param.Add("INIT_DATE", initDate);
 
-                                                    if (TIL_TYPE.Equals("TABLE"))
+                                                    if (initType.Equals("TABLE"))
                                                     {
                                                         param.Add("ROWCNT", "ROWCNT= " + paging.Position + "~" + processSeq);
 
@@ -251,9 +251,9 @@ namespace Garnovex.Mobile
                                                         {
                                                             try
                                                             {
-                                                                using (SqlCeCommand command1 = new SqlCeCommand("DELETE FROM " + QuoteTableName(TIL_CODE), Database.GetConnection()))
+                                                                using (SqlCeCommand deleteCommand = new SqlCeCommand("DELETE FROM " + QuoteTableName(initCode), Database.GetConnection()))
                                                                 {
-                                                                    command1.ExecuteNonQuery();
+                                                                    deleteCommand.ExecuteNonQuery();
                                                                 }
                                                             }
                                                             catch (System.Exception ex)
@@ -265,22 +265,22 @@ namespace Garnovex.Mobile
                                                         }
                                                     }
                                                     
-                                                    JObject joLoadedEvent1 = this.RequestJson(globalVal.serverIp, "BUSINESS", param);
+                                                    JObject commitReply = this.RequestJson(globalVal.serverIp, "BUSINESS", param);
 
-                                                    if (joLoadedEvent1 != null)
+                                                    if (commitReply != null)
                                                     {
                                                         // The server date has its dots turned into slashes
                                                         // before parseDateLong reads it. The result becomes
                                                         // the INIT_DATE stored for this row once the
                                                         // download succeeds.
-                                                        commitDate = ParseSimple(joLoadedEvent1["DATE"]).Replace('.', '/');
+                                                        commitDate = ParseSimple(commitReply["DATE"]).Replace('.', '/');
 
-                                                        if (TIL_TYPE.Equals("TABLE"))
+                                                        if (initType.Equals("TABLE"))
                                                         {
                                                             ProgressDisplay progress = new ProgressDisplay();
                                                             progress.Progress = paging;
                                                             progress.Owner = this;
-                                                            progress.textMsg = TIL_CODE;
+                                                            progress.textMsg = initCode;
                                                             // The progress text is shown only when called off
                                                             // the UI thread, which holds while this loop runs on
                                                             // its worker thread.
@@ -292,16 +292,16 @@ namespace Garnovex.Mobile
                                                             // isUploadOK is overwritten on every page, so the
                                                             // MIL_INFO update below follows the result of the
                                                             // last page requested.
-                                                            isUploadOK = BulkInsertFromJSON(TIL_CODE, (JArray)joLoadedEvent1["PROCESS"]);
+                                                            isUploadOK = BulkInsertFromJSON(initCode, (JArray)commitReply["PROCESS"]);
                                                             HideLoadingPanelOnUiThread();
                                                         }
                                                         else
-                                                            isUploadOK = this.tableInsertForChange(TIL_CODE, TIL_TYPE, (JArray)joLoadedEvent1["PROCESS"]);
+                                                            isUploadOK = this.tableInsertForChange(initCode, initType, (JArray)commitReply["PROCESS"]);
 
-                                                        joLoadedEvent1.RemoveAll();
+                                                        commitReply.RemoveAll();
                                                     }
 
-                                                    joLoadedEvent1 = null;
+                                                    commitReply = null;
                                                 }
                                             }
 
@@ -317,10 +317,10 @@ namespace Garnovex.Mobile
                                             // on the next cycle. A null reply throws inside the
                                             // try, isDelete keeps its value of true, and the row
                                             // is still marked.
-                                            if (TIL_TYPE.Equals("DATA"))
+                                            if (initType.Equals("DATA"))
                                             {
                                                 param = new Dictionary<string, object>();
-                                                param.Add("INIT_CODE", TIL_CODE);
+                                                param.Add("INIT_CODE", initCode);
                                                 param.Add("ACTPROC", "DELETE");
                                                 param.Add("MACID", machineId);
 
@@ -364,7 +364,7 @@ namespace Garnovex.Mobile
                                                         {
                                                             ParameterName = "@INIT_CODE",
                                                             SqlDbType = SqlDbType.NVarChar,
-                                                            Value = TIL_CODE
+                                                            Value = initCode
                                                         };
                                                     Database.PutDataTable("UPDATE MIL_INFO SET INIT_TYPE = @INIT_TYPE, " + 
                                                                        " INIT_DATE = @INIT_DATE WHERE INIT_CODE = @INIT_CODE", updateParams);
@@ -388,12 +388,12 @@ namespace Garnovex.Mobile
                             {
                                     // Each queued record carries its BUSINESS number and SQLCE
                                     // text. ourTable turns these into the body that is posted.
-                                    foreach (DataRow row2 in Database.GetDataTable(pendingQuery).Rows)
+                                    foreach (DataRow queuedRow in Database.GetDataTable(pendingQuery).Rows)
                                     {
                                         int seqNo, business;
-                                        seqNo = (int)row2["SEQNO"];
-                                        business = (int)row2["BUSINESS"];
-                                        String sqlCe = ((string)row2["SQLCE"]).Trim();
+                                        seqNo = (int)queuedRow["SEQNO"];
+                                        business = (int)queuedRow["BUSINESS"];
+                                        String sqlCe = ((string)queuedRow["SQLCE"]).Trim();
                                         // The queued row is flagged TYPE '1' before it is posted.
                                         // If the server reports a count above 0 the row is
                                         // removed. Otherwise it goes back to '0' and is retried

@@ -420,7 +420,6 @@ namespace Garnovex.Mobile
         {
             TableCreator tableCreator = new TableCreator();
             tableCreator.tmpTable = tmpTable;
-            Func<string, JObject, bool> createTable = new Func<string, JObject, bool>(tableCreator.CreateTable);
 
             bool ReplyValue = false;
 
@@ -437,7 +436,7 @@ namespace Garnovex.Mobile
             {
                 try
                 {
-                    if (createTable(tableCreator.tmpTable, (JObject)jsonDataList["Result"]))
+                    if (tableCreator.CreateTable(tableCreator.tmpTable, (JObject)jsonDataList["Result"]))
                     {
                         foreach (JToken jtoken in jsonDataList["Table"])
                         {

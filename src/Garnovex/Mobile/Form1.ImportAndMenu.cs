@@ -81,32 +81,32 @@ namespace Garnovex.Mobile
                         {
                             // Applocale
                             // -------------------------------------
-                            foreach (JObject r8 in jsonMainNode[i]["Applocale.Rows"])
+                            foreach (JObject row in jsonMainNode[i]["Applocale.Rows"])
                             {
                                 // The return value is ignored, so a child row that fails to insert
                                 // is skipped and the rest of the transaction still commits.
-                                TableDirect(en, transaction, "Applocale", r8);
+                                TableDirect(en, transaction, "Applocale", row);
                             }
 
                             // Table_LCAa
                             // -------------------------------------
-                            foreach (JObject r9 in jsonMainNode[i]["Table_LCAa.Rows"])
+                            foreach (JObject row in jsonMainNode[i]["Table_LCAa.Rows"])
                             {
-                                TableDirect(en, transaction, "Table_LCAa", r9);
+                                TableDirect(en, transaction, "Table_LCAa", row);
                             }
 
                             // Table_LCAs
                             // -------------------------------------
-                            foreach (JObject r10 in jsonMainNode[i]["Table_LCAs.Rows"])
+                            foreach (JObject row in jsonMainNode[i]["Table_LCAs.Rows"])
                             {
-                                TableDirect(en, transaction, "Table_LCAs", r10);
+                                TableDirect(en, transaction, "Table_LCAs", row);
                             }
 
                             // Table_EldatixAa
                             // -------------------------------------
-                            foreach (JObject r11 in jsonMainNode[i]["Table_EldatixAa.Rows"])
+                            foreach (JObject row in jsonMainNode[i]["Table_EldatixAa.Rows"])
                             {
-                                TableDirect(en, transaction, "Table_EldatixAa", r11);
+                                TableDirect(en, transaction, "Table_EldatixAa", row);
                             }
                         }
 
@@ -350,7 +350,7 @@ namespace Garnovex.Mobile
             short tempShort = 0;
             Int32 tempInt = 0;
 
-            bool up = true;
+            bool success = true;
             try
             {
                 using (SqlCeCommand command = conn.CreateCommand())
@@ -467,9 +467,9 @@ namespace Garnovex.Mobile
             catch (Exception e)
             {
                 // The exception is discarded; the caller only learns success or failure.
-                up = false;
+                success = false;
             }
-            return up;
+            return success;
         }
 
 

@@ -46,140 +46,112 @@ namespace Garnovex.Mobile.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap cancel {
-            get {
-                object obj = ResourceManager.GetObject("cancel", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetCancel() {
+            object obj = ResourceManager.GetObject("cancel", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap cancelBigger {
-            get {
-                object obj = ResourceManager.GetObject("cancelBigger", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetCancelBigger() {
+            object obj = ResourceManager.GetObject("cancelBigger", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap castomerImg {
-            get {
-                object obj = ResourceManager.GetObject("castomerImg", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetCastomerImg() {
+            object obj = ResourceManager.GetObject("castomerImg", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap cetImgTIp {
-            get {
-                object obj = ResourceManager.GetObject("cetImgTIp", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetCetImgTIp() {
+            object obj = ResourceManager.GetObject("cetImgTIp", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap issueImg {
-            get {
-                object obj = ResourceManager.GetObject("issueImg", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetIssueImg() {
+            object obj = ResourceManager.GetObject("issueImg", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap loadingImg {
-            get {
-                object obj = ResourceManager.GetObject("loadingImg", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetLoadingImg() {
+            object obj = ResourceManager.GetObject("loadingImg", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap ok {
-            get {
-                object obj = ResourceManager.GetObject("ok", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetOk() {
+            object obj = ResourceManager.GetObject("ok", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap okBigger {
-            get {
-                object obj = ResourceManager.GetObject("okBigger", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetOkBigger() {
+            object obj = ResourceManager.GetObject("okBigger", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap picture {
-            get {
-                object obj = ResourceManager.GetObject("picture", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetPicture() {
+            object obj = ResourceManager.GetObject("picture", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap product {
-            get {
-                object obj = ResourceManager.GetObject("product", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetProduct() {
+            object obj = ResourceManager.GetObject("product", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap productimg {
-            get {
-                object obj = ResourceManager.GetObject("productimg", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetProductimg() {
+            object obj = ResourceManager.GetObject("productimg", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
-        internal static string Ribbon_CMDs {
-            get {
-                return ResourceManager.GetString("Ribbon_CMDs", resourceCulture);
-            }
+        internal static string GetRibbon_CMDs() {
+            return ResourceManager.GetString("Ribbon_CMDs", resourceCulture);
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap setBarTxt {
-            get {
-                object obj = ResourceManager.GetObject("setBarTxt", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetSetBarTxt() {
+            object obj = ResourceManager.GetObject("setBarTxt", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
         
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap setFont {
-            get {
-                object obj = ResourceManager.GetObject("setFont", resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
-            }
+        internal static System.Drawing.Bitmap GetSetFont() {
+            object obj = ResourceManager.GetObject("setFont", resourceCulture);
+            return ((System.Drawing.Bitmap)(obj));
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Garnovex.Mobile
 {
     /// <summary>
-    /// Form11 members that the other pieces call and none of them holds.
+    /// Form11 load-time setup, grid binding and the small helpers the other parts call.
     /// </summary>
     public partial class Form11
     {

@@ -12,9 +12,9 @@ namespace Garnovex.Mobile
 
     public partial class Form11 : Form
     {
-        private void OnGridMouseClick(object e, MouseEventArgs x)
+        private void OnGridMouseClick(object sender, MouseEventArgs e)
         {
-            DataGrid.HitTestInfo hitTestInfo = this.DetailGrid.HitTest(x.X, x.Y);
+            DataGrid.HitTestInfo hitTestInfo = this.DetailGrid.HitTest(e.X, e.Y);
             // Widths are saved only after a column-resize hit, not on ordinary cell clicks.
             if (hitTestInfo.Type == DataGrid.HitTestType.ColumnResize)
             {
@@ -105,11 +105,11 @@ namespace Garnovex.Mobile
             }
         }
 
-        private void RecalculateRows(object e, EventArgs x)
+        private void RecalculateRows(object sender, EventArgs e)
         {
-            string plainstring = Form1.CyphCodeSelect(110);
-            string cmdQUS = string.Empty;
-            string text = string.Empty;
+            string adjustNumber = Form1.CyphCodeSelect(110);
+            string query = string.Empty;
+            string itemFilter = string.Empty;
             this.CommentsList.Items.Clear();
             // With an empty grid nothing is queried, but CommentsList has already been
             // cleared above.
@@ -121,13 +121,12 @@ namespace Garnovex.Mobile
             DataTable dataTable = null;
             // Earlier COLTYPE 2 rows are marked deleted before the new ones are built, so running
             // this twice does not stack adjustment rows.
-            this.DeleteSourceRows(e, x);
+            this.DeleteSourceRows(sender, e);
             try
             {
-                string text2 = cmdQUS;
-                cmdQUS = string.Concat(new string[]
+                query = string.Concat(new string[]
                 {
-                    text2,
+                    query,
                     "SELECT BARITEM,ISNULL(USRCORR,BARITEM) ITMCORR,CLRSQTY,SZQSTY,ADJQTY,PACK1,PACK2,PACK3,PACK4,PACK5,ITMNO FROM (SELECT BARITEM, CAST(SUM(PIECES) AS INT) AS CLRSQTY FROM (",
                     Form1.Database.tableName("REL8CONF3WBRDN33232", false),
                     " INNER JOIN ",
@@ -136,29 +135,28 @@ namespace Garnovex.Mobile
                 });
                 // The date bounds cover the whole chosen day: GINSSTT must match the date exactly
                 // and CREASTT may run up to 23:59:59 of it.
-                cmdQUS = cmdQUS + " WHERE GINSSTT='" + this.DatePicker.Value.ToString("yyyy-MM-dd") + "' AND CREASTT<='" + this.DatePicker.Value.ToString("yyyy-MM-dd 23:59:59") + "' AND WARHOSE=" + this.CategoryList.Items[0].ToString() + " AND COLLECT=" + this.Keyword;
-                text2 = cmdQUS;
-                cmdQUS = string.Concat(new string[]
+                query = query + " WHERE GINSSTT='" + this.DatePicker.Value.ToString("yyyy-MM-dd") + "' AND CREASTT<='" + this.DatePicker.Value.ToString("yyyy-MM-dd 23:59:59") + "' AND WARHOSE=" + this.CategoryList.Items[0].ToString() + " AND COLLECT=" + this.Keyword;
+                query = string.Concat(new string[]
                 {
-                    text2,
+                    query,
                     " AND ADJNUMB='",
-                    plainstring,
+                    adjustNumber,
                     "' GROUP BY BARITEM)INTD) INTB ON INTA.ITMNO=INTB.BARITEM WHERE CLRSQTY-SZQSTY+ISNULL(ADJQTY,0)<>0 ORDER BY BARITEM"
                 });
                 foreach (DataRow dataRow in this.ItemsTable.Select("COLCORR = 2"))
                 {
-                    text += string.Format(" OR BARITEM IN ({0})", new object[]
+                    itemFilter += string.Format(" OR BARITEM IN ({0})", new object[]
                     {
                         dataRow["COLIDEN"]
                     });
                 }
-                // Substring drops the leading " OR" of text; if no ItemsTable row has COLCORR 2,
-                // text is empty, the start lies past its end and the throw is swallowed below,
+                // Substring drops the leading " OR" of itemFilter; if no ItemsTable row has COLCORR 2,
+                // itemFilter is empty, the start lies past its end and the throw is swallowed below,
                 // leaving dataTable null and nothing inserted.
-                cmdQUS += text.Substring(3);
-                cmdQUS += ")INTB";
-                cmdQUS += " ORDER BY ITMNO";
-                dataTable = Form1.Database.GetDataTable(cmdQUS);
+                query += itemFilter.Substring(3);
+                query += ")INTB";
+                query += " ORDER BY ITMNO";
+                dataTable = Form1.Database.GetDataTable(query);
             }
             catch (Exception)
             {
@@ -166,36 +164,36 @@ namespace Garnovex.Mobile
             if (dataTable != null && dataTable.Rows.Count != 0)
             {
                 Hashtable hashtable = new Hashtable();
-                int num = 0;
+                int headIndex = 0;
                 do
                 {
-                    Form11.NameFilter r = new Form11.NameFilter();
-                    int num2 = num;
+                    Form11.NameFilter nameFilter = new Form11.NameFilter();
+                    int lastChildIndex = headIndex;
                     // Scans forward from the head row until the next head (COLTYPE 2 with COLCORR
-                    // 1) or a COLTYPE 0 row; num2 ends on the last child whose COLUSRI equals the
+                    // 1) or a COLTYPE 0 row; lastChildIndex ends on the last child whose COLUSRI equals the
                     // head's COLIDEN, so inserted rows land after that child.
-                    for (int i = num + 1; i < this.ItemsTable.Rows.Count; i++)
+                    for (int i = headIndex + 1; i < this.ItemsTable.Rows.Count; i++)
                     {
                         if (((short)this.ItemsTable.Rows[i]["COLTYPE"] == 2 && (short)this.ItemsTable.Rows[i]["COLCORR"] == 1) || (short)this.ItemsTable.Rows[i]["COLTYPE"] == 0)
                         {
                             break;
                         }
-                        if ((int)this.ItemsTable.Rows[i]["COLUSRI"] == (int)this.ItemsTable.Rows[num]["COLIDEN"])
+                        if ((int)this.ItemsTable.Rows[i]["COLUSRI"] == (int)this.ItemsTable.Rows[headIndex]["COLIDEN"])
                         {
-                            num2 = i;
+                            lastChildIndex = i;
                         }
                     }
-                    r.myName = (string)this.ItemsTable.Rows[num]["COLFNME"];
-                    string text3 = Form1.Database.SQLSingleReturnStr(string.Concat(new object[]
+                    nameFilter.myName = (string)this.ItemsTable.Rows[headIndex]["COLFNME"];
+                    string headControl = Form1.Database.SQLSingleReturnStr(string.Concat(new object[]
                     {
                         "SELECT ",
                         Form1.Database.tableName("PRDCWHS3WB", false),
                         " WHERE ITMCWHS3WB.IDEN=",
-                        this.ItemsTable.Rows[num]["COLIDEN"]
+                        this.ItemsTable.Rows[headIndex]["COLIDEN"]
                     })).Trim();
                     // Matching, then ordering by name and quantity, decides the order in which
                     // adjustment rows are inserted beneath the head.
-                    IEnumerable<DataRow> matches = dataTable.Rows.Cast<DataRow>().Where(new Func<DataRow, bool>(r.MatchesNamePrefix));
+                    IEnumerable<DataRow> matches = dataTable.Rows.Cast<DataRow>().Where(new Func<DataRow, bool>(nameFilter.MatchesNamePrefix));
                     // The key and label delegates are created once and then reused by later calls.
                     if (KeySelector == null)
                     {
@@ -219,93 +217,93 @@ namespace Garnovex.Mobile
                                 hashtable.Add((string)row["COLNME3"], (int)row["COLIDEN"]);
                                 this.CommentsList.Items.Add((string)row["COLNME4"]);
                             }
-                            bool flag2 = true;
+                            bool matchesHead = true;
                             if (row["COLFLAG"].ToString().Contains("-"))
                             {
                                 // When COLFLAG holds a dash, the text left after stripping the
-                                // COLFNME prefix and quotes must equal text3 for the row to count;
-                                // any other value flips flag2 so no adjustment row is inserted.
-                                if (row["COLFLAG"].ToString().Replace("-CONCTRL.COLFNME=", "").Replace("'", "") != text3)
+                                // COLFNME prefix and quotes must equal headControl for the row to count;
+                                // any other value flips matchesHead so no adjustment row is inserted.
+                                if (row["COLFLAG"].ToString().Replace("-CONCTRL.COLFNME=", "").Replace("'", "") != headControl)
                                 {
-                                    flag2 = !flag2;
+                                    matchesHead = !matchesHead;
                                 }
                             }
                             // Evaluate receives COLFLAG with the #QSTCK#, #RCSTCK#, #FCSTOK# and
                             // #PCSTCK# tokens swapped for SQL fragments, and the result is scaled
                             // by 100; a row whose scaled value is exactly zero produces no
                             // adjustment row.
-                            double num3 = Form1.Database.Evaluate(row["COLFLAG"].ToString().Replace("#QSTCK#", "(SELECT SUM(PIECES) FROM U1WRELN WHERE (ORDEN=@ORDEN) AND (LINE=@LINE))").Replace("#RCSTCK#", "(SELECT SUM(PIECES) FROM U2WRELN WHERE (ORDEN=@ORDEN) AND (LINE=@LINE))").Replace("#FCSTOK#", "U1WRELN.PIECES").Replace("#PCSTCK#", "U2WRELN.PIECES")) * 100.0;
-                            if (num3 != 0.0)
+                            double adjustQuantity = Form1.Database.Evaluate(row["COLFLAG"].ToString().Replace("#QSTCK#", "(SELECT SUM(PIECES) FROM U1WRELN WHERE (ORDEN=@ORDEN) AND (LINE=@LINE))").Replace("#RCSTCK#", "(SELECT SUM(PIECES) FROM U2WRELN WHERE (ORDEN=@ORDEN) AND (LINE=@LINE))").Replace("#FCSTOK#", "U1WRELN.PIECES").Replace("#PCSTCK#", "U2WRELN.PIECES")) * 100.0;
+                            if (adjustQuantity != 0.0)
                             {
-                                if (flag2)
+                                if (matchesHead)
                                 {
-                                    DataRow dataRow2 = this.ItemsTable.NewRow();
-                                    dataRow2["COLFNME"] = "";
-                                    dataRow2["COLNME1"] = "";
-                                    dataRow2["COLNME2"] = "ADJQTY:" + num3;
-                                    dataRow2["COLNME3"] = "";
-                                    dataRow2["COLSIZE"] = 0;
-                                    dataRow2["COLDTYP"] = 0;
-                                    dataRow2["CTYPSWH"] = 2;
-                                    dataRow2["COLSIZ2"] = 0;
-                                    dataRow2["CTYPSWH2"] = 1;
-                                    dataRow2["FF16"] = 0;
-                                    dataRow2["FF17"] = 0;
-                                    dataRow2["FF18"] = 0;
-                                    dataRow2["FF19"] = 0;
-                                    dataRow2["FF20"] = num3;
-                                    dataRow2["FF21"] = 0;
-                                    dataRow2["FF22"] = 0;
-                                    dataRow2["FF23"] = 0;
-                                    dataRow2["FF24"] = 0;
-                                    dataRow2["FF25"] = 0;
-                                    dataRow2["FF26"] = 0;
-                                    dataRow2["COLUSRI"] = (int)this.ItemsTable.Rows[num]["COLIDEN"];
-                                    dataRow2["PRFTCTR"] = 0;
-                                    dataRow2["ITM1FQTY"] = 0;
-                                    dataRow2["ITM1CQTY"] = 0;
-                                    dataRow2["ITM1MIN"] = 0;
-                                    dataRow2["ITM1MAX"] = 0;
-                                    dataRow2["ITM1ADM"] = 0;
-                                    dataRow2["ITMPPRC"] = 0;
-                                    dataRow2["ITMRPRC"] = 0;
-                                    dataRow2["ITMCPRC"] = 0;
-                                    dataRow2["ITMAPRD"] = 0;
-                                    short num4 = 1;
+                                    DataRow adjustRow = this.ItemsTable.NewRow();
+                                    adjustRow["COLFNME"] = "";
+                                    adjustRow["COLNME1"] = "";
+                                    adjustRow["COLNME2"] = "ADJQTY:" + adjustQuantity;
+                                    adjustRow["COLNME3"] = "";
+                                    adjustRow["COLSIZE"] = 0;
+                                    adjustRow["COLDTYP"] = 0;
+                                    adjustRow["CTYPSWH"] = 2;
+                                    adjustRow["COLSIZ2"] = 0;
+                                    adjustRow["CTYPSWH2"] = 1;
+                                    adjustRow["FF16"] = 0;
+                                    adjustRow["FF17"] = 0;
+                                    adjustRow["FF18"] = 0;
+                                    adjustRow["FF19"] = 0;
+                                    adjustRow["FF20"] = adjustQuantity;
+                                    adjustRow["FF21"] = 0;
+                                    adjustRow["FF22"] = 0;
+                                    adjustRow["FF23"] = 0;
+                                    adjustRow["FF24"] = 0;
+                                    adjustRow["FF25"] = 0;
+                                    adjustRow["FF26"] = 0;
+                                    adjustRow["COLUSRI"] = (int)this.ItemsTable.Rows[headIndex]["COLIDEN"];
+                                    adjustRow["PRFTCTR"] = 0;
+                                    adjustRow["ITM1FQTY"] = 0;
+                                    adjustRow["ITM1CQTY"] = 0;
+                                    adjustRow["ITM1MIN"] = 0;
+                                    adjustRow["ITM1MAX"] = 0;
+                                    adjustRow["ITM1ADM"] = 0;
+                                    adjustRow["ITMPPRC"] = 0;
+                                    adjustRow["ITMRPRC"] = 0;
+                                    adjustRow["ITMCPRC"] = 0;
+                                    adjustRow["ITMAPRD"] = 0;
+                                    short packSlot = 1;
                                     // Only the first five distinct COLNME3 keys are copied into
                                     // ITMPACK1..ITMPACK5 on both the new row and the head row;
                                     // Hashtable order is not insertion order, so which key lands
                                     // in which slot is not fixed.
                                     foreach (DictionaryEntry dictionaryEntry in hashtable)
                                     {
-                                        if (num4 <= 5)
+                                        if (packSlot <= 5)
                                         {
-                                            dataRow2["ITMPACK" + num4] = dictionaryEntry.Value;
-                                            this.ItemsTable.Rows[num]["ITMPACK" + num4] = dictionaryEntry.Value;
+                                            adjustRow["ITMPACK" + packSlot] = dictionaryEntry.Value;
+                                            this.ItemsTable.Rows[headIndex]["ITMPACK" + packSlot] = dictionaryEntry.Value;
                                         }
-                                        num4 += 1;
+                                        packSlot += 1;
                                     }
-                                    dataRow2["ITEMGRPI"] = (int)row["PRDDELF"];
-                                    dataRow2["ITM1SIZE"] = 0;
-                                    dataRow2["ITM1COLR"] = 0;
-                                    dataRow2["ITM1STYL"] = 0;
-                                    dataRow2["ITM1WAST"] = 0;
-                                    dataRow2["ITM1DLFT"] = 0;
-                                    dataRow2["ITM1COST"] = 0;
-                                    // Each insert moves num2 one further, so several adjustment
+                                    adjustRow["ITEMGRPI"] = (int)row["PRDDELF"];
+                                    adjustRow["ITM1SIZE"] = 0;
+                                    adjustRow["ITM1COLR"] = 0;
+                                    adjustRow["ITM1STYL"] = 0;
+                                    adjustRow["ITM1WAST"] = 0;
+                                    adjustRow["ITM1DLFT"] = 0;
+                                    adjustRow["ITM1COST"] = 0;
+                                    // Each insert moves lastChildIndex one further, so several adjustment
                                     // rows for one head stay in the order the query sorting
                                     // produced, and the loop's next head starts past all of them.
-                                    num2++;
-                                    this.ItemsTable.Rows.InsertAt(dataRow2, num2);
+                                    lastChildIndex++;
+                                    this.ItemsTable.Rows.InsertAt(adjustRow, lastChildIndex);
                                 }
                             }
                         }
                     }
                     // Rows.Count is read again on every pass, so rows inserted here extend the
                     // loop instead of being skipped or overrun.
-                    num = num2 + 1;
+                    headIndex = lastChildIndex + 1;
                 }
-                while (num < this.ItemsTable.Rows.Count);
+                while (headIndex < this.ItemsTable.Rows.Count);
                 hashtable = null;
                 this.RefreshItemGrid(0);
             }
@@ -313,7 +311,7 @@ namespace Garnovex.Mobile
             dataTable = null;
         }
 
-        private void DeleteSourceRows(object e, EventArgs x)
+        private void DeleteSourceRows(object sender, EventArgs e)
         {
             DataRow[] array = this.ItemsTable.Select("COLTYPE=2");
             foreach (DataRow dataRow in array)
@@ -322,17 +320,17 @@ namespace Garnovex.Mobile
             }
         }
 
-        private void HideLoadingPanel(object e, EventArgs x)
+        private void HideLoadingPanel(object sender, EventArgs e)
         {
             this.CommentPanel.Visible = false;
         }
 
-        private void ShowLoadingPanel(object e, EventArgs x)
+        private void ShowLoadingPanel(object sender, EventArgs e)
         {
             this.CommentPanel.Visible = true;
         }
 
-        private void AddEntry(object e, EventArgs x)
+        private void AddEntry(object sender, EventArgs e)
         {
             DataRow dataRow = ((DataTable)this.DetailGrid.DataSource).Rows[this.DetailGrid.CurrentCell.RowNumber];
             // A code is added only when it is non-empty and EntryExists does not report it, so a
@@ -355,7 +353,7 @@ namespace Garnovex.Mobile
             this.ArchiveNoteBox.Focus();
         }
 
-        private void ReplaceEntry(object e, EventArgs x)
+        private void ReplaceEntry(object sender, EventArgs e)
         {
             try
             {
@@ -373,7 +371,7 @@ namespace Garnovex.Mobile
             this.ArchiveNoteBox.Focus();
         }
 
-        private void RemoveEntry(object e, EventArgs x)
+        private void RemoveEntry(object sender, EventArgs e)
         {
             try
             {
@@ -386,14 +384,12 @@ namespace Garnovex.Mobile
                 array[0].Delete();
                 array = null;
                 dataRow = null;
-                short num = 1;
+                short position = 1;
                 // After a removal, positions are rewritten 1..n in row order, so with 5 rows and
                 // row 3 removed the old 4 and 5 become 3 and 4.
-                foreach (DataRow dataRow2 in this.ItemTable.Rows)
+                foreach (DataRow entryRow in this.ItemTable.Rows)
                 {
-                    short num2 = num;
-                    num = (short)(num2 + 1);
-                    dataRow2[0] = num2;
+                    entryRow[0] = position++;
                 }
             }
             catch (Exception)
@@ -401,7 +397,7 @@ namespace Garnovex.Mobile
             }
         }
 
-        private void UpdateEntryCount(object e, EventArgs x)
+        private void UpdateEntryCount(object sender, EventArgs e)
         {
             this.ArchivePanel.Visible = false;
             DataRow dataRow = ((DataTable)this.DetailGrid.DataSource).Rows[this.DetailGrid.CurrentCell.RowNumber];
@@ -414,7 +410,7 @@ namespace Garnovex.Mobile
             dataRow = null;
         }
 
-        private void ShowEntryPanel(object e, EventArgs x)
+        private void ShowEntryPanel(object sender, EventArgs e)
         {
             if (((DataTable)this.DetailGrid.DataSource).Rows.Count != 0)
             {
@@ -435,17 +431,17 @@ namespace Garnovex.Mobile
             }
         }
 
-        private void OnEntryKeyPress(object e, KeyPressEventArgs x)
+        private void OnEntryKeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter in the code box adds the entry, so a scanner that ends with a carriage return
             // adds each scan on its own.
-            if (x.KeyChar == '\r')
+            if (e.KeyChar == '\r')
             {
-                this.AddEntry(e, x);
+                this.AddEntry(sender, e);
             }
         }
 
-        private void HideFlagPanel(object e, EventArgs x)
+        private void HideFlagPanel(object sender, EventArgs e)
         {
             this.FlagPanel.Visible = false;
         }

@@ -122,7 +122,7 @@ namespace Garnovex.Mobile {
             }
             if ( !failed )
             {
-                foreach ( DataRow row in ( InternalDataCollectionBase ) InvoicesTable.Rows )
+                foreach ( DataRow row in InvoicesTable.Rows )
                 {
                     bool exists = false;
                     try
@@ -463,7 +463,7 @@ namespace Garnovex.Mobile {
             {
                 // DragStart is kept in the panel's own coordinates. Because the panel moves under
                 // the pointer, each move adds only the offset from that starting point.
-                DragStart = DragStart = new Point( e.X, e.Y );
+                DragStart = new Point( e.X, e.Y );
             }
         }
 
@@ -484,7 +484,7 @@ namespace Garnovex.Mobile {
             {
                 // DragStart is shared by every draggable panel, so each drag must begin with its
                 // own start handler.
-                DragStart = DragStart = new Point( e.X, e.Y );
+                DragStart = new Point( e.X, e.Y );
             }
         }
 

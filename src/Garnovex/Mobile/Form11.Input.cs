@@ -228,11 +228,11 @@ namespace Garnovex.Mobile
 					ReportPathBox.Text = "";
 					AdvancedPanel.Visible = false;
 				}
-				// These keys call KMtNbTeIF and then set Prefix to the value matching the tapped
+				// These keys call PreparePrefixKey and then set Prefix to the value matching the tapped
 				// key.
 				if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181204) || row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181210) || row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181216) || row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181222) || row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181228))
 				{
-					KMtNbTeIF() ;
+					PreparePrefixKey() ;
 					if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181234)) Prefix = ResourceDecryptor.DecryptResourceString(181240);
 					if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181258)) Prefix = ResourceDecryptor.DecryptResourceString(181264);
 					if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(181280)) Prefix = ResourceDecryptor.DecryptResourceString(181286);

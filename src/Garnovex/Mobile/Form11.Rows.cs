@@ -194,17 +194,17 @@ namespace Garnovex.Mobile
                     // Matching, then ordering by name and quantity, decides the order in which
                     // adjustment rows are inserted beneath the head.
                     IEnumerable<DataRow> matches = dataTable.Rows.Cast<DataRow>().Where(new Func<DataRow, bool>(nameFilter.MatchesNamePrefix));
-                    // The key and label delegates are created once and then reused by later calls.
-                    if (KeySelector == null)
+                    // The name and quantity delegates are created once and then reused by later calls.
+                    if (NameSelector == null)
                     {
-                        KeySelector = new Func<DataRow, object>(GetRowName);
+                        NameSelector = new Func<DataRow, object>(GetRowName);
                     }
-                    IOrderedEnumerable<DataRow> ordered = matches.OrderBy(KeySelector);
-                    if (LabelSelector == null)
+                    IOrderedEnumerable<DataRow> ordered = matches.OrderBy(NameSelector);
+                    if (QuantitySelector == null)
                     {
-                        LabelSelector = new Func<DataRow, object>(GetRowQuantity);
+                        QuantitySelector = new Func<DataRow, object>(GetRowQuantity);
                     }
-                    IOrderedEnumerable<DataRow> source = ordered.ThenBy(LabelSelector);
+                    IOrderedEnumerable<DataRow> source = ordered.ThenBy(QuantitySelector);
                     foreach (DataRow row in source)
                     {
                         if ((short)row["COLTYPE"] == 1 && (short)row["COLCORR"] == 0)

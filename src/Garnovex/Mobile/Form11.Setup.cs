@@ -13,8 +13,8 @@ namespace Garnovex.Mobile
         // Reference of the document's client: 0 until a client is picked.
         private int CiMinUOQR1;
         // Order delegates for RecalculateRows, created on first use.
-        private static Func<DataRow, object> KeySelector;
-        private static Func<DataRow, object> LabelSelector;
+        private static Func<DataRow, object> NameSelector;
+        private static Func<DataRow, object> QuantitySelector;
 
         /// <summary>
         /// Filter of RecalculateRows: a row matches when its name starts with the head row's name.
@@ -140,7 +140,7 @@ namespace Garnovex.Mobile
         /// <summary>
         /// Keypad step run before some keys: does nothing.
         /// </summary>
-        private void KMtNbTeIF()
+        private void PreparePrefixKey()
         {
         }
 

@@ -233,12 +233,12 @@ namespace Garnovex.Mobile.Tests
             {
                 editor.Show();
                 Get<TextBox>(editor, "HostNameBox").Text = "100";
-                Get<TextBox>(editor, "CodeBox").Text = "4";
-                Call(editor, "OnAmountKeyUp", editor, new KeyEventArgs(Keys.D4));
-                Assert.Equal("25", Get<TextBox>(editor, "FontBox").Text);
+                Get<TextBox>(editor, "ExchangeQuantityBox").Text = "4";
+                Call(editor, "OnExchangeQuantityKeyUp", editor, new KeyEventArgs(Keys.D4));
+                Assert.Equal("25", Get<TextBox>(editor, "UnitAmountBox").Text);
                 Get<TextBox>(editor, "HostNameBox").Text = "";
-                Call(editor, "OnAmountKeyUp", editor, new KeyEventArgs(Keys.D4));
-                Assert.Equal("0", Get<TextBox>(editor, "FontBox").Text);
+                Call(editor, "OnExchangeQuantityKeyUp", editor, new KeyEventArgs(Keys.D4));
+                Assert.Equal("0", Get<TextBox>(editor, "UnitAmountBox").Text);
                 editor.Close();
             }
         }

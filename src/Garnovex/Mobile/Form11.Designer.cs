@@ -69,7 +69,7 @@ namespace Garnovex.Mobile
 		private Label AmountLabel;
 		private TextBox AmountBox;
 		private ComboBox AccountCombo;
-		private ComboBox CurrencyCombo;
+		private ComboBox WarehouseCombo;
 		private TextBox ReferenceBox;
 		private TextBox MemoBox;
 		private Button SubmitButton;
@@ -85,7 +85,7 @@ namespace Garnovex.Mobile
 		private Label EmailLabel;
 		private TextBox PhoneBox;
 		private TextBox AddressBox;
-		private ComboBox CountryCombo;
+		private ComboBox WarehouseBranchCombo;
 		private Label CountryLabel;
 		private TextBox VatValueBox;
 		private DateTimePicker DatePicker;
@@ -150,15 +150,15 @@ namespace Garnovex.Mobile
 		private TabPage SettingsTab;
 		private Panel SettingsPanel;
 		private TextBox LocaleBox;
-		private ComboBox TimeZoneCombo;
+		private ComboBox ExchangeCurrencyCombo;
 		private Label TimeZoneLabel;
 		private Label LocaleLabel;
 		private Label ColorLabel;
-		private TextBox ColorBox;
-		private TextBox FontBox;
+		private TextBox ForeignAmountBox;
+		private TextBox UnitAmountBox;
 		private Label FontLabel;
-		private TextBox IconPathBox;
-		private TextBox CodeBox;
+		private TextBox ExchangeRateBox;
+		private TextBox ExchangeQuantityBox;
 		private Label BackupPathLabel;
 		private Panel OptionsPanel;
 		private RadioButton DailyRadio;

@@ -26,8 +26,8 @@ namespace Garnovex.Mobile {
                 }
                 // Fields 0 and 2 of the '&'-separated combo text must parse as 16-bit integers. A
                 // non-numeric or out-of-range value throws here, before any query runs.
-                int firstCode = Convert.ToInt16( Form1.Database.Parcala( CountryCombo.Text, '&', 0 ) );
-                int secondCode = Convert.ToInt16( Form1.Database.Parcala( CountryCombo.Text, '&', 2 ) );
+                int firstCode = Convert.ToInt16( Form1.Database.Parcala( WarehouseBranchCombo.Text, '&', 0 ) );
+                int secondCode = Convert.ToInt16( Form1.Database.Parcala( WarehouseBranchCombo.Text, '&', 2 ) );
                 // A CiMinUOQR1 of zero filters by the picked date; any other value filters by that
                 // value instead.
                 if ( CiMinUOQR1.Equals( 0 ) ) {

@@ -336,9 +336,9 @@ namespace Garnovex.Mobile
 		{
 			// The two combos are kept index-aligned. The text is split on '&': part 0 is the
 			// warehouse and part 2 the branch, and each must parse as Int16 or Convert throws.
-			CountryCombo.SelectedIndex = CurrencyCombo.SelectedIndex ;
-			Form1.Warehouse = System.Convert.ToInt16(Form1.Database.Parcala(CountryCombo.Text, '&', 0));
-			Form1.WareBranch = System.Convert.ToInt16(Form1.Database.Parcala(CountryCombo.Text, '&', 2));
+			WarehouseBranchCombo.SelectedIndex = WarehouseCombo.SelectedIndex ;
+			Form1.Warehouse = System.Convert.ToInt16(Form1.Database.Parcala(WarehouseBranchCombo.Text, '&', 0));
+			Form1.WareBranch = System.Convert.ToInt16(Form1.Database.Parcala(WarehouseBranchCombo.Text, '&', 2));
 		}
 		private void OnWarehouseSelectionChanged(object sender, System.EventArgs e)
 		{

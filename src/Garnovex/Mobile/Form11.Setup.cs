@@ -49,8 +49,8 @@ namespace Garnovex.Mobile
             // branches, in the "warehouse&&branch" form that SyncWarehouseSelection reads.
             foreach (string warehouse in Form1.WHOUSES.Split(','))
             {
-                CurrencyCombo.Items.Add(warehouse.Trim());
-                CountryCombo.Items.Add(warehouse.Trim() + "&&" + Form1.BRANCHS.Split(',')[0].Trim());
+                WarehouseCombo.Items.Add(warehouse.Trim());
+                WarehouseBranchCombo.Items.Add(warehouse.Trim() + "&&" + Form1.BRANCHS.Split(',')[0].Trim());
             }
             // A new document is dated today, and its amount, which RecalculateRates divides, is 0.
             DatePicker.Value = DateTime.Now;
@@ -63,8 +63,8 @@ namespace Garnovex.Mobile
                 local[0] = Form1.globalVal.financialPerlocalctype;
                 currencies.Rows.InsertAt(local, 0);
             }
-            TimeZoneCombo.DisplayMember = TimeZoneCombo.ValueMember = "CRTYPE";
-            TimeZoneCombo.DataSource = currencies;
+            ExchangeCurrencyCombo.DisplayMember = ExchangeCurrencyCombo.ValueMember = "CRTYPE";
+            ExchangeCurrencyCombo.DataSource = currencies;
             RefreshItemGrid(0);
         }
 

@@ -366,7 +366,7 @@ namespace Garnovex.Mobile
 			}
 
 			// Rejects a second decimal symbol once the text already contains one.
-			if (e.KeyChar == Form1.decimalsymbol[0] && CodeBox.Text.IndexOf(Form1.decimalsymbol[0]) != -1)
+			if (e.KeyChar == Form1.decimalsymbol[0] && ExchangeQuantityBox.Text.IndexOf(Form1.decimalsymbol[0]) != -1)
 			{
 				e.Handled = true;
 			}
@@ -379,7 +379,7 @@ namespace Garnovex.Mobile
 				e.Handled = true;
 			}
 
-			if (e.KeyChar == Form1.decimalsymbol[0] && IconPathBox.Text.IndexOf(Form1.decimalsymbol[0]) != -1)
+			if (e.KeyChar == Form1.decimalsymbol[0] && ExchangeRateBox.Text.IndexOf(Form1.decimalsymbol[0]) != -1)
 			{
 				e.Handled = true;
 			}
@@ -391,7 +391,7 @@ namespace Garnovex.Mobile
 			{
 				// Any failure, such as a missing rate or a null combo value, leaves the previous
 				// text and skips the recalculation.
-				IconPathBox.Text = Form1.Database.GetDailyExchanges((short)TimeZoneCombo.SelectedValue, DatePicker.Value).ToString();
+				ExchangeRateBox.Text = Form1.Database.GetDailyExchanges((short)ExchangeCurrencyCombo.SelectedValue, DatePicker.Value).ToString();
 				RecalculateRates();
 			}
 			catch (Exception)
@@ -404,28 +404,28 @@ namespace Garnovex.Mobile
 			// Resetting first keeps stale currency values from lingering when the local currency
 			// is chosen. Example: 100 amount over 4 quantity gives a unit amount of 25.00.
 			Selection.Reset();
-			ColorBox.Text = string.Empty;
+			ForeignAmountBox.Text = string.Empty;
 			// A box that is empty or holds only the decimal symbol counts as 0.
-			Selection.Quantity = (!string.IsNullOrEmpty(CodeBox.Text) && CodeBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(CodeBox.Text) : 0.0;
+			Selection.Quantity = (!string.IsNullOrEmpty(ExchangeQuantityBox.Text) && ExchangeQuantityBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(ExchangeQuantityBox.Text) : 0.0;
 			Selection.UnitAmount = ((Selection.Quantity != 0.0 && !string.IsNullOrEmpty(HostNameBox.Text) && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.Quantity, 2)) : 0.0);
-			FontBox.Text = Selection.UnitAmount.ToString();
+			UnitAmountBox.Text = Selection.UnitAmount.ToString();
 			// The foreign amount is worked out only for a non-local currency. Example: 100 at rate
 			// 2.5 gives 40.00.
-			if (Form1.globalVal.financialPerlocalctype != (short)TimeZoneCombo.SelectedValue)
+			if (Form1.globalVal.financialPerlocalctype != (short)ExchangeCurrencyCombo.SelectedValue)
 			{
-				Selection.CurrencyType = (short)TimeZoneCombo.SelectedValue;
-				Selection.ExchangeRate = ((!string.IsNullOrEmpty(IconPathBox.Text) && IconPathBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(IconPathBox.Text) : 0.0);
+				Selection.CurrencyType = (short)ExchangeCurrencyCombo.SelectedValue;
+				Selection.ExchangeRate = ((!string.IsNullOrEmpty(ExchangeRateBox.Text) && ExchangeRateBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(ExchangeRateBox.Text) : 0.0);
 				Selection.ForeignAmount = ((Selection.ExchangeRate != 0.0 && !string.IsNullOrEmpty(HostNameBox.Text) && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.ExchangeRate, 2)) : 0.0);
-				ColorBox.Text = Selection.ForeignAmount.ToString();
+				ForeignAmountBox.Text = Selection.ForeignAmount.ToString();
 			}
 		}
 
-		private void OnAmountKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void OnExchangeQuantityKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			RecalculateRates();
 		}
 
-		private void OnQuantityKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void OnExchangeRateKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			RecalculateRates();
 		}

@@ -269,9 +269,9 @@ namespace Garnovex.Mobile
         /// Maps a price-type number to the short text shown beside the price. Any value other than
         /// 0x01, 0x14 or 0xa0 gets the default text.
         /// </summary>
-        private void ASyncTask(short e)
+        private void ASyncTask(short priceType)
         {
-            switch (e)
+            switch (priceType)
             {
                 case 0x01: priceTypeLabel.Text = ResourceDecryptor.DecryptResourceString(26550); break;
                 case 0x14: priceTypeLabel.Text = ResourceDecryptor.DecryptResourceString(26556); break;
@@ -362,7 +362,7 @@ namespace Garnovex.Mobile
             bool copyStatus = false;
             bool ofset_stauts = false;
 
-            string zz = inputBarcode;
+            string lookupCode = inputBarcode;
             priorytyCode = string.Empty;
 
             int? lg;
@@ -374,14 +374,14 @@ namespace Garnovex.Mobile
             // empty takes this path.
             if (Form1.ExtSubstring.SafeSubstring(inputBarcode, 0, 2).Trim() == this.branchCode.Trim())
             {
-                zz = Form1.ExtSubstring.SafeSubstring(inputBarcode, 0, 7).Trim();
+                lookupCode = Form1.ExtSubstring.SafeSubstring(inputBarcode, 0, 7).Trim();
                 ofset_stauts = true;
             }
             try
             {
                 // Rows[0] throws when the barcode is unknown, and the outer catch turns that into
                 // the message box below.
-                DataRow dr2 = Form1.Database.BarcodeControl(zz, ofset_stauts).Rows[0];
+                DataRow dr2 = Form1.Database.BarcodeControl(lookupCode, ofset_stauts).Rows[0];
 
                 // copyStatus is set as soon as the barcode row is found. Any later failure stays
                 // silent and shows no "not found" message.
@@ -487,27 +487,27 @@ namespace Garnovex.Mobile
         /// when the price, the unit or the product is zero, so the label keeps its last value in
         /// those cases.
         /// </summary>
-        private void comboBox1_SelectedIndexChanged(object e, EventArgs x)
+        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (priceLoaded)
             {
                 // The cast assumes SelectedValue holds an int, that is, that DataSource and
                 // ValueMember are already bound.
-                int y = (int)this.comboBox1.SelectedValue;
-                if (priceInfo.Price != 0d && (y != 0) && priceInfo.ProductId != 0)
+                int unitId = (int)this.comboBox1.SelectedValue;
+                if (priceInfo.Price != 0d && (unitId != 0) && priceInfo.ProductId != 0)
                 {
-                    priceLabel.Text = Form1.Database.RoundToNearest(new PriceConverter(priceInfo.ProductId, y, priceInfo.Price, ConversionDirection.FromMainUnit).GetConvertedPrice(), 5).ToString();
+                    priceLabel.Text = Form1.Database.RoundToNearest(new PriceConverter(priceInfo.ProductId, unitId, priceInfo.Price, ConversionDirection.FromMainUnit).GetConvertedPrice(), 5).ToString();
                 }
             }
         }
-        private void closeButton_Click(object e, EventArgs x)
+        private void closeButton_Click(object sender, EventArgs e)
         {
             // The soft keyboard is turned off before closing so that it does not stay open over
             // the screen underneath.
             Form1.ınputPanel1.Enabled = false;
             base.Close();
         }
-        private void Form4_Load(object e, EventArgs x)
+        private void Form4_Load(object sender, EventArgs e)
         {
             try
             {
@@ -523,11 +523,11 @@ namespace Garnovex.Mobile
             poStockCode.Focus();
             Cursor.Current = Cursors.Default;
         }
-        private void poStockCode_KeyPress(object e, KeyPressEventArgs x)
+        private void poStockCode_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter, which a scanner usually sends after a code, runs the lookup. An empty code is
             // passed through here, unlike in searchButton_Click.
-            if (x.KeyChar == 13)
+            if (e.KeyChar == 13)
             {
                 if (pocMode == false)
                     barcodeInquiry(poStockCode.Text);
@@ -536,11 +536,11 @@ namespace Garnovex.Mobile
                 poStockCode.Focus();
             }
         }
-        private void poStockCode_GotFocus(object e, EventArgs x)
+        private void poStockCode_GotFocus(object sender, EventArgs e)
         {
 
         }
-        private void searchButton_Click(object e, EventArgs x)
+        private void searchButton_Click(object sender, EventArgs e)
         {
 
             if (poStockCode.TextLength != 0)
@@ -554,15 +554,15 @@ namespace Garnovex.Mobile
             }
             MessageBox.Show(ResourceDecryptor.DecryptResourceString(28186));
         }
-        private void keyboardButton_Click(object e, EventArgs x)
+        private void keyboardButton_Click(object sender, EventArgs e)
         {
 
-            if (!(Form1.ınputPanel1.Enabled))
+            if (!Form1.ınputPanel1.Enabled)
             {
                 Form1.ınputPanel1.Enabled = true;
                 return;
             }
-            Form1.ınputPanel1.Enabled = (false);
+            Form1.ınputPanel1.Enabled = false;
         }
 
         private enum ConversionDirection

@@ -551,7 +551,7 @@ namespace Garnovex.Mobile
         /// constructor, and each group sits in its own try, so a failure in one group leaves the
         /// others intact.
         /// </summary>
-        private void Initt1Cr(object sender, EventArgs e)
+        private void Form5_Load(object sender, EventArgs e)
         {
             btnSrc.Visible = true;
             btnCllEksTrsctnLst.Visible = false;
@@ -853,7 +853,7 @@ namespace Garnovex.Mobile
         #region "Dissipose"
         /// <summary>
         /// Runs on Closed. Releases the send hold only when no document is open, mirroring the
-        /// condition under which Initt1Cr set it.
+        /// condition under which Form5_Load set it.
         /// </summary>
         private void DisposeCrd(object sender, EventArgs e)
         {
@@ -1710,7 +1710,7 @@ namespace Garnovex.Mobile
         /// Tab change handler. The export button is shown only on the tabs BtCrdLt handles, and tab
         /// 1 loads the contact fields of the selected account.
         /// </summary>
-        private void DgkCstmrFllLstG(object sender, EventArgs e)
+        private void tbCntrlSttngsCirdLstng_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (Form1.Paket1Aktif)
             {
@@ -1804,29 +1804,24 @@ namespace Garnovex.Mobile
         /// Remembers the chosen criterion for the next opening, and clears the text, because the
         /// old text belongs to the other field.
         /// </summary>
-        private void ftr(object sender, EventArgs e)
+        private void cmbCrdLstgCriteria_SelectedIndexChanged(object sender, EventArgs e)
         {
             Form1.CariSort = cmbCrdLstgCriteria.Text.Trim();
             txtCrdLstgCriteria.Text = string.Empty;
         }
 
-        private void CrdClCllk(object sender, EventArgs e)
+        private void btnTsngcncvzftr_Click(object sender, EventArgs e)
         {
             txtCrdLstgCriteria.Text = ResourceDecryptor.DecryptResourceString(83082);
             RtrnaLstCr(txtCrdLstgCriteria.Text, false);
         }
 
-        private void CrdClClk(object sender, EventArgs e)
+        private void btnStgCrdLstgDgr_Click(object sender, EventArgs e)
         {
             RtrnaLstCr(txtCrdLstgCriteria.Text, false);
         }
 
-        /// <summary>
-        /// After a column resize, the widths are read from row 0's cell bounds and saved under this
-        /// grid's name. GetCellBounds throws when the list is empty, so nothing is recorded for
-        /// those columns.
-        /// </summary>
-        private void CrdPckDwn(object sender, MouseEventArgs e)
+        private void LnStgCrndFlngLst_MouseUp(object sender, MouseEventArgs e)
         {
             try
             {
@@ -1894,17 +1889,17 @@ namespace Garnovex.Mobile
             { }
         }
 
-        private void dgkCstmrFllLstG(object sender, MouseEventArgs e)
+        private void LnStgCrndFlngLst_MouseDown(object sender, MouseEventArgs e)
         {
 
         }
 
-        private void CrG(object sender, MouseEventArgs e)
+        private void LnStgCrndFlngLst_MouseMove(object sender, MouseEventArgs e)
         {
 
         }
 
-        private void CrdClCllkk(object sender, EventArgs e)
+        private void btnTsngPrvs_Click(object sender, EventArgs e)
         {
 
         }
@@ -2054,9 +2049,9 @@ namespace Garnovex.Mobile
             this.LnStgCrndFlngLst.Size = new System.Drawing.Size(229, 211);
             this.LnStgCrndFlngLst.TabIndex = 11;
             this.LnStgCrndFlngLst.DoubleClick += new System.EventHandler(this.BtnCrdLstClkttn);
-            this.LnStgCrndFlngLst.MouseUp += new System.Windows.Forms.MouseEventHandler(this.CrdPckDwn);
-            this.LnStgCrndFlngLst.MouseMove += new System.Windows.Forms.MouseEventHandler(this.CrG);
-            this.LnStgCrndFlngLst.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgkCstmrFllLstG);
+            this.LnStgCrndFlngLst.MouseUp += new System.Windows.Forms.MouseEventHandler(this.LnStgCrndFlngLst_MouseUp);
+            this.LnStgCrndFlngLst.MouseMove += new System.Windows.Forms.MouseEventHandler(this.LnStgCrndFlngLst_MouseMove);
+            this.LnStgCrndFlngLst.MouseDown += new System.Windows.Forms.MouseEventHandler(this.LnStgCrndFlngLst_MouseDown);
             this.LnStgCrndFlngLst.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CrSpcUp);
             this.LnStgCrndFlngLst.Click += new System.EventHandler(this.CrdDblClk);
             // 
@@ -2081,7 +2076,7 @@ namespace Garnovex.Mobile
             this.btnStgCrdLstgDgr.Size = new System.Drawing.Size(27, 21);
             this.btnStgCrdLstgDgr.TabIndex = 38;
             this.btnStgCrdLstgDgr.Text = ResourceDecryptor.DecryptResourceString(84332);
-            this.btnStgCrdLstgDgr.Click += new System.EventHandler(this.CrdClClk);
+            this.btnStgCrdLstgDgr.Click += new System.EventHandler(this.btnStgCrdLstgDgr_Click);
             // 
             // btnTsngcncvzftr
             // 
@@ -2090,7 +2085,7 @@ namespace Garnovex.Mobile
             this.btnTsngcncvzftr.Size = new System.Drawing.Size(13, 21);
             this.btnTsngcncvzftr.TabIndex = 37;
             this.btnTsngcncvzftr.Text = ResourceDecryptor.DecryptResourceString(84360);
-            this.btnTsngcncvzftr.Click += new System.EventHandler(this.CrdClCllk);
+            this.btnTsngcncvzftr.Click += new System.EventHandler(this.btnTsngcncvzftr_Click);
             // 
             // btnEfftvTsng
             // 
@@ -2110,7 +2105,7 @@ namespace Garnovex.Mobile
             this.cmbCrdLstgCriteria.Size = new System.Drawing.Size(44, 22);
             this.cmbCrdLstgCriteria.TabIndex = 0;
             this.cmbCrdLstgCriteria.Tag = "";
-            this.cmbCrdLstgCriteria.SelectedIndexChanged += new System.EventHandler(this.ftr);
+            this.cmbCrdLstgCriteria.SelectedIndexChanged += new System.EventHandler(this.cmbCrdLstgCriteria_SelectedIndexChanged);
             // 
             // txtCrdLstgCriteria
             // 
@@ -2144,7 +2139,7 @@ namespace Garnovex.Mobile
             this.tbCntrlSttngsCirdLstng.SelectedIndex = 0;
             this.tbCntrlSttngsCirdLstng.Size = new System.Drawing.Size(238, 265);
             this.tbCntrlSttngsCirdLstng.TabIndex = 0;
-            this.tbCntrlSttngsCirdLstng.SelectedIndexChanged += new System.EventHandler(this.DgkCstmrFllLstG);
+            this.tbCntrlSttngsCirdLstng.SelectedIndexChanged += new System.EventHandler(this.tbCntrlSttngsCirdLstng_SelectedIndexChanged);
             // 
             // tabPgStgCr
             // 
@@ -2163,7 +2158,7 @@ namespace Garnovex.Mobile
             this.btnTsngPrvs.TabIndex = 0;
             this.btnTsngPrvs.Text = ResourceDecryptor.DecryptResourceString(84564);
             this.btnTsngPrvs.Visible = false;
-            this.btnTsngPrvs.Click += new System.EventHandler(this.CrdClCllkk);
+            this.btnTsngPrvs.Click += new System.EventHandler(this.btnTsngPrvs_Click);
             // 
             // pnlCrCntr
             // 
@@ -2601,7 +2596,7 @@ namespace Garnovex.Mobile
             this.Name = ResourceDecryptor.DecryptResourceString(86240);
             this.Text = ResourceDecryptor.DecryptResourceString(86254);
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.Initt1Cr);
+            this.Load += new System.EventHandler(this.Form5_Load);
             this.Closed += new System.EventHandler(this.DisposeCrd);
             this.tabStgCrdLstgPg.ResumeLayout(false);
             this.tbCntrlSttngsCirdLstng.ResumeLayout(false);

@@ -150,7 +150,7 @@ namespace Garnovex.Mobile
                             }
                             DataRowCollection drCollection = ((DataTable)dGrid_Fatura.DataSource).Rows;
                             DataRow dr = default(DataRow);
-                            Form form5;
+                            Form editor;
                             DataGridCell cell = dGrid_Fatura.CurrentCell;
                             dr = drCollection[cell.RowNumber];
 
@@ -197,12 +197,12 @@ namespace Garnovex.Mobile
 
                                 if (showRealization)
                                 {
-                                    form5 = new Form11();
-                                    form5.ControlBox = false;
-                                    form5.MaximizeBox = false;
-                                    form5.MinimizeBox = false;
-                                    form5.ShowDialog();
-                                    form5.Dispose();
+                                    editor = new Form11();
+                                    editor.ControlBox = false;
+                                    editor.MaximizeBox = false;
+                                    editor.MinimizeBox = false;
+                                    editor.ShowDialog();
+                                    editor.Dispose();
 
                                 }
                             }
@@ -523,7 +523,7 @@ namespace Garnovex.Mobile
 
             btn_Sil.Visible = false;
             // The list of modules that show this button is the same as the list
-            // First_expense_ClientPerformance checks. Keep the two in step.
+            // btn_Sil_Click checks. Keep the two in step.
             if (Form1.AppModule == 3 || Form1.AppModule == 2 || Form1.AppModule == 4 || Form1.AppModule == 12 || Form1.AppModule == 11 || Form1.AppModule == 15
                 || Form1.AppModule == 18 || Form1.AppModule == 19 || Form1.AppModule == 20)
             {
@@ -910,12 +910,12 @@ namespace Garnovex.Mobile
                     // left over from an earlier document could wrongly open the follow-up editor
                     // above.
                     partner.Reset();
-                    Form form5 = new Form11();
-                    form5.ControlBox = false;
-                    form5.MaximizeBox = false;
-                    form5.MinimizeBox = false;
-                    form5.ShowDialog();
-                    form5.Dispose();
+                    Form editor = new Form11();
+                    editor.ControlBox = false;
+                    editor.MaximizeBox = false;
+                    editor.MinimizeBox = false;
+                    editor.ShowDialog();
+                    editor.Dispose();
 
 
                     // The follow-up editor opens only when the document editor has left a payment
@@ -1363,7 +1363,7 @@ namespace Garnovex.Mobile
             // afterwards and reads dGrid_Fatura would then fail with a NullReferenceException.
             this.dGrid_Fatura = null;
         }
-        private void TextBox2_GetFocus_(object sender, System.EventArgs e)
+        private void tb_CariKodu_GotFocus(object sender, System.EventArgs e)
         {
             Form1.ınputPanel1.Enabled = true;
         }
@@ -1372,7 +1372,7 @@ namespace Garnovex.Mobile
         {
 
         }
-        private void First_expense_ClientPerformance(object sender, System.EventArgs e)
+        private void btn_Sil_Click(object sender, System.EventArgs e)
         {
             if (Form1.AppModule == 3 || Form1.AppModule == 2 || Form1.AppModule == 4 || Form1.AppModule == 11 || Form1.AppModule == 12 || Form1.AppModule == 15
                 || Form1.AppModule == 18 || Form1.AppModule == 19 || Form1.AppModule == 20)
@@ -1425,12 +1425,12 @@ namespace Garnovex.Mobile
                     }
                     if (Tetiklenme)
                     {
-                        Form form5 = new Form14();
-                        form5.ControlBox = false;
-                        form5.MaximizeBox = false;
-                        form5.MinimizeBox = false;
-                        form5.ShowDialog();
-                        form5.Dispose();
+                        Form form14 = new Form14();
+                        form14.ControlBox = false;
+                        form14.MaximizeBox = false;
+                        form14.MinimizeBox = false;
+                        form14.ShowDialog();
+                        form14.Dispose();
                     }
                 }
             }
@@ -1528,7 +1528,7 @@ namespace Garnovex.Mobile
             this.tb_CariKodu.Name = Strings.ResourceDecryptor.DecryptResourceString(66682);
             this.tb_CariKodu.Size = new System.Drawing.Size(154, 21);
             this.tb_CariKodu.TabIndex = 15;
-            this.tb_CariKodu.GotFocus += new System.EventHandler(this.TextBox2_GetFocus_);
+            this.tb_CariKodu.GotFocus += new System.EventHandler(this.tb_CariKodu_GotFocus);
             // 
             // btn_AraKod
             // 
@@ -1639,7 +1639,7 @@ namespace Garnovex.Mobile
             this.btn_Sil.Size = new System.Drawing.Size(34, 20);
             this.btn_Sil.TabIndex = 46;
             this.btn_Sil.Text = Strings.ResourceDecryptor.DecryptResourceString(67212);
-            this.btn_Sil.Click += new System.EventHandler(this.First_expense_ClientPerformance);
+            this.btn_Sil.Click += new System.EventHandler(this.btn_Sil_Click);
             // 
             // btn_seriden
             // 

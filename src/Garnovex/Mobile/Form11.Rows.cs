@@ -41,8 +41,8 @@ namespace Garnovex.Mobile
 
                 try
                 {
-                    string s = XmlHelpers.SerializeObject<ColumnInfo>(list);
-                    string strIn = Form1.Database.SQLSingleReturnStr(string.Concat(new object[]
+                    string layoutXml = XmlHelpers.SerializeObject<ColumnInfo>(list);
+                    string storedLayout = Form1.Database.SQLSingleReturnStr(string.Concat(new object[]
                     {
                         "SELECT CLMINFO FROM CLMINFO WHERE GRDNME = '",
                         this.DetailGrid.Name.Trim(),
@@ -53,9 +53,9 @@ namespace Garnovex.Mobile
                     }));
                     // An empty result means no saved layout exists for this grid, module and
                     // document, so a row is inserted; otherwise only the blob is updated.
-                    if (strIn.Length == 0)
+                    if (storedLayout.Length == 0)
                     {
-                        SqlCeParameter[] value = new SqlCeParameter[]
+                        SqlCeParameter[] parameters = new SqlCeParameter[]
                         {
                             new SqlCeParameter("USRIDEN", SqlDbType.NVarChar)
                             {
@@ -75,12 +75,12 @@ namespace Garnovex.Mobile
                             },
                             new SqlCeParameter("CLMINFO", SqlDbType.Image)
                             {
-                                Value = Objects.Converting.StrToByteArray(s)
+                                Value = Objects.Converting.StrToByteArray(layoutXml)
                             }
                         };
                         // The insert records USRIDEN, but the lookup and the update match on grid
                         // name, module and document only.
-                        Form1.Database.PutDataTable("INSERT INTO CLMINFO (USRIDEN, GRDNME, FMODUL, DOCIDEN, CLMINFO) VALUES (@USRIDEN, @GRDNME, @FMODUL, @DOCIDEN, @CLMINFO)", value);
+                        Form1.Database.PutDataTable("INSERT INTO CLMINFO (USRIDEN, GRDNME, FMODUL, DOCIDEN, CLMINFO) VALUES (@USRIDEN, @GRDNME, @FMODUL, @DOCIDEN, @CLMINFO)", parameters);
                     }
                     else
                     {
@@ -94,7 +94,7 @@ namespace Garnovex.Mobile
                             Form1.Dociden
                         }), new SqlCeParameter[]
                         {
-                            new SqlCeParameter("CLMINFO", Objects.Converting.StrToByteArray(s))
+                            new SqlCeParameter("CLMINFO", Objects.Converting.StrToByteArray(layoutXml))
                         });
                     }
                 }

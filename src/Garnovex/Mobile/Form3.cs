@@ -1032,11 +1032,11 @@ namespace Garnovex.Mobile
 					try
 					{
 						string text = XmlHelpers.SerializeObject<ColumnInfo>(list);
-						string str = Form1.Database.SQLSingleReturnStr(
+						string storedLayout = Form1.Database.SQLSingleReturnStr(
 							ResourceDecryptor.DecryptResourceString(95086) + this.itemGrid.Name.Trim() + ResourceDecryptor.DecryptResourceString(95218));
 						// An empty lookup means this grid has no stored layout yet, so a new row
 						// is inserted. Otherwise the stored layout is overwritten.
-						if (str.Length == 0)
+						if (storedLayout.Length == 0)
 						{
 							Form1.Database.PutDataTable(ResourceDecryptor.DecryptResourceString(95348), new SqlCeParameter[]
 								{

@@ -198,24 +198,24 @@ namespace Garnovex.Mobile
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            string text = "";
+            string newValue = "";
             DataRow dataRow = ((DataTable)settingsGrid.DataSource).Rows[settingsGrid.CurrentCell.RowNumber];
             // Branches on the first character of the same field that chose the control when
             // editing began. An empty value throws here.
             if (dataRow[ResourceDecryptor.DecryptResourceString(1608)].ToString()[0] == 'C')
             {
-                text = valueComboBox.Text.Trim();
+                newValue = valueComboBox.Text.Trim();
             }
 
             if (dataRow[ResourceDecryptor.DecryptResourceString(1634)].ToString()[0] == 'T')
             {
-                text = valueTextBox.Text.Trim();
+                newValue = valueTextBox.Text.Trim();
             }
 
             // Column 1 is written by position. The load clears ReadOnly on this column only, so
             // the editor can change it. If the kind matches neither 'C' nor 'T', an empty string
             // is stored.
-            dataRow[1] = text;
+            dataRow[1] = newValue;
             editPanel.Visible = false;
             editBorderPanel.Visible = false;
         }

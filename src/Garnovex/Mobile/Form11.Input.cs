@@ -256,7 +256,7 @@ namespace Garnovex.Mobile
 		private void OnSearchClick(object sender, System.EventArgs e)
 		{
 			if(AmountBox.TextLength != 0) ApplyRowValue(AmountBox.Text, ResourceDecryptor.DecryptResourceString(181360));
-			else MessageBox.Show(Form1.Database.MessageShow((byte) 17, Form1.Language_id));
+			else MessageBox.Show(Form1.Database.MessageShow(17, Form1.Language_id));
 		}
 		/// <summary>
 		/// Deletes the current detail row. For the first group of row kinds, every matching

@@ -18,7 +18,7 @@ namespace Garnovex.Mobile {
 		 ItemName = "";
 		 Caption = "";
 		 Subtitle = string.Empty;
-		 DecimalPlaces = (short)1;
+		 DecimalPlaces = 1;
 		 Description = string.Empty;
 		 Keyword = "";
 		 Address = string.Empty;

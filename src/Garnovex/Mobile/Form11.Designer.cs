@@ -315,7 +315,7 @@ namespace Garnovex.Mobile
 		private Boolean IsLoaded;
 		private ExchangeStates.ExchangeState Selection;
 		private ExchangeStates.RateState PriceState;
-		private short Threshold;
+		private short KeypadTarget;
 		private double Average;
 		private bool IsModified;
 		private string Prefix;

@@ -41,7 +41,7 @@ namespace Garnovex.Mobile
 			{
 				// 99 marks the keypad as targeting the current DetailGrid cell; HandleKeypadClick
 				// reads this value.
-				Threshold = 99;
+				KeypadTarget = 99;
 				// The position is recomputed on every toggle, so it follows the current form size.
 				AdvancedPanel.Location = new Point(Form1._Width(base.Width, 58), Form1._Height(base.Height, 46));
 				if(AdvancedPanel.Visible)
@@ -91,7 +91,7 @@ namespace Garnovex.Mobile
 		{
 		}
 		/// <summary>
-		/// Keypad handler: the tapped cell of RowsGrid is the key. Threshold selects the target
+		/// Keypad handler: the tapped cell of RowsGrid is the key. KeypadTarget selects the target
 		/// field: 13 writes PriceBox, 12 writes StatusTextBox, 99 writes a cell of the current
 		/// DetailGrid row.
 		/// </summary>
@@ -103,11 +103,11 @@ namespace Garnovex.Mobile
 			// Length limits per target: under 8 characters for 13 and 99, under 13 for 12. A key
 			// arriving at the limit is ignored and closes the panel instead, so a full entry
 			// cannot grow.
-			if(Threshold == 13 && ReportPathBox.Text.Length < 8) accept = true;
-			if(Threshold == 12 && ReportPathBox.Text.Length < 13) accept = true;
+			if(KeypadTarget == 13 && ReportPathBox.Text.Length < 8) accept = true;
+			if(KeypadTarget == 12 && ReportPathBox.Text.Length < 13) accept = true;
 			// Target 99 also requires DetailGrid to have rows, because the commit step indexes its
 			// current row.
-			if(Threshold == 99 && ReportPathBox.Text.Length < 8 && ((DataTable)DetailGrid.DataSource).Rows.Count != 0) accept = true;
+			if(KeypadTarget == 99 && ReportPathBox.Text.Length < 8 && ((DataTable)DetailGrid.DataSource).Rows.Count != 0) accept = true;
 			if(accept)
 			{
 				// While IsModified is false, keys append to the entry; while it is true, the next
@@ -178,9 +178,9 @@ namespace Garnovex.Mobile
 					// set to 0 rather than left blank.
 					if(ReportPathBox.Text.Length == 0)
 					{
-						if(Threshold == 13) PriceBox.Text = "";
-						if(Threshold == 12) StatusTextBox.Text = "";
-						if(Threshold == 99)
+						if(KeypadTarget == 13) PriceBox.Text = "";
+						if(KeypadTarget == 12) StatusTextBox.Text = "";
+						if(KeypadTarget == 99)
 						{
 							// Rows[0] is compared as string, so column 0 of the detail table must
 							// hold strings; a DBNull value would throw here.
@@ -201,9 +201,9 @@ namespace Garnovex.Mobile
 					}
 					else
 					{
-						if(Threshold == 13) PriceBox.Text = ReportPathBox.Text;
-						if(Threshold == 12) StatusTextBox.Text = ReportPathBox.Text;
-						if(Threshold == 99)
+						if(KeypadTarget == 13) PriceBox.Text = ReportPathBox.Text;
+						if(KeypadTarget == 12) StatusTextBox.Text = ReportPathBox.Text;
+						if(KeypadTarget == 99)
 						{
 							DataRow detailRow = ((DataTable)DetailGrid.DataSource).Rows[DetailGrid.CurrentCell.RowNumber];
 							if((string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181086) || (string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181104))

@@ -232,11 +232,11 @@ namespace Garnovex.Mobile.Tests
             using (Form11 editor = new Form11())
             {
                 editor.Show();
-                Get<TextBox>(editor, "HostNameBox").Text = "100";
+                Get<TextBox>(editor, "LineAmountBox").Text = "100";
                 Get<TextBox>(editor, "ExchangeQuantityBox").Text = "4";
                 Call(editor, "OnExchangeQuantityKeyUp", editor, new KeyEventArgs(Keys.D4));
                 Assert.Equal("25", Get<TextBox>(editor, "UnitAmountBox").Text);
-                Get<TextBox>(editor, "HostNameBox").Text = "";
+                Get<TextBox>(editor, "LineAmountBox").Text = "";
                 Call(editor, "OnExchangeQuantityKeyUp", editor, new KeyEventArgs(Keys.D4));
                 Assert.Equal("0", Get<TextBox>(editor, "UnitAmountBox").Text);
                 editor.Close();

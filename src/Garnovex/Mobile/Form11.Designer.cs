@@ -34,7 +34,7 @@ namespace Garnovex.Mobile
 		private ComboBox SortCombo;
 		private TabPage GeneralTab;
 		private Panel GeneralPanel;
-		private TextBox HostNameBox;
+		private TextBox LineAmountBox;
 		private TextBox PortBox;
 		private TextBox UserNameBox;
 		private TextBox PasswordBox;
@@ -131,7 +131,7 @@ namespace Garnovex.Mobile
 		private ComboBox ReportTypeCombo;
 		private Label ReportTypeLabel;
 		private Button GenerateButton;
-		private TextBox ReportPathBox;
+		private TextBox KeypadEntryBox;
 		private Panel ReportPanel;
 		private TextBox FirstReturnBox;
 		private Button SaveReportButton;
@@ -257,7 +257,7 @@ namespace Garnovex.Mobile
 		private System.Windows.Forms.Label SearchLabel;
 		private System.Windows.Forms.Button ExitButton;
 		private System.Windows.Forms.ComboBox SearchScopeCombo;
-		private String ColumnMode;
+		private String ClickedColumnHeader;
 		private Boolean IsDirty;
 		private Boolean HasError;
 		private Byte RetryCount;

@@ -28,12 +28,12 @@ namespace Garnovex.Mobile {
                 // non-numeric or out-of-range value throws here, before any query runs.
                 int firstCode = Convert.ToInt16( Form1.Database.Parcala( WarehouseBranchCombo.Text, '&', 0 ) );
                 int secondCode = Convert.ToInt16( Form1.Database.Parcala( WarehouseBranchCombo.Text, '&', 2 ) );
-                // A CiMinUOQR1 of zero filters by the picked date; any other value filters by that
+                // A ClientRef of zero filters by the picked date; any other value filters by that
                 // value instead.
-                if ( CiMinUOQR1.Equals( 0 ) ) {
+                if ( ClientRef.Equals( 0 ) ) {
                     dateFilter = ResourceDecryptor.DecryptResourceString( 182122 )+DatePicker.Value.ToString( ResourceDecryptor.DecryptResourceString( 182208 ) )+ResourceDecryptor.DecryptResourceString( 182232 );
                 }else {
-                    dateFilter = ResourceDecryptor.DecryptResourceString( 182252 )+CiMinUOQR1+ResourceDecryptor.DecryptResourceString( 182308 );
+                    dateFilter = ResourceDecryptor.DecryptResourceString( 182252 )+ClientRef+ResourceDecryptor.DecryptResourceString( 182308 );
                 }
                 query = ResourceDecryptor.DecryptResourceString( 182316 )+Form1.Database.Firmnr+ResourceDecryptor.DecryptResourceString( 182866 )+Form1.Database.Firmdnmnr+ResourceDecryptor.DecryptResourceString( 182872 )+Form1.Database.tableName( ResourceDecryptor.DecryptResourceString( 182878 ), true )+ResourceDecryptor.DecryptResourceString( 182896 )+Form1.Database.Firmnr+ResourceDecryptor.DecryptResourceString( 182968 )+Form1.Database.tableName( ResourceDecryptor.DecryptResourceString( 182974 ), true )+ResourceDecryptor.DecryptResourceString( 182990 )+Form1.Database.Firmnr+ResourceDecryptor.DecryptResourceString( 183232 )+Form1.Database.Firmdnmnr+ResourceDecryptor.DecryptResourceString( 183238 )+Form1.Database.tableName( ResourceDecryptor.DecryptResourceString( 183244 ), false )+ResourceDecryptor.DecryptResourceString( 183262 )+moduleFilter+ResourceDecryptor.DecryptResourceString( 183456 )+RigCombo.SelectedIndex.ToString()+ResourceDecryptor.DecryptResourceString( 183516 )+firstCode.ToString()+ResourceDecryptor.DecryptResourceString( 183636 )+secondCode.ToString()+ResourceDecryptor.DecryptResourceString( 183688 )+dateFilter;
                 query += ResourceDecryptor.DecryptResourceString( 183696 );
@@ -92,9 +92,9 @@ namespace Garnovex.Mobile {
                             // failure on any column falls into the catch and blocks the copy loop.
                             SelectedFirstKey = ( int ) selectedRow[ResourceDecryptor.DecryptResourceString(185502)];
                             Limit = ( int ) selectedRow[ResourceDecryptor.DecryptResourceString(185528)];
-                            // The row value is applied only when CiMinUOQR1 is zero, the same
+                            // The row value is applied only when ClientRef is zero, the same
                             // condition that selects the date filter when listing.
-                            if (CiMinUOQR1 == 0)
+                            if (ClientRef == 0)
                             {
                                 ApplyRowValue((string)selectedRow[ResourceDecryptor.DecryptResourceString(185550)], ResourceDecryptor.DecryptResourceString(185574));
                             }
@@ -293,13 +293,13 @@ namespace Garnovex.Mobile {
                         query = ResourceDecryptor.DecryptResourceString(186388)+Form1.Database.Firmnr+ResourceDecryptor.DecryptResourceString(186812)+Form1.Database.Firmdnmnr+ResourceDecryptor.DecryptResourceString(186818)+Form1.Database.tableName( tableKey, false )+ResourceDecryptor.DecryptResourceString(186824)+Form1.Database.Firmnr+ResourceDecryptor.DecryptResourceString(186910)+Form1.Database.tableName( ResourceDecryptor.DecryptResourceString(186916), true )+ResourceDecryptor.DecryptResourceString(186936)+Form1.Database.Firmnr+ResourceDecryptor.DecryptResourceString(187082)+Form1.Database.tableName( ResourceDecryptor.DecryptResourceString(187088), true )+ResourceDecryptor.DecryptResourceString(187104)+typeFilter.ToString()+ResourceDecryptor.DecryptResourceString(187324)+ItemId.ToString()+ResourceDecryptor.DecryptResourceString(187382);
                         if ( FilterCombo.SelectedIndex.Equals( 0 ) )
                         {
-                            query = query+ResourceDecryptor.DecryptResourceString(187390)+CiMinUOQR1.ToString()+ResourceDecryptor.DecryptResourceString(187440);
+                            query = query+ResourceDecryptor.DecryptResourceString(187390)+ClientRef.ToString()+ResourceDecryptor.DecryptResourceString(187440);
                         }
                         query += ResourceDecryptor.DecryptResourceString(187448);
                         bool runQuery = true;
-                        // Filter index 0 limits results to CiMinUOQR1, so a value of zero would
+                        // Filter index 0 limits results to ClientRef, so a value of zero would
                         // mean no selection; the query is refused with a message instead.
-                        if ( FilterCombo.SelectedIndex.Equals( 0 ) && CiMinUOQR1.Equals( 0 ) )
+                        if ( FilterCombo.SelectedIndex.Equals( 0 ) && ClientRef.Equals( 0 ) )
                         {
                             runQuery = false;
                             MessageBox.Show( Form1.Database.MessageShow( ( 31 ), Form1.Language_id ), ResourceDecryptor.DecryptResourceString(187504), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1 );
@@ -512,15 +512,15 @@ namespace Garnovex.Mobile {
             // ignored.
             if ( ( string ) row[0] == ResourceDecryptor.DecryptResourceString(189166) || ( string ) row[0] == ResourceDecryptor.DecryptResourceString(189184) )
             {
-                // ColumnMode chooses which column is copied. If it matches neither value, the text
+                // ClickedColumnHeader chooses which column is copied. If it matches neither value, the text
                 // is left unchanged.
-                if ( ColumnMode == ResourceDecryptor.DecryptResourceString(189204) )
+                if ( ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(189204) )
                 {
-                    ReportPathBox.Text = ( ( object ) row[ResourceDecryptor.DecryptResourceString(189220)] ).ToString();
+                    KeypadEntryBox.Text = ( ( object ) row[ResourceDecryptor.DecryptResourceString(189220)] ).ToString();
                 }
-                if ( ColumnMode == ResourceDecryptor.DecryptResourceString(189236) )
+                if ( ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(189236) )
                 {
-                    ReportPathBox.Text = ( ( object ) row[ResourceDecryptor.DecryptResourceString(189246)] ).ToString();
+                    KeypadEntryBox.Text = ( ( object ) row[ResourceDecryptor.DecryptResourceString(189246)] ).ToString();
                 }
             }
         }
@@ -577,7 +577,7 @@ namespace Garnovex.Mobile {
         {
             Form1.ReturnValue.Clear();
             // Passes the current reference to the ship-info dialog before it opens.
-            Form1.callClcardRef = CiMinUOQR1;
+            Form1.callClcardRef = ClientRef;
             FormShipinfo formShipinfo = new FormShipinfo();
             formShipinfo.ControlBox = false;
             formShipinfo.MaximizeBox = false;

@@ -52,15 +52,15 @@ namespace Garnovex.Mobile
 				{
 					AdvancedPanel.Visible = true;
 				}
-				ReportPathBox.Text = string.Empty;
+				KeypadEntryBox.Text = string.Empty;
 				DataRow row = ((DataTable)DetailGrid.DataSource).Rows[DetailGrid.CurrentCell.RowNumber];
 				if((string)row[0] == ResourceDecryptor.DecryptResourceString(180804) || (string)row[0] == ResourceDecryptor.DecryptResourceString(180822))
 				{
-					if(ColumnMode == ResourceDecryptor.DecryptResourceString(180842)) ReportPathBox.Text = row[ResourceDecryptor.DecryptResourceString(180858)].ToString();
-					if(ColumnMode == ResourceDecryptor.DecryptResourceString(180874)) ReportPathBox.Text = row[ResourceDecryptor.DecryptResourceString(180884)].ToString();
+					if(ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(180842)) KeypadEntryBox.Text = row[ResourceDecryptor.DecryptResourceString(180858)].ToString();
+					if(ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(180874)) KeypadEntryBox.Text = row[ResourceDecryptor.DecryptResourceString(180884)].ToString();
 					// A value loaded from the row clears IsModified, so the first keypad tap
 					// appends to it rather than replacing it.
-					if(ReportPathBox.TextLength != 0) IsModified = false;
+					if(KeypadEntryBox.TextLength != 0) IsModified = false;
 				}
 			}
 			catch(Exception){AdvancedPanel.Visible = false;}
@@ -75,7 +75,7 @@ namespace Garnovex.Mobile
 		{
 			// Cleared first, so a tap outside a cell leaves no column chosen and the keypad commit
 			// writes nothing.
-			ColumnMode = string.Empty;
+			ClickedColumnHeader = string.Empty;
 			DataGrid grid = (DataGrid)sender;
 			DataGrid.HitTestInfo hit = grid.HitTest(e.X, e.Y);
 			if ( hit.Type == DataGrid.HitTestType.Cell )
@@ -84,7 +84,7 @@ namespace Garnovex.Mobile
 				// raised the event.
 				DataGridTableStyle tableStyle = this.DetailGrid.TableStyles[ 0 ];
 				DataGridTextBoxColumn column = (DataGridTextBoxColumn) tableStyle.GridColumnStyles[ hit.Column ];
-				ColumnMode = column.HeaderText;
+				ClickedColumnHeader = column.HeaderText;
 			}
 		}
 		private void OnPopupShown(object sender, System.EventArgs e)
@@ -103,11 +103,11 @@ namespace Garnovex.Mobile
 			// Length limits per target: under 8 characters for 13 and 99, under 13 for 12. A key
 			// arriving at the limit is ignored and closes the panel instead, so a full entry
 			// cannot grow.
-			if(KeypadTarget == 13 && ReportPathBox.Text.Length < 8) accept = true;
-			if(KeypadTarget == 12 && ReportPathBox.Text.Length < 13) accept = true;
+			if(KeypadTarget == 13 && KeypadEntryBox.Text.Length < 8) accept = true;
+			if(KeypadTarget == 12 && KeypadEntryBox.Text.Length < 13) accept = true;
 			// Target 99 also requires DetailGrid to have rows, because the commit step indexes its
 			// current row.
-			if(KeypadTarget == 99 && ReportPathBox.Text.Length < 8 && ((DataTable)DetailGrid.DataSource).Rows.Count != 0) accept = true;
+			if(KeypadTarget == 99 && KeypadEntryBox.Text.Length < 8 && ((DataTable)DetailGrid.DataSource).Rows.Count != 0) accept = true;
 			if(accept)
 			{
 				// While IsModified is false, keys append to the entry; while it is true, the next
@@ -130,15 +130,15 @@ namespace Garnovex.Mobile
 											// Checked before appending so a second decimal symbol
 											// is dropped, e.g. with "1.5" a further "." is ignored
 											// but "3" gives "1.53".
-											if(ReportPathBox.Text.IndexOf(Form1.decimalsymbol) == -1) hasDecimal = false;
+											if(KeypadEntryBox.Text.IndexOf(Form1.decimalsymbol) == -1) hasDecimal = false;
 											else hasDecimal = true;
 											if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() != ResourceDecryptor.DecryptResourceString(180930))
 											{
-												if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() != Form1.decimalsymbol || !hasDecimal) ReportPathBox.Text += row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim();
+												if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() != Form1.decimalsymbol || !hasDecimal) KeypadEntryBox.Text += row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim();
 											}
 											// Removes the last character; the length check keeps
 											// Substring from getting -1 on an empty entry.
-											if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(180936) && ReportPathBox.Text.Length != 0) ReportPathBox.Text = ReportPathBox.Text.Substring(0, ReportPathBox.Text.Length - 1);
+											if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(180936) && KeypadEntryBox.Text.Length != 0) KeypadEntryBox.Text = KeypadEntryBox.Text.Substring(0, KeypadEntryBox.Text.Length - 1);
 										}
 									}
 								}
@@ -160,8 +160,8 @@ namespace Garnovex.Mobile
 									{
 										if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() != ResourceDecryptor.DecryptResourceString(180972))
 										{
-											if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(180978) && ReportPathBox.Text.Length != 0) ReportPathBox.Text = ReportPathBox.Text.Substring(0, ReportPathBox.Text.Length - 1);
-											if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() != ResourceDecryptor.DecryptResourceString(180984)) ReportPathBox.Text = row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim();
+											if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() == ResourceDecryptor.DecryptResourceString(180978) && KeypadEntryBox.Text.Length != 0) KeypadEntryBox.Text = KeypadEntryBox.Text.Substring(0, KeypadEntryBox.Text.Length - 1);
+											if(row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim() != ResourceDecryptor.DecryptResourceString(180984)) KeypadEntryBox.Text = row[RowsGrid.CurrentCell.ColumnNumber].ToString().Trim();
 										}
 									}
 								}
@@ -176,7 +176,7 @@ namespace Garnovex.Mobile
 				{
 					// An empty entry clears the target field; for target 99 the chosen column is
 					// set to 0 rather than left blank.
-					if(ReportPathBox.Text.Length == 0)
+					if(KeypadEntryBox.Text.Length == 0)
 					{
 						if(KeypadTarget == 13) PriceBox.Text = "";
 						if(KeypadTarget == 12) StatusTextBox.Text = "";
@@ -188,8 +188,8 @@ namespace Garnovex.Mobile
 							if((string)detailRow[0] == ResourceDecryptor.DecryptResourceString(180996) || (string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181014))
 							{
 								Cursor.Current = Cursors.WaitCursor;
-								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181034)) detailRow[ResourceDecryptor.DecryptResourceString(181050)] = 0;
-								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181066)) detailRow[ResourceDecryptor.DecryptResourceString(181076)] = 0;
+								if(ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(181034)) detailRow[ResourceDecryptor.DecryptResourceString(181050)] = 0;
+								if(ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(181066)) detailRow[ResourceDecryptor.DecryptResourceString(181076)] = 0;
 								// The row value is written before RefreshItemGrid and RecalculateRows run, so
 								// that they see the new value.
 								RefreshItemGrid(0);
@@ -197,12 +197,12 @@ namespace Garnovex.Mobile
 								Cursor.Current = Cursors.Default;
 							}
 						}
-						ReportPathBox.Text = "";
+						KeypadEntryBox.Text = "";
 					}
 					else
 					{
-						if(KeypadTarget == 13) PriceBox.Text = ReportPathBox.Text;
-						if(KeypadTarget == 12) StatusTextBox.Text = ReportPathBox.Text;
+						if(KeypadTarget == 13) PriceBox.Text = KeypadEntryBox.Text;
+						if(KeypadTarget == 12) StatusTextBox.Text = KeypadEntryBox.Text;
 						if(KeypadTarget == 99)
 						{
 							DataRow detailRow = ((DataTable)DetailGrid.DataSource).Rows[DetailGrid.CurrentCell.RowNumber];
@@ -211,9 +211,9 @@ namespace Garnovex.Mobile
 								Cursor.Current = Cursors.WaitCursor;
 								// For this row kind every '-' becomes '0' before storing, e.g.
 								// "12-4" is stored as "1204".
-								if((string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181124)) ReportPathBox.Text = ReportPathBox.Text.Replace('-', '0');
-								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181142)) detailRow[ResourceDecryptor.DecryptResourceString(181158)] = ReportPathBox.Text;
-								if(ColumnMode == ResourceDecryptor.DecryptResourceString(181174)) detailRow[ResourceDecryptor.DecryptResourceString(181184)] = ReportPathBox.Text;
+								if((string)detailRow[0] == ResourceDecryptor.DecryptResourceString(181124)) KeypadEntryBox.Text = KeypadEntryBox.Text.Replace('-', '0');
+								if(ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(181142)) detailRow[ResourceDecryptor.DecryptResourceString(181158)] = KeypadEntryBox.Text;
+								if(ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(181174)) detailRow[ResourceDecryptor.DecryptResourceString(181184)] = KeypadEntryBox.Text;
 								RefreshItemGrid(0);
 								RecalculateRows(sender, e) ;
 								Cursor.Current = Cursors.Default;
@@ -225,7 +225,7 @@ namespace Garnovex.Mobile
 					Average = 0;
 					Prefix = ResourceDecryptor.DecryptResourceString(181194);
 					IsModified = true;
-					ReportPathBox.Text = "";
+					KeypadEntryBox.Text = "";
 					AdvancedPanel.Visible = false;
 				}
 				// These keys call PreparePrefixKey and then set Prefix to the value matching the tapped
@@ -458,11 +458,11 @@ namespace Garnovex.Mobile
 		}
 		private void ClearEntryOnReset(object sender, System.EventArgs e)
 		{
-			ReportPathBox.Text = "";
+			KeypadEntryBox.Text = "";
 		}
 		private void ClearEntryOnCancel(object sender, System.EventArgs e)
 		{
-			ReportPathBox.Text = "";
+			KeypadEntryBox.Text = "";
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Garnovex.Mobile
     public partial class Form11
     {
         // Reference of the document's client: 0 until a client is picked.
-        private int CiMinUOQR1;
+        private int ClientRef;
         // Order delegates for RecalculateRows, created on first use.
         private static Func<DataRow, object> NameSelector;
         private static Func<DataRow, object> QuantitySelector;
@@ -54,7 +54,7 @@ namespace Garnovex.Mobile
             }
             // A new document is dated today, and its amount, which RecalculateRates divides, is 0.
             DatePicker.Value = DateTime.Now;
-            HostNameBox.Text = "0";
+            LineAmountBox.Text = "0";
             // The currencies that have daily rates, and the local one, for LoadDailyExchangeRate.
             DataTable currencies = Form1.Database.GetDataTable("SELECT DISTINCT CRTYPE FROM DAILYEXCHANGES");
             if (currencies.Select("CRTYPE = " + Form1.globalVal.financialPerlocalctype).Length == 0)

@@ -319,11 +319,11 @@ namespace Garnovex.Mobile
 			switch ((sender as TabControl).SelectedIndex)
 			{
 				case 3:
-					// For module 12, when HostNameBox holds one of two fixed values the report
+					// For module 12, when LineAmountBox holds one of two fixed values the report
 					// format is forced to the first entry and locked.
 					if (Form1.AppModule == 12)
 					{
-						if (HostNameBox.Text.Equals(Strings.ResourceDecryptor.DecryptResourceString(197200)) || HostNameBox.Text.Equals(Strings.ResourceDecryptor.DecryptResourceString(197206)))
+						if (LineAmountBox.Text.Equals(Strings.ResourceDecryptor.DecryptResourceString(197200)) || LineAmountBox.Text.Equals(Strings.ResourceDecryptor.DecryptResourceString(197206)))
 						{
 							ReportFormatCombo.SelectedIndex = 0;
 							ReportFormatCombo.Enabled = false;
@@ -407,7 +407,7 @@ namespace Garnovex.Mobile
 			ForeignAmountBox.Text = string.Empty;
 			// A box that is empty or holds only the decimal symbol counts as 0.
 			Selection.Quantity = (!string.IsNullOrEmpty(ExchangeQuantityBox.Text) && ExchangeQuantityBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(ExchangeQuantityBox.Text) : 0.0;
-			Selection.UnitAmount = ((Selection.Quantity != 0.0 && !string.IsNullOrEmpty(HostNameBox.Text) && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.Quantity, 2)) : 0.0);
+			Selection.UnitAmount = ((Selection.Quantity != 0.0 && !string.IsNullOrEmpty(LineAmountBox.Text) && Convert.ToDouble(LineAmountBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(LineAmountBox.Text) / Selection.Quantity, 2)) : 0.0);
 			UnitAmountBox.Text = Selection.UnitAmount.ToString();
 			// The foreign amount is worked out only for a non-local currency. Example: 100 at rate
 			// 2.5 gives 40.00.
@@ -415,7 +415,7 @@ namespace Garnovex.Mobile
 			{
 				Selection.CurrencyType = (short)ExchangeCurrencyCombo.SelectedValue;
 				Selection.ExchangeRate = ((!string.IsNullOrEmpty(ExchangeRateBox.Text) && ExchangeRateBox.Text != Form1.decimalsymbol) ? Convert.ToDouble(ExchangeRateBox.Text) : 0.0);
-				Selection.ForeignAmount = ((Selection.ExchangeRate != 0.0 && !string.IsNullOrEmpty(HostNameBox.Text) && Convert.ToDouble(HostNameBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(HostNameBox.Text) / Selection.ExchangeRate, 2)) : 0.0);
+				Selection.ForeignAmount = ((Selection.ExchangeRate != 0.0 && !string.IsNullOrEmpty(LineAmountBox.Text) && Convert.ToDouble(LineAmountBox.Text) != 0.0) ? (Form1.Database.RoundToNearest(Convert.ToDouble(LineAmountBox.Text) / Selection.ExchangeRate, 2)) : 0.0);
 				ForeignAmountBox.Text = Selection.ForeignAmount.ToString();
 			}
 		}

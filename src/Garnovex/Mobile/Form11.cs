@@ -14,7 +14,7 @@ namespace Garnovex.Mobile {
                 // Runs first, before any field is set or any control is created.
                 Bootstrap.Startup.Initialize();
 
-				ColumnMode = string.Empty;
+				ClickedColumnHeader = string.Empty;
 		 ItemName = "";
 		 Caption = "";
 		 Subtitle = string.Empty;

@@ -269,7 +269,7 @@ namespace Garnovex.Mobile
         /// Maps a price-type number to the short text shown beside the price. Any value other than
         /// 0x01, 0x14 or 0xa0 gets the default text.
         /// </summary>
-        private void ASyncTask(short priceType)
+        private void ShowPriceType(short priceType)
         {
             switch (priceType)
             {
@@ -335,8 +335,8 @@ namespace Garnovex.Mobile
                 {
                     comboBox2.SelectedIndex = 0;
                 }
-                // 160 is 0xa0, one of the price-type cases in ASyncTask.
-                ASyncTask(160);
+                // 160 is 0xa0, one of the price-type cases in ShowPriceType.
+                ShowPriceType(160);
                 comboBox1.Text = ResourceDecryptor.DecryptResourceString(27328);
             }
             else
@@ -442,7 +442,7 @@ namespace Garnovex.Mobile
                         // recalculates once this flag is true.
                         priceLoaded = true;
                         comboBox1.SelectedValue = priceInfo.UnitId;
-                        ASyncTask((short)dr1[ResourceDecryptor.DecryptResourceString(27724)]);
+                        ShowPriceType((short)dr1[ResourceDecryptor.DecryptResourceString(27724)]);
                         if ((short)dr1[ResourceDecryptor.DecryptResourceString(27744)] == 1)
                         {
                             comboBox2.SelectedIndex = 1;
@@ -513,8 +513,8 @@ namespace Garnovex.Mobile
             {
                 // Loads this device's branch code. On failure it stays empty, which changes how
                 // barcodeInquiry treats the first two characters of a scan.
-                DataRow tryaa = Form1.Database.GetDataTable(ResourceDecryptor.DecryptResourceString(28002)).Rows[0];
-                branchCode = tryaa[ResourceDecryptor.DecryptResourceString(28164)].ToString();
+                DataRow branchRow = Form1.Database.GetDataTable(ResourceDecryptor.DecryptResourceString(28002)).Rows[0];
+                branchCode = branchRow[ResourceDecryptor.DecryptResourceString(28164)].ToString();
             }
             catch (Exception)
             {

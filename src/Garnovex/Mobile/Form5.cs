@@ -1400,7 +1400,7 @@ namespace Garnovex.Mobile
                             Form1.vadekontrol.client = (int)currentRow[ResourceDecryptor.DecryptResourceString(80704)];
                             Form1.vadekontrol.araporalindi = true;
                         }
-                        double balanceFImrk = 0;
+                        double balanceLeft = 0;
                         try
                         {
                             CrdPymntPln.Rows.Clear();
@@ -1421,11 +1421,11 @@ namespace Garnovex.Mobile
                                     sumCondtn = ResourceDecryptor.DecryptResourceString(80900);
                                 }
                                 DataRow balanceSum = Form1.Database.GetDataTable(ResourceDecryptor.DecryptResourceString(81120) + sumCondtn + ResourceDecryptor.DecryptResourceString(81138) + localTable + ResourceDecryptor.DecryptResourceString(81154)).Rows[0];
-                                balanceFImrk = Convert.ToDouble(balanceSum[ResourceDecryptor.DecryptResourceString(81216)].ToString());
+                                balanceLeft = Convert.ToDouble(balanceSum[ResourceDecryptor.DecryptResourceString(81216)].ToString());
                             }
                             catch (Exception)
                             {
-                                balanceFImrk = 0;
+                                balanceLeft = 0;
                             }
                             string detailCondtn = string.Empty;
                             if (rdPlnDtl.Checked)
@@ -1445,21 +1445,21 @@ namespace Garnovex.Mobile
                                 {
                                     hasDiffDbtWhouse = true;
                                 }
-                                // balanceFImrk is spent against the installments in the order the
+                                // balanceLeft is spent against the installments in the order the
                                 // query returns them. An installment it fully covers is marked
                                 // paid and left out of the grid. A partially covered one is shown
                                 // reduced by the remainder. For example, a balance of 150 against
                                 // installments of 100 and 100 hides the first and shows the second
                                 // as 50.
-                                if (balanceFImrk >= balTotlIndx)
+                                if (balanceLeft >= balTotlIndx)
                                 {
-                                    balanceFImrk -= balTotlIndx;
+                                    balanceLeft -= balTotlIndx;
                                     paymntChck = true;
                                 }
-                                else if (balanceFImrk > 0 && balanceFImrk < balTotlIndx)
+                                else if (balanceLeft > 0 && balanceLeft < balTotlIndx)
                                 {
-                                    balTotlIndx -= balanceFImrk;
-                                    balanceFImrk = 0;
+                                    balTotlIndx -= balanceLeft;
+                                    balanceLeft = 0;
                                 }
                                 // In the overall view, a row with a zero value in the checked
                                 // column sets hasDiffDbtWhouse for the rest of the loop, so from

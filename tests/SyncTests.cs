@@ -70,7 +70,7 @@ namespace Garnovex.Mobile.Tests
             Form1.globalVal = new Global { serverIp = SyncServerFixture.Host };
             Form1.AppMac = "00:11:22:33:44:55";
             SetField("isFirstRun", true);
-            SetField("batchUploadEnabled", true);
+            SetField("downloadEnabled", true);
             ThreadStart run = (ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), form, typeof(Form1).GetMethod("SyncLoop", BindingFlags.Instance | BindingFlags.NonPublic));
             loop = new Thread(() => { try { run(); } catch (ThreadInterruptedException) { } }) { IsBackground = true };
         }

@@ -505,7 +505,7 @@ namespace Garnovex.Mobile
                 {
                     if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                     {
-                        // Only RFID mode turns on the batch upload flag; this step shows a notice
+                        // Only RFID mode turns on the download flag; this step shows a notice
                         // and does not load any data itself.
                         if (BilgiAlimSekli == "")
                         {
@@ -514,7 +514,7 @@ namespace Garnovex.Mobile
                         }
                         if (BilgiAlimSekli == "RFID")
                         {
-                            batchUploadEnabled = true;
+                            downloadEnabled = true;
                             MessageBox.Show(Database.MessageShow(30, Language_id), "Büyük Dosya Ýçin Bilgi", MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
                                 MessageBoxDefaultButton.Button1);
                         }

@@ -338,11 +338,11 @@ namespace Garnovex.Mobile
                     {
                         BilgiAlimSekli = r["webservs"].ToString().Trim();
 
-                        batchUploadEnabled = false;
+                        downloadEnabled = false;
 
                         if (BilgiAlimSekli == "X")
                         {
-                            batchUploadEnabled = true;
+                            downloadEnabled = true;
                         }
 
                     }

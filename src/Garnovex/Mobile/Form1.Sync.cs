@@ -223,7 +223,7 @@ namespace Garnovex.Mobile
                                                 isLoop = false;
                                             }
                                         
-                                            if (needsDownload && batchUploadEnabled)
+                                            if (needsDownload && downloadEnabled)
                                             {
                                                 // Downloads apply only to codes that start with '_'
                                                 // or rows of type TABLE. initCode[0] throws on an

@@ -127,7 +127,7 @@ namespace Garnovex.Mobile
         public static string basilanbtn;
         public static string BilgiGonderimSekli;
         public static string BilgiAlimSekli;
-        private bool batchUploadEnabled;
+        private bool downloadEnabled;
         private bool isBusy;
         public static List<string> ReturnValue = new List<string>();
         public static List<string> ReturnRouteValue = new List<string>();

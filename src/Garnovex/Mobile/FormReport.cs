@@ -422,7 +422,7 @@ namespace Garnovex.Mobile
 					// The line number is read back as a short, so the values added above must box
 					// as short for this cast to succeed; with ints the unboxing cast throws and
 					// the whole report fails.
-					short lineNo = (short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(36706)];
+					short lineNo = (short)row[global::Strings.ResourceDecryptor.DecryptResourceString(36706)];
 					string tableName = string.Empty;
 					// Each numbered line reads one table; lines with no match here keep an empty
 					// table name, and any query built for them fails and is swallowed by the catch
@@ -544,15 +544,15 @@ namespace Garnovex.Mobile
 					}
 					// Flagged heading rows take no part in the totals and get a blank balance;
 					// every other row adds its amounts and shows the balance so far.
-					if ((byte)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(38432)] != 1) {
-						if ((string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(38448)] != "") {
+					if ((byte)row[global::Strings.ResourceDecryptor.DecryptResourceString(38432)] != 1) {
+						if ((string)row[global::Strings.ResourceDecryptor.DecryptResourceString(38448)] != "") {
 							// The amount cells are parsed back from their string form, so they
 							// must hold text the current culture reads as a number; an unparsable
 							// value throws out of the loop and stops the report.
-							debitTotal += global::System.Convert.ToDouble((string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(38460)]);
+							debitTotal += global::System.Convert.ToDouble((string)row[global::Strings.ResourceDecryptor.DecryptResourceString(38460)]);
 						}
-						if ((string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(38472)] != "") {
-							creditTotal += global::System.Convert.ToDouble((string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(38488)]);
+						if ((string)row[global::Strings.ResourceDecryptor.DecryptResourceString(38472)] != "") {
+							creditTotal += global::System.Convert.ToDouble((string)row[global::Strings.ResourceDecryptor.DecryptResourceString(38488)]);
 						}
 						// Equal debit and credit take the first branch and show a zero balance.
 						if (debitTotal >= creditTotal) {
@@ -590,13 +590,13 @@ namespace Garnovex.Mobile
 					string amountText = string.Empty;
 					// A type of 0 counts as debit and 1 as credit; any other value adds to neither
 					// sum and leaves the amount text empty.
-					if ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39508)] == (short)(0)) {
-						debitSum += (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39520)];
-						amountText = string.Format(global::Strings.ResourceDecryptor.DecryptResourceString(39536), (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39550)]) + global::Strings.ResourceDecryptor.DecryptResourceString(39566);
+					if ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(39508)] == 0) {
+						debitSum += (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(39520)];
+						amountText = string.Format(global::Strings.ResourceDecryptor.DecryptResourceString(39536), (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(39550)]) + global::Strings.ResourceDecryptor.DecryptResourceString(39566);
 					}
-					if ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39576)] == (short)(1)) {
-						creditSum += (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39588)];
-						amountText = string.Format(global::Strings.ResourceDecryptor.DecryptResourceString(39604), (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39618)]) + global::Strings.ResourceDecryptor.DecryptResourceString(39634);
+					if ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(39576)] == 1) {
+						creditSum += (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(39588)];
+						amountText = string.Format(global::Strings.ResourceDecryptor.DecryptResourceString(39604), (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(39618)]) + global::Strings.ResourceDecryptor.DecryptResourceString(39634);
 					}
 					// The running balance is recomputed after every row, so each statement line
 					// shows the balance up to and including itself; equal sums show zero.
@@ -608,8 +608,8 @@ namespace Garnovex.Mobile
 					}
 					// The description comes from a pair of codes: the first picks the group and
 					// the second the entry; unknown pairs give an empty description.
-					if ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39692)] == (short)(10)) {
-						switch ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39712)]) {
+					if ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(39692)] == 10) {
+						switch ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(39712)]) {
 							case 1:
 								description = global::Strings.ResourceDecryptor.DecryptResourceString(39728);
 								break;
@@ -621,8 +621,8 @@ namespace Garnovex.Mobile
 								break;
 						}
 					}
-					if ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39786)] == (short)(5)) {
-						switch ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(39806)]) {
+					if ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(39786)] == 5) {
+						switch ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(39806)]) {
 							case 1:
 								description = global::Strings.ResourceDecryptor.DecryptResourceString(39822);
 								break;
@@ -649,8 +649,8 @@ namespace Garnovex.Mobile
 								break;
 						}
 					}
-					if ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(40028)] == (short)(6)) {
-						switch ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(40048)]) {
+					if ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(40028)] == 6) {
+						switch ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(40048)]) {
 							case 61:
 								description = global::Strings.ResourceDecryptor.DecryptResourceString(40064);
 								break;
@@ -680,8 +680,8 @@ namespace Garnovex.Mobile
 								break;
 						}
 					}
-					if ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(40444)] == (short)(7)) {
-						switch ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(40464)]) {
+					if ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(40444)] == 7) {
+						switch ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(40464)]) {
 							case 20:
 								description = global::Strings.ResourceDecryptor.DecryptResourceString(40480);
 								break;
@@ -693,8 +693,8 @@ namespace Garnovex.Mobile
 								break;
 						}
 					}
-					if ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(40558)] == (short)(4)) {
-						switch ((short)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(40578)]) {
+					if ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(40558)] == 4) {
+						switch ((short)row[global::Strings.ResourceDecryptor.DecryptResourceString(40578)]) {
 							case 31:
 								description = global::Strings.ResourceDecryptor.DecryptResourceString(40594);
 								break;
@@ -727,7 +727,7 @@ namespace Garnovex.Mobile
 								break;
 						}
 					}
-					this.reportTable.Rows.Add(new object[] {(global::System.DateTime)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(41036)], (string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(41050)], description, (string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(41066)], amountText});
+					this.reportTable.Rows.Add(new object[] {(global::System.DateTime)row[global::Strings.ResourceDecryptor.DecryptResourceString(41036)], (string)row[global::Strings.ResourceDecryptor.DecryptResourceString(41050)], description, (string)row[global::Strings.ResourceDecryptor.DecryptResourceString(41066)], amountText});
 				}
 				// The closing row is dated at the end of the range and repeats the final running
 				// balance; with no rows it shows an empty balance.
@@ -758,23 +758,23 @@ namespace Garnovex.Mobile
 					double secondIn = 0;
 					double secondOut = 0;
 					try {
-						firstIn = (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(42494)];
+						firstIn = (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(42494)];
 					} catch (global::System.Exception) {
 						firstIn = 0;
 					}
 					try {
-						firstOut = (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(42510)];
+						firstOut = (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(42510)];
 					} catch (global::System.Exception) {
 						firstOut = 0;
 					}
 					double firstNet = firstIn - firstOut;
 					try {
-						secondIn = (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(42528)];
+						secondIn = (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(42528)];
 					} catch (global::System.Exception) {
 						secondIn = 0;
 					}
 					try {
-						secondOut = (double)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(42544)];
+						secondOut = (double)row[global::Strings.ResourceDecryptor.DecryptResourceString(42544)];
 					} catch (global::System.Exception) {
 						secondOut = 0;
 					}
@@ -787,7 +787,7 @@ namespace Garnovex.Mobile
 					totalSecondIn += secondIn;
 					totalSecondOut += secondOut;
 					totalSecondNet += secondNet;
-					this.reportTable.Rows.Add(new object[] {(string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(42562)], (string)(object)row[global::Strings.ResourceDecryptor.DecryptResourceString(42574)], firstIn, firstOut, firstNet, secondIn, secondOut, secondNet});
+					this.reportTable.Rows.Add(new object[] {(string)row[global::Strings.ResourceDecryptor.DecryptResourceString(42562)], (string)row[global::Strings.ResourceDecryptor.DecryptResourceString(42574)], firstIn, firstOut, firstNet, secondIn, secondOut, secondNet});
 				}
 				// The first column of the closing row is blank so it is not mistaken for an item.
 				this.reportTable.Rows.Add(new object[] {"", global::Strings.ResourceDecryptor.DecryptResourceString(42586), totalFirstIn, totalFirstOut, totalFirstNet, totalSecondIn, totalSecondOut, totalSecondNet});

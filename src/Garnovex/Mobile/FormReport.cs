@@ -470,13 +470,11 @@ namespace Garnovex.Mobile
 					if (lineNo == 17) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(37744);
 					}
-					string queryHead = query;
 					// The date range is formatted into the SQL text rather than passed as
 					// parameters, so the format strings must match what the database parses; both
 					// ends come straight from the pickers, so a start later than the end simply
 					// yields no rows.
-					string[] queryParts = new string[] {queryHead, global::Strings.ResourceDecryptor.DecryptResourceString(37842), tableName, global::Strings.ResourceDecryptor.DecryptResourceString(37856), this.dateTimePickerStart.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(37962)), global::Strings.ResourceDecryptor.DecryptResourceString(37986), this.dateTimePickerEnd.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(38072)), global::Strings.ResourceDecryptor.DecryptResourceString(38096)};
-					query = string.Concat(queryParts);
+					query = string.Concat(new string[] {query, global::Strings.ResourceDecryptor.DecryptResourceString(37842), tableName, global::Strings.ResourceDecryptor.DecryptResourceString(37856), this.dateTimePickerStart.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(37962)), global::Strings.ResourceDecryptor.DecryptResourceString(37986), this.dateTimePickerEnd.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(38072)), global::Strings.ResourceDecryptor.DecryptResourceString(38096)});
 					if (lineNo == 5 || lineNo == 6) {
 						query += global::Strings.ResourceDecryptor.DecryptResourceString(38120);
 					}
@@ -582,8 +580,7 @@ namespace Garnovex.Mobile
 				if (this.textBoxAccount.TextLength != 0) {
 					query = query + global::Strings.ResourceDecryptor.DecryptResourceString(39096) + this.textBoxAccount.Text.Replace("'", "''") + global::Strings.ResourceDecryptor.DecryptResourceString(39146);
 				}
-				string queryHead = query;
-				query = queryHead + global::Strings.ResourceDecryptor.DecryptResourceString(39164) + this.dateTimePickerStart.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(39244)) + global::Strings.ResourceDecryptor.DecryptResourceString(39268) + this.dateTimePickerEnd.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(39372)) + global::Strings.ResourceDecryptor.DecryptResourceString(39396);
+				query = query + global::Strings.ResourceDecryptor.DecryptResourceString(39164) + this.dateTimePickerStart.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(39244)) + global::Strings.ResourceDecryptor.DecryptResourceString(39268) + this.dateTimePickerEnd.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(39372)) + global::Strings.ResourceDecryptor.DecryptResourceString(39396);
 				query += global::Strings.ResourceDecryptor.DecryptResourceString(39420);
 				foreach (global::System.Data.DataRow row in global::Garnovex.Mobile.Form1.Database.GetDataTable(query).Rows) {
 					string description = string.Empty;
@@ -746,9 +743,7 @@ namespace Garnovex.Mobile
 					query = query + global::Strings.ResourceDecryptor.DecryptResourceString(41950) + this.textBoxAccount.Text.Replace("'", "''") + global::Strings.ResourceDecryptor.DecryptResourceString(41986);
 				}
 				query += global::Strings.ResourceDecryptor.DecryptResourceString(42004);
-				string queryHead = query;
-				string[] queryParts = new string[] {queryHead, global::Strings.ResourceDecryptor.DecryptResourceString(42176), this.dateTimePickerStart.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(42254)), global::Strings.ResourceDecryptor.DecryptResourceString(42278), this.dateTimePickerEnd.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(42380)), global::Strings.ResourceDecryptor.DecryptResourceString(42404)};
-				query = string.Concat(queryParts);
+				query = string.Concat(new string[] {query, global::Strings.ResourceDecryptor.DecryptResourceString(42176), this.dateTimePickerStart.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(42254)), global::Strings.ResourceDecryptor.DecryptResourceString(42278), this.dateTimePickerEnd.Value.ToString(global::Strings.ResourceDecryptor.DecryptResourceString(42380)), global::Strings.ResourceDecryptor.DecryptResourceString(42404)});
 				query += global::Strings.ResourceDecryptor.DecryptResourceString(42428);
 				// Each row's net values are input minus output, and a null or missing amount
 				// counts as 0 so that the row is still listed.

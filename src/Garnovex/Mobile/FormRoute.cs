@@ -563,12 +563,12 @@ namespace Garnovex.Mobile
                 {
                     // The row is taken from the bound table by the grid's current row number. An
                     // empty grid or a stale index throws, and the catch shows message 31.
-                    DataRow _DataRow = ((DataTable)routeGrid.DataSource).Rows[routeGrid.CurrentCell.RowNumber];
-                    Form1.RouteFormClientref = (int)_DataRow[ResourceDecryptor.DecryptResourceString(100006)];
+                    DataRow clientRow = ((DataTable)routeGrid.DataSource).Rows[routeGrid.CurrentCell.RowNumber];
+                    Form1.RouteFormClientref = (int)clientRow[ResourceDecryptor.DecryptResourceString(100006)];
 
                     clientListBox.Items.Clear();
-                    clientListBox.Items.Add(_DataRow[ResourceDecryptor.DecryptResourceString(100030)].ToString());
-                    clientListBox.Items.Add(_DataRow[ResourceDecryptor.DecryptResourceString(100042)].ToString());
+                    clientListBox.Items.Add(clientRow[ResourceDecryptor.DecryptResourceString(100030)].ToString());
+                    clientListBox.Items.Add(clientRow[ResourceDecryptor.DecryptResourceString(100042)].ToString());
                     visitButton.Enabled = true;
                 }
                 catch (System.Exception)
@@ -582,15 +582,15 @@ namespace Garnovex.Mobile
         private void ReturnButton_Click(object sender, EventArgs e)
         {
             #region Value
-            DataRow _DataRow;
+            DataRow clientRow;
             #endregion
 
             try
             {
-                _DataRow = ((DataTable)routeGrid.DataSource).Rows[routeGrid.CurrentCell.RowNumber];
+                clientRow = ((DataTable)routeGrid.DataSource).Rows[routeGrid.CurrentCell.RowNumber];
                 // The customer value is trimmed before it is stored. Form5 is opened only when the
                 // stored value is not empty.
-                Form1.CariLocate = ((string)_DataRow[ResourceDecryptor.DecryptResourceString(100084)]).Trim();
+                Form1.CariLocate = ((string)clientRow[ResourceDecryptor.DecryptResourceString(100084)]).Trim();
                 Form1.CariSort = ResourceDecryptor.DecryptResourceString(100096);
             }
             catch (System.Exception)
@@ -749,14 +749,14 @@ namespace Garnovex.Mobile
                 // rollback.
                 try
                 {
-                    SqlCeCommand _SqlCeCommand = new SqlCeCommand(ResourceDecryptor.DecryptResourceString(100556)
+                    SqlCeCommand logCommand = new SqlCeCommand(ResourceDecryptor.DecryptResourceString(100556)
                                       + orderRef
                                       + ResourceDecryptor.DecryptResourceString(100688)
                                       + sendMode
                                       + ResourceDecryptor.DecryptResourceString(100714)
                                       , connection, transaction);
 
-                    _SqlCeCommand.ExecuteNonQuery();
+                    logCommand.ExecuteNonQuery();
                 }
                 catch (SqlCeException)
                 {
@@ -949,12 +949,12 @@ namespace Garnovex.Mobile
                     {
                         // rowIndex counts routeTable rows, so it is valid only while routeTable is
                         // the grid's data source.
-                        DataRow _DataRow = ((DataTable)routeGrid.DataSource).Rows[rowIndex];
-                        Form1.RouteFormClientref = (int)_DataRow[ResourceDecryptor.DecryptResourceString(100720)];
+                        DataRow clientRow = ((DataTable)routeGrid.DataSource).Rows[rowIndex];
+                        Form1.RouteFormClientref = (int)clientRow[ResourceDecryptor.DecryptResourceString(100720)];
 
                         clientListBox.Items.Clear();
-                        clientListBox.Items.Add(_DataRow[ResourceDecryptor.DecryptResourceString(100744)].ToString());
-                        clientListBox.Items.Add(_DataRow[ResourceDecryptor.DecryptResourceString(100756)].ToString());
+                        clientListBox.Items.Add(clientRow[ResourceDecryptor.DecryptResourceString(100744)].ToString());
+                        clientListBox.Items.Add(clientRow[ResourceDecryptor.DecryptResourceString(100756)].ToString());
                         visitButton.Enabled = true;
 
                         // This calls the visit handler directly, skipping the double-click check.

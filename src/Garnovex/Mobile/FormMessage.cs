@@ -194,7 +194,7 @@ namespace Garnovex.Mobile
             }
         }
         // нажатие выделения сообщения
-        void DataGrid_CurrentCellChanged(object sender, EventArgs e)
+        void DataGrid_MessagesCurrentCellChanged(object sender, EventArgs e)
         {
             // Reloading is only done once the style has been applied, that is, after the first
             // ListMessages call.

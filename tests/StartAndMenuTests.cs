@@ -97,7 +97,7 @@ namespace Garnovex.Mobile.Tests
                 for (int i = 0; i < 20; i++, System.Threading.Thread.Sleep(20))
                     Application.DoEvents();
             });
-            Field(form, "isFirstRun").SetValue(form, false);
+            Field(form, "syncLoopRunning").SetValue(form, false);
             Assert.Contains("Form2", seen);
             Assert.DoesNotContain("Form7", seen);
             Assert.Null(Form1.AppName);

@@ -69,7 +69,7 @@ namespace Garnovex.Mobile.Tests
             Form1.userInfo = new UserInfo { Code = "ali" };
             Form1.globalVal = new Global { serverIp = SyncServerFixture.Host };
             Form1.AppMac = "00:11:22:33:44:55";
-            SetField("isFirstRun", true);
+            SetField("syncLoopRunning", true);
             SetField("downloadEnabled", true);
             ThreadStart run = (ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), form, typeof(Form1).GetMethod("SyncLoop", BindingFlags.Instance | BindingFlags.NonPublic));
             loop = new Thread(() => { try { run(); } catch (ThreadInterruptedException) { } }) { IsBackground = true };
@@ -77,7 +77,7 @@ namespace Garnovex.Mobile.Tests
 
         public void Dispose()
         {
-            SetField("isFirstRun", false);
+            SetField("syncLoopRunning", false);
             if (loop.IsAlive)
             {
                 loop.Interrupt();

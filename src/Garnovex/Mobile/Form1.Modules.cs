@@ -489,9 +489,9 @@ namespace Garnovex.Mobile
                             // blocked until it finishes.
                             Database.PutDataTable("FillClosedVisit");
                             Cursor.Current = Cursors.Default;
-                            // isBusy is set only after a TEXT send and is not cleared in this
+                            // uploadEnabled is set only after a TEXT send and is not cleared in this
                             // method.
-                            isBusy = true;
+                            uploadEnabled = true;
                             MessageBox.Show(Database.MessageShow(27, Language_id), "Bilgiler Gönderildi", MessageBoxButtons.OK,
                                 MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                         }

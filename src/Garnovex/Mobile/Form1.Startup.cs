@@ -326,11 +326,11 @@ namespace Garnovex.Mobile
                     {
                         BilgiGonderimSekli = r["webservs"].ToString().Trim();
 
-                        isBusy = false;
+                        uploadEnabled = false;
 
                         if (BilgiGonderimSekli == "X")
                         {
-                            isBusy = true;
+                            uploadEnabled = true;
                         }
 
                     }

@@ -28,7 +28,7 @@ namespace Garnovex.Mobile
             // downloads or refreshes tables listed in MIL_INFO, and posts queued MIL_DATUP
             // records. It then reports the online state and waits 15 seconds. Nothing runs until a
             // user code is set and a server address is known.
-            while (isFirstRun)
+            while (syncLoopRunning)
             {
                 HideLoadingPanelOnUiThread();
                 if (userInfo.Code != string.Empty)

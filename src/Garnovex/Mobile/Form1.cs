@@ -128,7 +128,7 @@ namespace Garnovex.Mobile
         public static string BilgiGonderimSekli;
         public static string BilgiAlimSekli;
         private bool downloadEnabled;
-        private bool isBusy;
+        private bool uploadEnabled;
         public static List<string> ReturnValue = new List<string>();
         public static List<string> ReturnRouteValue = new List<string>();
         public static bool UserloginStatus;
@@ -140,7 +140,7 @@ namespace Garnovex.Mobile
         public static DataTable tmpDataTable;
         public static DataTable CyphCodeTable;
         private bool isConnected;
-        private bool isFirstRun;
+        private bool syncLoopRunning;
         public bool ReceivingOrSend;
         private string defaultLanguageText;
         public static string SqlRemoteServerConn;
@@ -165,7 +165,7 @@ namespace Garnovex.Mobile
         	Bootstrap.Startup.Initialize();
             isReady = true;
             ViewMode = string.Empty;
-            isFirstRun = true;
+            syncLoopRunning = true;
             // This resource string is decrypted before InitializeComponent, which decrypts further
             // resource strings while building controls.
             defaultLanguageText = ResourceDecryptor.DecryptResourceString(5924);

@@ -182,8 +182,7 @@ namespace Garnovex.Mobile
 
             if (this.InvokeRequired)
             {
-                ActionCallback performOracleTransferInvoker = new ActionCallback(ShowLoadingPanel);
-                this.Invoke(performOracleTransferInvoker);
+                this.Invoke(new ActionCallback(ShowLoadingPanel));
             }
 
             while (leftRec)
@@ -198,8 +197,7 @@ namespace Garnovex.Mobile
 
             if (this.InvokeRequired)
             {
-                ActionCallback performOracleMaterialTransferDelegate = new ActionCallback(CloseAfterDelay);
-                this.Invoke(performOracleMaterialTransferDelegate);
+                this.Invoke(new ActionCallback(CloseAfterDelay));
             }
         }
 

@@ -151,11 +151,11 @@ namespace Garnovex.Mobile
             public QueryStep()
             { }
 
-            public QueryStep(String _TblName, String _where, String _tValue)
+            public QueryStep(String tableName, String sql, String track)
             {
-                TableName = _TblName;
-                Sql = _where;
-                Track = _tValue;
+                TableName = tableName;
+                Sql = sql;
+                Track = track;
             }
 
             public string BuildUrl()

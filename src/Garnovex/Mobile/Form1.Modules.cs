@@ -780,7 +780,7 @@ namespace Garnovex.Mobile
 
         private void OnToolBarButtonClick(object sender, ToolBarButtonClickEventArgs e)
         {
-            string btnindex = string.Empty;
+            string moduleName = string.Empty;
 
             // Only buttons 0, 2, 8 and 11 pass their Tag as the module name, and the Tag must be a
             // string or the cast throws. Button 6 shows the panel instead. The others pass an
@@ -788,11 +788,11 @@ namespace Garnovex.Mobile
             switch (mainToolBar.Buttons.IndexOf(e.Button))
             {
                 case 0:
-                    btnindex = (string)e.Button.Tag;
+                    moduleName = (string)e.Button.Tag;
                     break;
 
                 case 2:
-                    btnindex = (string)e.Button.Tag;
+                    moduleName = (string)e.Button.Tag;
                     break;
 
                 case 6:
@@ -800,11 +800,11 @@ namespace Garnovex.Mobile
                     break;
 
                 case 8:
-                    btnindex = (string)e.Button.Tag;
+                    moduleName = (string)e.Button.Tag;
                     break;
 
                 case 11:
-                    btnindex = (string)e.Button.Tag;
+                    moduleName = (string)e.Button.Tag;
                     break;
 
                 case 1:
@@ -824,7 +824,7 @@ namespace Garnovex.Mobile
             }
             // This runs for every button, so clicking while signed out brings up the sign-in
             // dialog.
-            OpenModule(btnindex);
+            OpenModule(moduleName);
         }
 
         private void OnFirstMenuItemClick(object sender, EventArgs e)

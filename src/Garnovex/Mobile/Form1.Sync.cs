@@ -143,7 +143,7 @@ namespace Garnovex.Mobile
                                         paging.recCount = (int)infoRow["RDCNT"];
       
                                         bool needsDownload = true;
-                                            bool isUploadOK = false;
+                                            bool isDownloadOK = false;
                                         
                                             // A row marked MMMM/TABLE means the whole database
                                             // file is installed at once. needsDownload is then
@@ -166,7 +166,7 @@ namespace Garnovex.Mobile
 
                                                 if (this.InstallDatabaseFile(workerId, alias, postColumn.ToString().PadLeft(3, '0'), postRow.ToString().PadLeft(2, '0')))
                                                 {
-                                                    isUploadOK = true;
+                                                    isDownloadOK = true;
                                                     HideLoadingPanelOnUiThread();
                                                 }
 
@@ -289,14 +289,14 @@ namespace Garnovex.Mobile
                                                                 Invoke(new ActionCallback(progress.UpdateProgressText));
                                                             }
 
-                                                            // isUploadOK is overwritten on every page, so the
+                                                            // isDownloadOK is overwritten on every page, so the
                                                             // MIL_INFO update below follows the result of the
                                                             // last page requested.
-                                                            isUploadOK = BulkInsertFromJSON(initCode, (JArray)commitReply["PROCESS"]);
+                                                            isDownloadOK = BulkInsertFromJSON(initCode, (JArray)commitReply["PROCESS"]);
                                                             HideLoadingPanelOnUiThread();
                                                         }
                                                         else
-                                                            isUploadOK = this.tableInsertForChange(initCode, initType, (JArray)commitReply["PROCESS"]);
+                                                            isDownloadOK = this.tableInsertForChange(initCode, initType, (JArray)commitReply["PROCESS"]);
 
                                                         commitReply.RemoveAll();
                                                     }
@@ -308,7 +308,7 @@ namespace Garnovex.Mobile
                                         } while(isLoop);
                                         
 
-                                        if (isUploadOK)
+                                        if (isDownloadOK)
                                         {
                                             bool isDelete = true;
                                             // For DATA rows the server is asked to delete its

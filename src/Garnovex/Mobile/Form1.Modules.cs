@@ -299,11 +299,11 @@ namespace Garnovex.Mobile
                             // opens.
                             Warehouse = -1;
                             UserloginStatus = true;
-                            Form3 form2 = new Form3();
-                            form2.MaximizeBox = false;
-                            form2.MinimizeBox = false;
-                            form2.ShowDialog();
-                            form2.Dispose();
+                            Form3 form = new Form3();
+                            form.MaximizeBox = false;
+                            form.MinimizeBox = false;
+                            form.ShowDialog();
+                            form.Dispose();
                             UserloginStatus = false;
                         }
                         else
@@ -325,11 +325,11 @@ namespace Garnovex.Mobile
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
                             UserloginStatus = true;
-                            Form6 form3 = new Form6();
+                            Form6 form = new Form6();
 
-                            form3.Text = caption;
-                            form3.ShowDialog();
-                            form3.Dispose();
+                            form.Text = caption;
+                            form.ShowDialog();
+                            form.Dispose();
                             UserloginStatus = false;
                         }
                         else
@@ -351,9 +351,9 @@ namespace Garnovex.Mobile
                             // A value of -1 resets the branch selection before this form opens.
                             WareBranch = -1;
                             UserloginStatus = true;
-                            Form5 form4 = new Form5();
-                            form4.ShowDialog();
-                            form4.Dispose();
+                            Form5 form = new Form5();
+                            form.ShowDialog();
+                            form.Dispose();
                             UserloginStatus = false;
                         }
                         else
@@ -373,13 +373,13 @@ namespace Garnovex.Mobile
                     if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                     {
                         UserloginStatus = true;
-                        Form7 form5 = new Form7();
-                        form5.Text = caption;
-                        form5.ControlBox = false;
-                        form5.MaximizeBox = false;
-                        form5.MinimizeBox = false;
-                        form5.ShowDialog();
-                        form5.Dispose();
+                        Form7 form = new Form7();
+                        form.Text = caption;
+                        form.ControlBox = false;
+                        form.MaximizeBox = false;
+                        form.MinimizeBox = false;
+                        form.ShowDialog();
+                        form.Dispose();
                         UserloginStatus = false;
                     }
                     else
@@ -391,15 +391,15 @@ namespace Garnovex.Mobile
                 {
                     if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                     {
-                        Form8 form6 = new Form8();
-                        form6.ControlBox = true;
-                        form6.MaximizeBox = false;
-                        form6.MinimizeBox = false;
+                        Form8 form = new Form8();
+                        form.ControlBox = true;
+                        form.MaximizeBox = false;
+                        form.MinimizeBox = false;
                         // Module 23 and module 24 below use a fixed title instead of the localized
                         // text.
-                        form6.Text = "Ambalaj Boþaltma ";
-                        form6.ShowDialog();
-                        form6.Dispose();
+                        form.Text = "Ambalaj Boþaltma ";
+                        form.ShowDialog();
+                        form.Dispose();
                     }
                     else
                     {
@@ -410,13 +410,13 @@ namespace Garnovex.Mobile
                 {
                     if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                     {
-                        Form9 form7 = new Form9();
-                        form7.ControlBox = false;
-                        form7.MaximizeBox = false;
-                        form7.MinimizeBox = false;
-                        form7.Text = "Ambalaj Yükleme";
-                        form7.ShowDialog();
-                        form7.Dispose();
+                        Form9 form = new Form9();
+                        form.ControlBox = false;
+                        form.MaximizeBox = false;
+                        form.MinimizeBox = false;
+                        form.Text = "Ambalaj Yükleme";
+                        form.ShowDialog();
+                        form.Dispose();
                     }
                     else
                     {
@@ -430,11 +430,11 @@ namespace Garnovex.Mobile
                         if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                         {
                             UserloginStatus = true;
-                            Form4 form8 = new Form4();
-                            form8.MaximizeBox = false;
-                            form8.MinimizeBox = false;
-                            form8.ShowDialog();
-                            form8.Dispose();
+                            Form4 form = new Form4();
+                            form.MaximizeBox = false;
+                            form.MinimizeBox = false;
+                            form.ShowDialog();
+                            form.Dispose();
                             UserloginStatus = false;
                         }
                         else
@@ -454,12 +454,12 @@ namespace Garnovex.Mobile
                     if (Database.RIGHTS(userInfo.Code, AppAuthority, 0))
                     {
                         UserloginStatus = true;
-                        Form10 form9 = new Form10();
-                        form9.ControlBox = false;
-                        form9.MaximizeBox = false;
-                        form9.MinimizeBox = false;
-                        form9.ShowDialog();
-                        form9.Dispose();
+                        Form10 form = new Form10();
+                        form.ControlBox = false;
+                        form.MaximizeBox = false;
+                        form.MinimizeBox = false;
+                        form.ShowDialog();
+                        form.Dispose();
                         UserloginStatus = false;
                     }
                     else

@@ -116,7 +116,7 @@ namespace Garnovex.Mobile
             DataRow headerRow = null;
             DataTable lineTable = null;
             DataRow dr = null;
-            string queryHead;
+            string recordQuery;
             // Chooses the header table from the module. Only the document modules (2, 3, 4, 11,
             // 12, 15) set docTable/headerRefColumn, which the line query needs.
             if (Form1.FormModule == 3 || Form1.FormModule == 2 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15 || Form1.FormModule == 18 || Form1.FormModule == 19 || Form1.FormModule == 20)
@@ -160,10 +160,10 @@ namespace Garnovex.Mobile
                 // This lookup runs only to check that Form1.callref exists in the chosen table.
                 // Rows[0] throws if there is no such row, and nothing here catches it, so the
                 // print stops before any output.
-                queryHead = "SELECT LOGICALREF FROM " + headerTable + " (NOLOCK) " +
+                recordQuery = "SELECT LOGICALREF FROM " + headerTable + " (NOLOCK) " +
                     " WHERE LOGICALREF = " + Form1.callref;
 					
-                DataRow recordRow = Form1.Database.GetDataTable(queryHead).Rows[0];
+                DataRow recordRow = Form1.Database.GetDataTable(recordQuery).Rows[0];
                 Form1.callref = (int)recordRow["LOGICALREF"];
                 if (Form1.FormModule == 2 || Form1.FormModule == 3 || Form1.FormModule == 4 || Form1.FormModule == 11 || Form1.FormModule == 12 || Form1.FormModule == 15)
 				{
@@ -476,8 +476,8 @@ namespace Garnovex.Mobile
                         if (item["FIELDNAME"].ToString().Trim() == "PRINTTIME")
 						{
 							SayiOkuma sayiOkuma = new SayiOkuma();
-                            string concat = aliasPrefix + "GROSSTOTAL";
-                            string amountInWords = sayiOkuma.Yazileyaz(string.Format("{0:N}", dr[concat]), Form1.decimalsymbol, "TL", "KURUS");
+                            string grossTotalColumn = aliasPrefix + "GROSSTOTAL";
+                            string amountInWords = sayiOkuma.Yazileyaz(string.Format("{0:N}", dr[grossTotalColumn]), Form1.decimalsymbol, "TL", "KURUS");
                             myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, amountInWords);
 						}
 						if (item["FIELDNAME"].ToString().Trim() == "DATE")
@@ -503,16 +503,16 @@ namespace Garnovex.Mobile
 								string balanceQuery = "SELECT SUM(CASE WHEN SIGN = 0 THEN AMOUNT ELSE 0 END) AS DBAL, SUM(CASE WHEN SIGN = 1 THEN AMOUNT ELSE 0 END) AS CBAL, 1 AS ISVALID FROM CLFLINE (NOLOCK) WHERE CLIENTREF = " + (int)clientRow["LOGICALREF"] + " AND TRCURR = " + currency + " AND CANCELLED = 0";
 								clientRow = null;
 								DataRow balance = Form1.Database.GetDataTable(balanceQuery).Rows[0];
-								string text = string.Empty;
+								string balanceText = string.Empty;
 								if ((double)balance["CBAL"] > (double)balance["DBAL"] && (int)balance["ISVALID"] == 1)
 								{
-									text = string.Format("{0:C}", (double)balance["CBAL"] - (double)balance["DBAL"]) + " TL - ALACAKLI";
+									balanceText = string.Format("{0:C}", (double)balance["CBAL"] - (double)balance["DBAL"]) + " TL - ALACAKLI";
 								}
 								if ((double)balance["DBAL"] > (double)balance["CBAL"] && (int)balance["ISVALID"] == 1)
 								{
-									text = string.Format("{0:C}", (double)balance["DBAL"] - (double)balance["CBAL"]) + " TL - BORCLU";
+									balanceText = string.Format("{0:C}", (double)balance["DBAL"] - (double)balance["CBAL"]) + " TL - BORCLU";
 								}
-                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, text);
+                                myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, balanceText);
 							}
 							catch
 							{
@@ -531,17 +531,17 @@ namespace Garnovex.Mobile
 							{
 								try
 								{
-									string text2 = string.Empty;
+									string balanceText = string.Empty;
                                     DataRow balance = Form1.Database.GetDataTable("SELECT DBAL, CBAL FROM TL").Rows[0];
 									if ((double)balance["CBAL"] > (double)balance["DBAL"])
 									{
-										text2 = string.Format("{0:C}", (double)balance["CBAL"] - (double)balance["DBAL"]) + " TL - ALACAKLI";
+										balanceText = string.Format("{0:C}", (double)balance["CBAL"] - (double)balance["DBAL"]) + " TL - ALACAKLI";
 									}
 									if ((double)balance["DBAL"] > (double)balance["CBAL"])
 									{
-										text2 = string.Format("{0:C}", (double)balance["DBAL"] - (double)balance["CBAL"]) + " TL - BORCLU";
+										balanceText = string.Format("{0:C}", (double)balance["DBAL"] - (double)balance["CBAL"]) + " TL - BORCLU";
 									}
-                                    myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, text2);
+                                    myLabelPrinter.WriteToLogicalPage(Convert.ToInt16(item["LABELSREF"].ToString()), Convert.ToInt16(item["DEVICEX"].ToString()), Convert.ToInt16(item["DEVICEY"].ToString()), bold, balanceText);
 								}
 								catch (Exception)
 								{

@@ -42,11 +42,11 @@ namespace Garnovex.Mobile
 
 		private Button closeButton;
 
-		private CheckBox optionCheckBox;
+		private CheckBox turkishFontCheckBox;
 
-		private Label optionColonLabel;
+		private Label turkishFontColonLabel;
 
-		private Label optionLabel;
+		private Label turkishFontLabel;
 
 		private bool suppressTabChange;
 
@@ -83,9 +83,9 @@ namespace Garnovex.Mobile
 			nameTextBox = new TextBox();
 			portComboBox = new ComboBox();
 			statusBar = new StatusBar();
-			optionColonLabel = new Label();
-			optionLabel = new Label();
-			optionCheckBox = new CheckBox();
+			turkishFontColonLabel = new Label();
+			turkishFontLabel = new Label();
+			turkishFontCheckBox = new CheckBox();
 			tabControl.SuspendLayout();
 			listTabPage.SuspendLayout();
 			editTabPage.SuspendLayout();
@@ -137,9 +137,9 @@ namespace Garnovex.Mobile
 			printerGrid.Size = new Size(230, 204);
 			printerGrid.TabIndex = 14;
 			printerGrid.Click += printerGrid_Click;
-			editTabPage.Controls.Add(optionCheckBox);
-			editTabPage.Controls.Add(optionColonLabel);
-			editTabPage.Controls.Add(optionLabel);
+			editTabPage.Controls.Add(turkishFontCheckBox);
+			editTabPage.Controls.Add(turkishFontColonLabel);
+			editTabPage.Controls.Add(turkishFontLabel);
 			editTabPage.Controls.Add(saveButton);
 			editTabPage.Controls.Add(portColonLabel);
 			editTabPage.Controls.Add(nameColonLabel);
@@ -184,18 +184,18 @@ namespace Garnovex.Mobile
 			statusBar.Location = new Point(0, 272);
 			statusBar.Name = Strings.ResourceDecryptor.DecryptResourceString(70290);
 			statusBar.Size = new Size(240, 22);
-			optionColonLabel.Location = new Point(87, 74);
-			optionColonLabel.Name = Strings.ResourceDecryptor.DecryptResourceString(70314);
-			optionColonLabel.Size = new Size(11, 20);
-			optionColonLabel.Text = Strings.ResourceDecryptor.DecryptResourceString(70330);
-			optionLabel.Location = new Point(7, 74);
-			optionLabel.Name = Strings.ResourceDecryptor.DecryptResourceString(70336);
-			optionLabel.Size = new Size(74, 20);
-			optionLabel.Text = Strings.ResourceDecryptor.DecryptResourceString(70352);
-			optionCheckBox.Location = new Point(104, 74);
-			optionCheckBox.Name = Strings.ResourceDecryptor.DecryptResourceString(70378);
-			optionCheckBox.Size = new Size(32, 20);
-			optionCheckBox.TabIndex = 48;
+			turkishFontColonLabel.Location = new Point(87, 74);
+			turkishFontColonLabel.Name = Strings.ResourceDecryptor.DecryptResourceString(70314);
+			turkishFontColonLabel.Size = new Size(11, 20);
+			turkishFontColonLabel.Text = Strings.ResourceDecryptor.DecryptResourceString(70330);
+			turkishFontLabel.Location = new Point(7, 74);
+			turkishFontLabel.Name = Strings.ResourceDecryptor.DecryptResourceString(70336);
+			turkishFontLabel.Size = new Size(74, 20);
+			turkishFontLabel.Text = Strings.ResourceDecryptor.DecryptResourceString(70352);
+			turkishFontCheckBox.Location = new Point(104, 74);
+			turkishFontCheckBox.Name = Strings.ResourceDecryptor.DecryptResourceString(70378);
+			turkishFontCheckBox.Size = new Size(32, 20);
+			turkishFontCheckBox.TabIndex = 48;
 			base.AutoScaleDimensions = new SizeF(96f, 96f);
 			base.AutoScaleMode = AutoScaleMode.Dpi;
 			base.AutoScroll = true;
@@ -298,9 +298,9 @@ namespace Garnovex.Mobile
 				DataRow dataRow = ((DataTable)printerGrid.DataSource).Rows[printerGrid.CurrentCell.RowNumber];
 				nameTextBox.Text = dataRow[Strings.ResourceDecryptor.DecryptResourceString(70686)].ToString().Trim();
 				portComboBox.Text = dataRow[Strings.ResourceDecryptor.DecryptResourceString(70712)].ToString().Trim();
-				// The cell is cast straight to short, so this only works while the stored option
+				// The cell is cast straight to short, so this only works while the stored Turkish font
 				// value comes back as a 16-bit integer; a null or other integer type throws here.
-				optionCheckBox.Checked = (short)dataRow[Strings.ResourceDecryptor.DecryptResourceString(70730)] == 1;
+				turkishFontCheckBox.Checked = (short)dataRow[Strings.ResourceDecryptor.DecryptResourceString(70730)] == 1;
 				selectedId = Convert.ToInt32(dataRow[Strings.ResourceDecryptor.DecryptResourceString(70756)].ToString());
 				suppressTabChange = false;
 			}
@@ -334,11 +334,11 @@ namespace Garnovex.Mobile
 					int newId = Form1.Database.newlogicalref(Strings.ResourceDecryptor.DecryptResourceString(70994));
 					// Quotes in the name and port are doubled so they stay inside the SQL string
 					// literals.
-					Form1.Database.PutDataTable(Strings.ResourceDecryptor.DecryptResourceString(71014) + newId + Strings.ResourceDecryptor.DecryptResourceString(71232) + nameTextBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71242) + portComboBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71252) + (optionCheckBox.Checked ? 1 : 0) + Strings.ResourceDecryptor.DecryptResourceString(71274));
+					Form1.Database.PutDataTable(Strings.ResourceDecryptor.DecryptResourceString(71014) + newId + Strings.ResourceDecryptor.DecryptResourceString(71232) + nameTextBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71242) + portComboBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71252) + (turkishFontCheckBox.Checked ? 1 : 0) + Strings.ResourceDecryptor.DecryptResourceString(71274));
 				}
 				if (mode == 1)
 				{
-					Form1.Database.PutDataTable(Strings.ResourceDecryptor.DecryptResourceString(71280) + nameTextBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71374) + portComboBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71402) + (optionCheckBox.Checked ? 1 : 0) + Strings.ResourceDecryptor.DecryptResourceString(71436) + selectedId);
+					Form1.Database.PutDataTable(Strings.ResourceDecryptor.DecryptResourceString(71280) + nameTextBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71374) + portComboBox.Text.Trim().Replace("'", "''") + Strings.ResourceDecryptor.DecryptResourceString(71402) + (turkishFontCheckBox.Checked ? 1 : 0) + Strings.ResourceDecryptor.DecryptResourceString(71436) + selectedId);
 				}
 				// Switching back to the list tab does not trigger editButton_Click, which runs
 				// only when index 1 is selected.

@@ -242,8 +242,7 @@ namespace Garnovex.Mobile
 					dataGridTextBoxColumn.MappingName = Strings.ResourceDecryptor.DecryptResourceString(70596);
 					dataGridTextBoxColumn.HeaderText = Strings.ResourceDecryptor.DecryptResourceString(70614);
 					gridColumnStyles.Add(dataGridTextBoxColumn);
-					GridTableStylesCollection tableStyles = printerGrid.TableStyles;
-					tableStyles.Add(dataGridTableStyle);
+					printerGrid.TableStyles.Add(dataGridTableStyle);
 				}
 				printerGrid.DataSource = dataTable;
 			}

@@ -387,23 +387,23 @@ namespace Garnovex.Mobile
                 SqlCeCommand insert = new SqlCeCommand("INSERT INTO zon_selectiongroup (layoutGrupID,select_begindate,select_begintime,select_enddate,select_endTime,Orderint,layoutGrupNo,layoutGrupName,rowpos,colpos) VALUES (@layoutGrupID,@select_begindate,@select_begintime,@select_enddate,@select_endTime,@Orderint,@layoutGrupNo,@layoutGrupName,@rowpos,@colpos)", conn, tr);
                 insert.Parameters.AddRange(groupParams);
                 insert.ExecuteNonQuery();
-                foreach (DataRow orderRow in uTab.Rows)
+                foreach (DataRow zoneRow in uTab.Rows)
                 {
                     SqlCeParameter[] zoneParams =
 						new SqlCeParameter []
 						{
 							new SqlCeParameter("@layoutGrupID",System.Data.SqlDbType.SmallInt){Value = cbZoneSelect.SelectedValue},
-							new SqlCeParameter("@zone",System.Data.SqlDbType.NChar){Value = orderRow["zone"].ToString().Trim()},
-							new SqlCeParameter("@type",System.Data.SqlDbType.NChar){Value = orderRow["type"].ToString().Trim()},
-							new SqlCeParameter("@startUnder",System.Data.SqlDbType.NChar){Value = orderRow["startUnder"].ToString().Trim()},
-							new SqlCeParameter("@startx",System.Data.SqlDbType.SmallInt){Value = orderRow["startx"]},
-							new SqlCeParameter("@starty",System.Data.SqlDbType.SmallInt){Value = orderRow["starty"]},
-							new SqlCeParameter("@stopx",System.Data.SqlDbType.SmallInt){Value = orderRow["stopx"]},
-							new SqlCeParameter("@stopy",System.Data.SqlDbType.NChar){Value = orderRow["stopy"].ToString().Trim()},
-							new SqlCeParameter("@zon_name",System.Data.SqlDbType.NChar){Value = orderRow["zon_name"].ToString().Trim()},
-							new SqlCeParameter("@zon_enName",System.Data.SqlDbType.NChar){Value = orderRow["zon_enName"].ToString().Trim()},
-							new SqlCeParameter("@colpos",System.Data.SqlDbType.SmallInt){Value = orderRow["colpos"]},
-							new SqlCeParameter("@rowpos",System.Data.SqlDbType.SmallInt){Value = orderRow["rowpos"]},
+							new SqlCeParameter("@zone",System.Data.SqlDbType.NChar){Value = zoneRow["zone"].ToString().Trim()},
+							new SqlCeParameter("@type",System.Data.SqlDbType.NChar){Value = zoneRow["type"].ToString().Trim()},
+							new SqlCeParameter("@startUnder",System.Data.SqlDbType.NChar){Value = zoneRow["startUnder"].ToString().Trim()},
+							new SqlCeParameter("@startx",System.Data.SqlDbType.SmallInt){Value = zoneRow["startx"]},
+							new SqlCeParameter("@starty",System.Data.SqlDbType.SmallInt){Value = zoneRow["starty"]},
+							new SqlCeParameter("@stopx",System.Data.SqlDbType.SmallInt){Value = zoneRow["stopx"]},
+							new SqlCeParameter("@stopy",System.Data.SqlDbType.NChar){Value = zoneRow["stopy"].ToString().Trim()},
+							new SqlCeParameter("@zon_name",System.Data.SqlDbType.NChar){Value = zoneRow["zon_name"].ToString().Trim()},
+							new SqlCeParameter("@zon_enName",System.Data.SqlDbType.NChar){Value = zoneRow["zon_enName"].ToString().Trim()},
+							new SqlCeParameter("@colpos",System.Data.SqlDbType.SmallInt){Value = zoneRow["colpos"]},
+							new SqlCeParameter("@rowpos",System.Data.SqlDbType.SmallInt){Value = zoneRow["rowpos"]},
 						};
      
                     insert = new SqlCeCommand(@"INSERT INTO zon_selection (layoutGrupID,zone,type,startUnder,startx,starty,stopx,stopy,zon_name,zon_enName,colpos,rowpos) VALUES (@layoutGrupID,@zone,@type,@startUnder,@startx,@starty,@stopx,@stopy,@zon_name,@zon_enName,@colpos,@rowpos)", conn, tr);

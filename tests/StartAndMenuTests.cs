@@ -75,7 +75,7 @@ namespace Garnovex.Mobile.Tests
         {
             ((TextBox)Field(signIn, "txt_UName").GetValue(signIn)).Text = name;
             ((TextBox)Field(signIn, "txt_UPass").GetValue(signIn)).Text = password;
-            Call(signIn, "scb_Yes_Click", signIn, EventArgs.Empty);
+            Call(signIn, "btn_Enter_Click", signIn, EventArgs.Empty);
         }
 
         // Program.Main's start with no activation stored: the activation dialog opens, the app

@@ -39,9 +39,9 @@ namespace Garnovex.Mobile
             this.Controls.Add(this.logoAnimation);
         }
 
-        private void scb_Yes_Click(object sender, EventArgs e)
+        private void btn_Enter_Click(object sender, EventArgs e)
         {
-            bool User = false;
+            bool signedIn = false;
             short Temsilci_id = 0;
 
             try
@@ -60,7 +60,7 @@ namespace Garnovex.Mobile
                 if (dt.Rows[0]["USER_NAME"].ToString().Length != 0)
                 {
                     CERegister.RegSetStringValue(RegRoot.HKEY_CURRENT_USER, "Comm\\Garnovex", "ip", txt_UName.Text.Trim());
-                    User = true;
+                    signedIn = true;
                 }
                 else
                     MessageBox.Show("Kullanıcı adı veya şifresi hatalı.", "KURULUM", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
@@ -68,7 +68,7 @@ namespace Garnovex.Mobile
 
             dt.Dispose();
 
-            if (!User)
+            if (!signedIn)
             {
                 MessageBox.Show("Kullanıcı adı veya şifresi hatalı.", "KULLANICI BİLGİLERİ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
                 return;
@@ -106,14 +106,14 @@ namespace Garnovex.Mobile
             }
         }
 
-        private void scb_Close_Click(object sender, EventArgs e)
+        private void Form10_Closed(object sender, EventArgs e)
         {
             Form1.ınputPanel1.Enabled = false;
             logoAnimation.StopAnimation();
             Close();
         }
 
-        private void scb_StartProgram_Click(object sender, EventArgs e)
+        private void btn_Close_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.Button btn = (System.Windows.Forms.Button)sender;
             Form1.basilanbtn = btn.Text;
@@ -176,7 +176,7 @@ namespace Garnovex.Mobile
         {
             if (e.KeyChar == (char)13)
             {
-                scb_Yes_Click(sender, e);
+                btn_Enter_Click(sender, e);
             }
         }
 
@@ -184,12 +184,12 @@ namespace Garnovex.Mobile
         {
             if (e.KeyChar == (char)13)
             {
-                scb_Yes_Click(sender, e);
+                btn_Enter_Click(sender, e);
             }
         }
 
 
-        private void scb_Screen_Click(object sender, EventArgs e)
+        private void btn_Screen_Click(object sender, EventArgs e)
         {
             if (Form1.ınputPanel1.Enabled == false)
             {
@@ -230,7 +230,7 @@ namespace Garnovex.Mobile
             // 
             resources.ApplyResources(this.btn_Close, "btn_Close");
             this.btn_Close.Name = "btn_Close";
-            this.btn_Close.Click += new System.EventHandler(this.scb_StartProgram_Click);
+            this.btn_Close.Click += new System.EventHandler(this.btn_Close_Click);
             // 
             // lbl_Program
             // 
@@ -247,7 +247,7 @@ namespace Garnovex.Mobile
             // 
             resources.ApplyResources(this.btn_Enter, "btn_Enter");
             this.btn_Enter.Name = "btn_Enter";
-            this.btn_Enter.Click += new System.EventHandler(this.scb_Yes_Click);
+            this.btn_Enter.Click += new System.EventHandler(this.btn_Enter_Click);
             // 
             // lbl_Kurban
             // 
@@ -269,7 +269,7 @@ namespace Garnovex.Mobile
             // 
             resources.ApplyResources(this.btn_Screen, "btn_Screen");
             this.btn_Screen.Name = "btn_Screen";
-            this.btn_Screen.Click += new System.EventHandler(this.scb_Screen_Click);
+            this.btn_Screen.Click += new System.EventHandler(this.btn_Screen_Click);
             // 
             // lbl_Info
             // 
@@ -306,7 +306,7 @@ namespace Garnovex.Mobile
             this.Name = "Form10";
             this.TopMost = true;
             this.Load += new System.EventHandler(this.Form10_Load);
-            this.Closed += new System.EventHandler(this.scb_Close_Click);
+            this.Closed += new System.EventHandler(this.Form10_Closed);
             this.ResumeLayout(false);
         }
     }

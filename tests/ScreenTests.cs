@@ -56,7 +56,7 @@ namespace Garnovex.Mobile.Tests
                 Form7 form = new Form7();
                 form.Show();
                 Get<TextBox>(form, "txtserverip").Text = " 127.0.0.1 ";
-                Get<ComboBox>(form, "echo").Text = "HTTP POST";
+                Get<ComboBox>(form, "cmbapi").Text = "HTTP POST";
                 Call(form, "btnsave_Click", form, EventArgs.Empty);
                 Assert.Equal("127.0.0.1", PocketRegistry.CERegister.RegGetStringValue(PocketRegistry.RegRoot.CurrentUser, @"SOFTWARE\garnovex\sales", "remoteip"));
                 Assert.Equal("127.0.0.1", Form1.RemoteServerIp);
@@ -65,7 +65,7 @@ namespace Garnovex.Mobile.Tests
                 {
                     again.Show();
                     Assert.Equal("127.0.0.1", Get<TextBox>(again, "txtserverip").Text);
-                    Assert.Equal("HTTP POST", Get<ComboBox>(again, "echo").Text);
+                    Assert.Equal("HTTP POST", Get<ComboBox>(again, "cmbapi").Text);
                 }
             }
         }

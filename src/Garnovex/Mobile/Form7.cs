@@ -26,7 +26,7 @@ namespace Garnovex.Mobile
         private System.Windows.Forms.TabPage tabinfo;
         private System.Windows.Forms.ListBox lstinfo;
         private System.Windows.Forms.TabPage tabapi;
-        private System.Windows.Forms.ComboBox echo;
+        private System.Windows.Forms.ComboBox cmbapi;
         private System.Windows.Forms.TextBox txtmobileno;
         private System.Windows.Forms.Label lblapi;
         private System.Windows.Forms.Label lblmobileno;
@@ -34,7 +34,7 @@ namespace Garnovex.Mobile
         private System.Windows.Forms.TextBox txtserverip;
         private System.Windows.Forms.Label lblserverip;
         private System.Windows.Forms.TabPage tabfirm;
-        private System.Windows.Forms.TextBox apiip;
+        private System.Windows.Forms.TextBox txtapi;
         private System.Windows.Forms.TextBox txtdisk;
         private System.Windows.Forms.TextBox txtbellek;
         private System.Windows.Forms.Label lbldisk;
@@ -62,7 +62,7 @@ namespace Garnovex.Mobile
             this.tabinfo = new System.Windows.Forms.TabPage();
             this.lstinfo = new System.Windows.Forms.ListBox();
             this.tabapi = new System.Windows.Forms.TabPage();
-            this.echo = new System.Windows.Forms.ComboBox();
+            this.cmbapi = new System.Windows.Forms.ComboBox();
             this.txtmobileno = new System.Windows.Forms.TextBox();
             this.lblapi = new System.Windows.Forms.Label();
             this.lblmobileno = new System.Windows.Forms.Label();
@@ -70,7 +70,7 @@ namespace Garnovex.Mobile
             this.txtserverip = new System.Windows.Forms.TextBox();
             this.lblserverip = new System.Windows.Forms.Label();
             this.tabfirm = new System.Windows.Forms.TabPage();
-            this.apiip = new System.Windows.Forms.TextBox();
+            this.txtapi = new System.Windows.Forms.TextBox();
             this.txtdisk = new System.Windows.Forms.TextBox();
             this.txtbellek = new System.Windows.Forms.TextBox();
             this.lbldisk = new System.Windows.Forms.Label();
@@ -109,7 +109,7 @@ namespace Garnovex.Mobile
             this.btnkeyboard.Size = new System.Drawing.Size(38, 20);
             this.btnkeyboard.TabIndex = 6;
             this.btnkeyboard.Text = ResourceDecryptor.DecryptResourceString(2246);
-            this.btnkeyboard.Click += new System.EventHandler(this.echo_GotFocus);
+            this.btnkeyboard.Click += new System.EventHandler(this.btnkeyboard_Click);
             // 
             // tabmac
             // 
@@ -184,7 +184,7 @@ namespace Garnovex.Mobile
             // 
             // tabapi
             // 
-            this.tabapi.Controls.Add(this.echo);
+            this.tabapi.Controls.Add(this.cmbapi);
             this.tabapi.Controls.Add(this.txtmobileno);
             this.tabapi.Controls.Add(this.lblapi);
             this.tabapi.Controls.Add(this.lblmobileno);
@@ -193,15 +193,15 @@ namespace Garnovex.Mobile
             this.tabapi.Size = new System.Drawing.Size(230, 239);
             this.tabapi.Text = ResourceDecryptor.DecryptResourceString(3602);
             // 
-            // echo
+            // cmbapi
             // 
-            this.echo.Items.Add(ResourceDecryptor.DecryptResourceString(3616));
-            this.echo.Items.Add(ResourceDecryptor.DecryptResourceString(3634));
-            this.echo.Location = new System.Drawing.Point(133, 38);
-            this.echo.Name = ResourceDecryptor.DecryptResourceString(3652);
-            this.echo.Size = new System.Drawing.Size(100, 22);
-            this.echo.TabIndex = 21;
-            this.echo.Tag = "";
+            this.cmbapi.Items.Add(ResourceDecryptor.DecryptResourceString(3616));
+            this.cmbapi.Items.Add(ResourceDecryptor.DecryptResourceString(3634));
+            this.cmbapi.Location = new System.Drawing.Point(133, 38);
+            this.cmbapi.Name = ResourceDecryptor.DecryptResourceString(3652);
+            this.cmbapi.Size = new System.Drawing.Size(100, 22);
+            this.cmbapi.TabIndex = 21;
+            this.cmbapi.Tag = "";
             // 
             // txtmobileno
             // 
@@ -240,7 +240,7 @@ namespace Garnovex.Mobile
             this.txtserverip.Name = ResourceDecryptor.DecryptResourceString(3794);
             this.txtserverip.Size = new System.Drawing.Size(226, 21);
             this.txtserverip.TabIndex = 2;
-            this.txtserverip.GotFocus += new System.EventHandler(this.firmano_GotFocus);
+            this.txtserverip.GotFocus += new System.EventHandler(this.txtserverip_GotFocus);
             // 
             // lblserverip
             // 
@@ -251,7 +251,7 @@ namespace Garnovex.Mobile
             // 
             // tabfirm
             // 
-            this.tabfirm.Controls.Add(this.apiip);
+            this.tabfirm.Controls.Add(this.txtapi);
             this.tabfirm.Controls.Add(this.txtdisk);
             this.tabfirm.Controls.Add(this.txtbellek);
             this.tabfirm.Controls.Add(this.lbldisk);
@@ -261,14 +261,14 @@ namespace Garnovex.Mobile
             this.tabfirm.Size = new System.Drawing.Size(238, 242);
             this.tabfirm.Text = ResourceDecryptor.DecryptResourceString(3884);
             // 
-            // apiip
+            // txtapi
             // 
-            this.apiip.Location = new System.Drawing.Point(7, 73);
-            this.apiip.MaxLength = 2;
-            this.apiip.Name = ResourceDecryptor.DecryptResourceString(3896);
-            this.apiip.Size = new System.Drawing.Size(100, 21);
-            this.apiip.TabIndex = 19;
-            this.apiip.Visible = false;
+            this.txtapi.Location = new System.Drawing.Point(7, 73);
+            this.txtapi.MaxLength = 2;
+            this.txtapi.Name = ResourceDecryptor.DecryptResourceString(3896);
+            this.txtapi.Size = new System.Drawing.Size(100, 21);
+            this.txtapi.TabIndex = 19;
+            this.txtapi.Visible = false;
             // 
             // txtdisk
             // 
@@ -328,7 +328,7 @@ namespace Garnovex.Mobile
             this.Text = ResourceDecryptor.DecryptResourceString(4072);
             this.TopMost = true;
             this.Load += new System.EventHandler(this.Form7_Load);
-            this.Closed += new System.EventHandler(this.ıpKayitselect_Closed);
+            this.Closed += new System.EventHandler(this.Form7_Closed);
             this.tabmac.ResumeLayout(false);
             this.tabinfo.ResumeLayout(false);
             this.tabapi.ResumeLayout(false);
@@ -357,25 +357,25 @@ namespace Garnovex.Mobile
         }
         private void btnsave_Click(object sender, EventArgs e)
         {
-            bool trm = true;
+            bool valid = true;
             // The server address must be an IP address (IsValidIp); empty or malformed text is
             // not saved.
             if (!IsValidIp(txtserverip.Text.Trim()))
             {
-                trm = false;
+                valid = false;
                 if (!IsValidIp(txtserverip.Text.Trim()))
                 {
                     MessageBox.Show("Ip Adresi Giriniz");
                 }
             }
 
-            if (this.echo.Text == "")
+            if (this.cmbapi.Text == "")
             {
-                trm = false;
+                valid = false;
                 MessageBox.Show("Api  Adresi Boş Olamaz ");
             }
 
-            if (trm)
+            if (valid)
             {
                 // Both in-memory copies are updated before the registry writes, so the running
                 // session uses the new address even if a write fails.
@@ -386,11 +386,11 @@ namespace Garnovex.Mobile
 
                 // Only the exact strings "HTTP GET" and "HTTP POST" are mapped; any other
                 // non-empty text typed into the combo box is saved as 0, the GET value.
-                if (this.echo.Text == "HTTP GET")
+                if (this.cmbapi.Text == "HTTP GET")
                 {
                     connecttype = 0;
                 }
-                if (this.echo.Text == "HTTP POST")
+                if (this.cmbapi.Text == "HTTP POST")
                 {
                     connecttype = 1;
                 }
@@ -443,7 +443,7 @@ namespace Garnovex.Mobile
                     "remoteip");
                 txtserverip.Text = txtserverip.Text.Trim();
 
-                apiip.Text =
+                txtapi.Text =
                     PocketRegistry.CERegister.RegGetStringValue(
                     PocketRegistry.RegRoot.HKCurrentUser,
                     "Software\\GARNOVEX",
@@ -452,14 +452,14 @@ namespace Garnovex.Mobile
                 // The stored API value is parsed twice; a value other than 0 or 1 leaves the combo
                 // box empty, and a non-numeric or missing value throws into the catch below,
                 // leaving the server address as already read.
-                if (Convert.ToInt16(apiip.Text.Trim()) == 0)
+                if (Convert.ToInt16(txtapi.Text.Trim()) == 0)
                 {
-                    echo.Text = "HTTP GET";
+                    cmbapi.Text = "HTTP GET";
                 }
 
-                if (Convert.ToInt16(apiip.Text.Trim()) == 1)
+                if (Convert.ToInt16(txtapi.Text.Trim()) == 1)
                 {
-                    echo.Text = "HTTP POST";
+                    cmbapi.Text = "HTTP POST";
                 }
 
 
@@ -513,7 +513,7 @@ namespace Garnovex.Mobile
             Form1.ınputPanel1.Enabled = true;
         }
 
-        private void firmano_GotFocus(object sender, EventArgs e)
+        private void txtserverip_GotFocus(object sender, EventArgs e)
         {
             Form1.ınputPanel1.Enabled = true;
         }
@@ -523,7 +523,7 @@ namespace Garnovex.Mobile
 
         }
 
-        private void echo_GotFocus(object sender, EventArgs e)
+        private void btnkeyboard_Click(object sender, EventArgs e)
         {
             Form1.ınputPanel1.Enabled = true;
         }
@@ -532,7 +532,7 @@ namespace Garnovex.Mobile
         /// Closing the form turns the input panel off again, since every focus handler here turns
         /// it on.
         /// </summary>
-        private void ıpKayitselect_Closed(object sender, EventArgs e)
+        private void Form7_Closed(object sender, EventArgs e)
         {
             Form1.ınputPanel1.Enabled = false;
         }

@@ -18,7 +18,7 @@ namespace Garnovex.Mobile
         /// Determines if this is a Pocket PC.   
         /// </summary>   
         /// <returns>True if this is a Pocket PC.</returns>   
-        public static bool IsCEDevice()
+        public static bool IsPocketPC()
         {   //获得设备类型。   
             bool bFlag = false;
             StringBuilder SB_Platform = new StringBuilder(255);
@@ -79,7 +79,7 @@ namespace Garnovex.Mobile
             t.Tick += new EventHandler(InProgressAnimation);
 
         }
-        private void InProgressAnimation(Object obj, EventArgs arg)
+        private void InProgressAnimation(object sender, EventArgs e)
         {
             // A LoopCount of -1 loops forever; any other value stops once that many passes through
             // the strip have completed.

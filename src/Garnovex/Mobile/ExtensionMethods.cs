@@ -14,11 +14,11 @@ namespace Garnovex.Mobile
             for (int i = 0; i < cbo.Items.Count; i++)
             {
                 // Items whose type lacks the ValueMember property are skipped.
-                PropertyInfo oProerty = cbo.Items[i].GetType().GetProperty(cbo.ValueMember);
+                PropertyInfo property = cbo.Items[i].GetType().GetProperty(cbo.ValueMember);
 
-                if (oProerty != null)
+                if (property != null)
                 {
-                    if (Convert.ToString(oProerty.GetValue(cbo.Items[i], null)) == value)
+                    if (Convert.ToString(property.GetValue(cbo.Items[i], null)) == value)
                     {
                         cbo.SelectedIndex = i;
                         // Only the first match is selected, and if nothing matches the selection

@@ -131,9 +131,7 @@ namespace Garnovex.Mobile
 
             string DbL = "L" + Form1.Language_id;
 
-            DataTable dtl = new DataTable();
-
-            dtl = Form1.Database.GetDataTable("SELECT PAGE_NAME, " + DbL + " FROM LANGUAGES_S WHERE ( PAGE_NAME = 'GİRİŞ' OR PAGE_NAME = 'KURBAN' OR PAGE_NAME = 'PROGRAM' OR " +
+            DataTable dtl = Form1.Database.GetDataTable("SELECT PAGE_NAME, " + DbL + " FROM LANGUAGES_S WHERE ( PAGE_NAME = 'GİRİŞ' OR PAGE_NAME = 'KURBAN' OR PAGE_NAME = 'PROGRAM' OR " +
                 "PAGE_NAME = 'ŞEBEKE' OR PAGE_NAME = 'KULLANICI ADI' OR PAGE_NAME = 'ŞİFRE' ) ORDER BY RECORD_ID");
 
             foreach (DataRow dr in dtl.Rows)

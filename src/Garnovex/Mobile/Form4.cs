@@ -318,16 +318,16 @@ namespace Garnovex.Mobile
             // Single quotes are doubled because the code is concatenated straight into the SQL
             // text. A null stockCode is passed through unchanged.
             string safeStockCode = stockCode == null ? stockCode : stockCode.Replace("'", "''");
-            DataTable x = Form1.Database.GetDataTable(ResourceDecryptor.DecryptResourceString(26636) + safeStockCode + ResourceDecryptor.DecryptResourceString(26936) + Form1.salesprcpriorytnr + ResourceDecryptor.DecryptResourceString(27086) + Form1.salesprcordernr + ResourceDecryptor.DecryptResourceString(27116));
+            DataTable priceTable = Form1.Database.GetDataTable(ResourceDecryptor.DecryptResourceString(26636) + safeStockCode + ResourceDecryptor.DecryptResourceString(26936) + Form1.salesprcpriorytnr + ResourceDecryptor.DecryptResourceString(27086) + Form1.salesprcordernr + ResourceDecryptor.DecryptResourceString(27116));
             Cursor.Current = Cursors.Default;
-            if (x != null && x.Rows.Count > 0)
+            if (priceTable != null && priceTable.Rows.Count > 0)
             {
-                stockNameLabel.Text = (string)x.Rows[0][ResourceDecryptor.DecryptResourceString(27250)] + ResourceDecryptor.DecryptResourceString(27262) + (string)x.Rows[0][ResourceDecryptor.DecryptResourceString(27270)];
+                stockNameLabel.Text = (string)priceTable.Rows[0][ResourceDecryptor.DecryptResourceString(27250)] + ResourceDecryptor.DecryptResourceString(27262) + (string)priceTable.Rows[0][ResourceDecryptor.DecryptResourceString(27270)];
                 // Rounded to the nearest 5, the same as in the barcode path.
-                priceLabel.Text = Form1.Database.RoundToNearest((double)x.Rows[0][ResourceDecryptor.DecryptResourceString(27282)], 5).ToString();
-                input_stockCode.Text = x.Rows[0][ResourceDecryptor.DecryptResourceString(27296)].ToString();
+                priceLabel.Text = Form1.Database.RoundToNearest((double)priceTable.Rows[0][ResourceDecryptor.DecryptResourceString(27282)], 5).ToString();
+                input_stockCode.Text = priceTable.Rows[0][ResourceDecryptor.DecryptResourceString(27296)].ToString();
 
-                if ((short)x.Rows[0][ResourceDecryptor.DecryptResourceString(27312)] == 1)
+                if ((short)priceTable.Rows[0][ResourceDecryptor.DecryptResourceString(27312)] == 1)
                 {
                     comboBox2.SelectedIndex = 1;
                 }
@@ -359,14 +359,13 @@ namespace Garnovex.Mobile
             infoTextBox1.Text = string.Empty;
             infoTextBox2.Text = string.Empty;
             input_stockCode.Text = string.Empty;
-            bool copyStatus = false;
+            bool barcodeFound = false;
             bool ofset_stauts = false;
 
             string lookupCode = inputBarcode;
             priorytyCode = string.Empty;
 
-            int? lg;
-            lg = null;
+            int? unitRef = null;
             Cursor.Current = Cursors.WaitCursor;
             // A code whose first two characters match this device's branch code is treated as an
             // in-store label: only its first 7 characters are looked up, with the offset flag set.
@@ -381,33 +380,33 @@ namespace Garnovex.Mobile
             {
                 // Rows[0] throws when the barcode is unknown, and the outer catch turns that into
                 // the message box below.
-                DataRow dr2 = Form1.Database.BarcodeControl(lookupCode, ofset_stauts).Rows[0];
+                DataRow barcodeRow = Form1.Database.BarcodeControl(lookupCode, ofset_stauts).Rows[0];
 
-                // copyStatus is set as soon as the barcode row is found. Any later failure stays
+                // barcodeFound is set as soon as the barcode row is found. Any later failure stays
                 // silent and shows no "not found" message.
-                copyStatus = true;
+                barcodeFound = true;
                 try
                 {
-                    DataRow dr3 = Form1.Database.ItemInfo(Form1.CyphCodeSelect(1), string.Empty, string.Empty, ResourceDecryptor.DecryptResourceString(27410), new SqlCeParameter[] { new SqlCeParameter(ResourceDecryptor.DecryptResourceString(27458), dr2[ResourceDecryptor.DecryptResourceString(27468)]) }).Rows[0];
-                    stockNameLabel.Text = (string)dr3[ResourceDecryptor.DecryptResourceString(27486)] + ResourceDecryptor.DecryptResourceString(27498) + ((string)dr3[ResourceDecryptor.DecryptResourceString(27506)]);
-                    infoTextBox1.Text = ((string)dr3[ResourceDecryptor.DecryptResourceString(27518)]);
-                    infoTextBox2.Text = ((string)dr3[ResourceDecryptor.DecryptResourceString(27536)]);
-                    lg = (int)dr2[ResourceDecryptor.DecryptResourceString(27558)];
+                    DataRow itemRow = Form1.Database.ItemInfo(Form1.CyphCodeSelect(1), string.Empty, string.Empty, ResourceDecryptor.DecryptResourceString(27410), new SqlCeParameter[] { new SqlCeParameter(ResourceDecryptor.DecryptResourceString(27458), barcodeRow[ResourceDecryptor.DecryptResourceString(27468)]) }).Rows[0];
+                    stockNameLabel.Text = (string)itemRow[ResourceDecryptor.DecryptResourceString(27486)] + ResourceDecryptor.DecryptResourceString(27498) + (string)itemRow[ResourceDecryptor.DecryptResourceString(27506)];
+                    infoTextBox1.Text = (string)itemRow[ResourceDecryptor.DecryptResourceString(27518)];
+                    infoTextBox2.Text = (string)itemRow[ResourceDecryptor.DecryptResourceString(27536)];
+                    unitRef = (int)barcodeRow[ResourceDecryptor.DecryptResourceString(27558)];
                     try
                     {
-                        comboBox1.DataSource = Form1.Database.UnitSelect((int)dr3[ResourceDecryptor.DecryptResourceString(27584)]);
+                        comboBox1.DataSource = Form1.Database.UnitSelect((int)itemRow[ResourceDecryptor.DecryptResourceString(27584)]);
                         comboBox1.DisplayMember = ResourceDecryptor.DecryptResourceString(27608);
                         comboBox1.ValueMember = ResourceDecryptor.DecryptResourceString(27620);
                     }
                     catch (Exception)
                     {
                     }
-                    DataRow dr1;
+                    DataRow priceRow;
                     try
                     {
-                        dr1 = null;
+                        priceRow = null;
                         // Two passes at most: the first uses the unit from the barcode row, and
-                        // the second retries with lg set to null. A zero or missing price on the
+                        // the second retries with unitRef set to null. A zero or missing price on the
                         // first pass leads to the retry, and a non-zero price on the first pass
                         // stops the loop early.
                         for (int i = 0; i < 2; i++)
@@ -416,22 +415,22 @@ namespace Garnovex.Mobile
                             string orderCode = "";
                             priceR = Form1.salesprcpriorytnr;
                             orderCode = Form1.salesprcordernr;
-                            DataTable dtp = Form1.Database.PriceSelect((int)dr2[ResourceDecryptor.DecryptResourceString(27644)], lg, 2, 0, string.Empty, priceR, orderCode, Form1.CyphCodeSelect(124), String.Empty);
+                            DataTable dtp = Form1.Database.PriceSelect((int)barcodeRow[ResourceDecryptor.DecryptResourceString(27644)], unitRef, 2, 0, string.Empty, priceR, orderCode, Form1.CyphCodeSelect(124), String.Empty);
                             if (dtp != null && dtp.Rows.Count != 0)
                             {
-                                dr1 = dtp.Rows[0];
+                                priceRow = dtp.Rows[0];
                             }
-                            if (i == 0 && dr1 != null && (double)dr1[ResourceDecryptor.DecryptResourceString(27662)] != 0)
+                            if (i == 0 && priceRow != null && (double)priceRow[ResourceDecryptor.DecryptResourceString(27662)] != 0)
                             {
                                 break;
                             }
-                            lg = null;
+                            unitRef = null;
                         }
-                        // If neither pass found a row, dr1 is null here and the empty catch below
+                        // If neither pass found a row, priceRow is null here and the empty catch below
                         // leaves the price label showing its reset text.
-                        priceInfo.Price = (double)dr1[ResourceDecryptor.DecryptResourceString(27676)];
-                        priceInfo.UnitId = (int)dr1[ResourceDecryptor.DecryptResourceString(27690)];
-                        priceInfo.ProductId = (int)dr2[ResourceDecryptor.DecryptResourceString(27706)];
+                        priceInfo.Price = (double)priceRow[ResourceDecryptor.DecryptResourceString(27676)];
+                        priceInfo.UnitId = (int)priceRow[ResourceDecryptor.DecryptResourceString(27690)];
+                        priceInfo.ProductId = (int)barcodeRow[ResourceDecryptor.DecryptResourceString(27706)];
                         // The stored price is held per main unit so that comboBox1 can later
                         // convert it to any other unit. For example, a price of 12 for a unit
                         // whose factor is 6 is kept as 2, and shown as 12 again when the user
@@ -442,8 +441,8 @@ namespace Garnovex.Mobile
                         // recalculates once this flag is true.
                         priceLoaded = true;
                         comboBox1.SelectedValue = priceInfo.UnitId;
-                        ShowPriceType((short)dr1[ResourceDecryptor.DecryptResourceString(27724)]);
-                        if ((short)dr1[ResourceDecryptor.DecryptResourceString(27744)] == 1)
+                        ShowPriceType((short)priceRow[ResourceDecryptor.DecryptResourceString(27724)]);
+                        if ((short)priceRow[ResourceDecryptor.DecryptResourceString(27744)] == 1)
                         {
                             comboBox2.SelectedIndex = 1;
                         }
@@ -453,16 +452,16 @@ namespace Garnovex.Mobile
                         }
                         // The label shows the database price rounded, not the converted value
                         // stored in priceInfo.
-                        priceLabel.Text = Form1.Database.RoundToNearest((double)dr1[ResourceDecryptor.DecryptResourceString(27760)], 5).ToString();
+                        priceLabel.Text = Form1.Database.RoundToNearest((double)priceRow[ResourceDecryptor.DecryptResourceString(27760)], 5).ToString();
                     }
                     catch
                     {
                     }
 
-                    string ho = string.Concat(ResourceDecryptor.DecryptResourceString(27774), dr2[ResourceDecryptor.DecryptResourceString(27864)], ResourceDecryptor.DecryptResourceString(27882));
+                    string stockCodeQuery = string.Concat(ResourceDecryptor.DecryptResourceString(27774), barcodeRow[ResourceDecryptor.DecryptResourceString(27864)], ResourceDecryptor.DecryptResourceString(27882));
                     try
                     {
-                        input_stockCode.Text = Form1.Database.GetDataTable(ho).Rows[0][ResourceDecryptor.DecryptResourceString(27922)].ToString();
+                        input_stockCode.Text = Form1.Database.GetDataTable(stockCodeQuery).Rows[0][ResourceDecryptor.DecryptResourceString(27922)].ToString();
                     }
                     catch (SqlCeException)
                     {
@@ -475,7 +474,7 @@ namespace Garnovex.Mobile
             catch (Exception)
             {
             }
-            if (copyStatus == false)
+            if (barcodeFound == false)
             {
                 MessageBox.Show(ResourceDecryptor.DecryptResourceString(27938), ResourceDecryptor.DecryptResourceString(27986), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
             }

@@ -1031,7 +1031,7 @@ namespace Garnovex.Mobile
 					}
 					try
 					{
-						string text = XmlHelpers.SerializeObject<ColumnInfo>(list);
+						string layoutXml = XmlHelpers.SerializeObject<ColumnInfo>(list);
 						string storedLayout = Form1.Database.SQLSingleReturnStr(
 							ResourceDecryptor.DecryptResourceString(95086) + this.itemGrid.Name.Trim() + ResourceDecryptor.DecryptResourceString(95218));
 						// An empty lookup means this grid has no stored layout yet, so a new row
@@ -1058,7 +1058,7 @@ namespace Garnovex.Mobile
 									},
 									new SqlCeParameter(ResourceDecryptor.DecryptResourceString(95338), SqlDbType.Image)
 									{
-										Value = Converting.StrToByteArray(text)
+										Value = Converting.StrToByteArray(layoutXml)
 									}
 								});
 						}
@@ -1068,7 +1068,7 @@ namespace Garnovex.Mobile
 								ResourceDecryptor.DecryptResourceString(95566) + this.itemGrid.Name.Trim() + ResourceDecryptor.DecryptResourceString(95680),
 								new SqlCeParameter[]
 								{
-									new SqlCeParameter(ResourceDecryptor.DecryptResourceString(95754), Converting.StrToByteArray(text))
+									new SqlCeParameter(ResourceDecryptor.DecryptResourceString(95754), Converting.StrToByteArray(layoutXml))
 								});
 						}
 					}

@@ -66,15 +66,15 @@ namespace Garnovex.Mobile
 		private void Search(string value)
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			string text = string.Empty;
+			string searchField = string.Empty;
 			// Index 0 picks the first field and any other index picks the second.
 			if (this.searchFieldComboBox.SelectedIndex == 0)
 			{
-				text = Strings.ResourceDecryptor.DecryptResourceString(44050);
+				searchField = Strings.ResourceDecryptor.DecryptResourceString(44050);
 			}
 			else
 			{
-				text = Strings.ResourceDecryptor.DecryptResourceString(44062);
+				searchField = Strings.ResourceDecryptor.DecryptResourceString(44062);
 			}
 			// An empty value runs no query, so the grid keeps whatever it showed before and only
 			// the cursor is reset.
@@ -89,7 +89,7 @@ namespace Garnovex.Mobile
 				MessageBox.Show(Strings.ResourceDecryptor.DecryptResourceString(44080));
 				// The field name is joined into the query text itself, but it only ever comes from
 				// the two fixed strings chosen above; the typed value goes through the parameter.
-				this.BindGrid(Form1.Database.shipinfofind(Form1.callClcardRef, "", "", text, Strings.ResourceDecryptor.DecryptResourceString(44090) + text + Strings.ResourceDecryptor.DecryptResourceString(44114), new SqlCeParameter[]
+				this.BindGrid(Form1.Database.shipinfofind(Form1.callClcardRef, "", "", searchField, Strings.ResourceDecryptor.DecryptResourceString(44090) + searchField + Strings.ResourceDecryptor.DecryptResourceString(44114), new SqlCeParameter[]
 				{
 					new SqlCeParameter(Strings.ResourceDecryptor.DecryptResourceString(44138), value + Strings.ResourceDecryptor.DecryptResourceString(44148)),
 				}));

@@ -131,7 +131,7 @@ namespace Garnovex.Mobile {
                         // swallows it, so exists stays false and the line is treated as new. A
                         // line is skipped only when a matching row exists and its checked column
                         // is non-zero.
-                        DataRow[] matches = ItemsTable.Select( ResourceDecryptor.DecryptResourceString(185632)+( int ) row[ResourceDecryptor.DecryptResourceString(185654)]+ResourceDecryptor.DecryptResourceString(185674)+( int ) row[ResourceDecryptor.DecryptResourceString(185716)]+ResourceDecryptor.DecryptResourceString(185740)+( ( object ) row[ResourceDecryptor.DecryptResourceString(185782)] ).ToString() );
+                        DataRow[] matches = ItemsTable.Select( ResourceDecryptor.DecryptResourceString(185632)+( int ) row[ResourceDecryptor.DecryptResourceString(185654)]+ResourceDecryptor.DecryptResourceString(185674)+( int ) row[ResourceDecryptor.DecryptResourceString(185716)]+ResourceDecryptor.DecryptResourceString(185740)+row[ResourceDecryptor.DecryptResourceString(185782)].ToString() );
                         if ( ( int ) matches[0][ResourceDecryptor.DecryptResourceString(185808)] != 0 )
                         {
                             exists = true;
@@ -516,11 +516,11 @@ namespace Garnovex.Mobile {
                 // is left unchanged.
                 if ( ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(189204) )
                 {
-                    KeypadEntryBox.Text = ( ( object ) row[ResourceDecryptor.DecryptResourceString(189220)] ).ToString();
+                    KeypadEntryBox.Text = row[ResourceDecryptor.DecryptResourceString(189220)].ToString();
                 }
                 if ( ClickedColumnHeader == ResourceDecryptor.DecryptResourceString(189236) )
                 {
-                    KeypadEntryBox.Text = ( ( object ) row[ResourceDecryptor.DecryptResourceString(189246)] ).ToString();
+                    KeypadEntryBox.Text = row[ResourceDecryptor.DecryptResourceString(189246)].ToString();
                 }
             }
         }

@@ -284,7 +284,7 @@ namespace Garnovex.Mobile
 							}
 							else
 							{
-								FilterText = (string)FilterText + ResourceDecryptor.DecryptResourceString(181622) + (int)match[ResourceDecryptor.DecryptResourceString(181628)];
+								FilterText = FilterText + ResourceDecryptor.DecryptResourceString(181622) + (int)match[ResourceDecryptor.DecryptResourceString(181628)];
 							}
 						}
 						if((short)match[ResourceDecryptor.DecryptResourceString(181652)] == 2)
@@ -311,7 +311,7 @@ namespace Garnovex.Mobile
 						}
 						else
 						{
-							FilterText = (string)FilterText + ResourceDecryptor.DecryptResourceString(181914) + (int)row[ResourceDecryptor.DecryptResourceString(181920)];
+							FilterText = FilterText + ResourceDecryptor.DecryptResourceString(181914) + (int)row[ResourceDecryptor.DecryptResourceString(181920)];
 						}
 					}
 					row.Delete();

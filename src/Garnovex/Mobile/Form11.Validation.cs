@@ -543,9 +543,9 @@ namespace Garnovex.Mobile
 				{
 					LoadItem(Strings.ResourceDecryptor.DecryptResourceString(197654), (string)row[Strings.ResourceDecryptor.DecryptResourceString(197668)], true, false);
 					SearchTermBox.Text = string.Empty;
-					PriceBox.Text = ((object)row[Strings.ResourceDecryptor.DecryptResourceString(197680)]).ToString();
-					typeCombo.SelectedItem = ((object)row[Strings.ResourceDecryptor.DecryptResourceString(197696)]).ToString();
-					StatusTextBox.Text = ((object)row[Strings.ResourceDecryptor.DecryptResourceString(197710)]).ToString();
+					PriceBox.Text = row[Strings.ResourceDecryptor.DecryptResourceString(197680)].ToString();
+					typeCombo.SelectedItem = row[Strings.ResourceDecryptor.DecryptResourceString(197696)].ToString();
+					StatusTextBox.Text = row[Strings.ResourceDecryptor.DecryptResourceString(197710)].ToString();
 					DeleteSelectedRows(sender, e);
 				}
 			}
@@ -595,15 +595,15 @@ namespace Garnovex.Mobile
 							// Tags are counted per item code, so three tags of one item become a
 							// single line with quantity 3.
 							DataRow itemRow = Form1.Database.GetDataTable(query).Rows[0];
-							if (!counts.ContainsKey(((object)itemRow[Strings.ResourceDecryptor.DecryptResourceString(197944)]).ToString().Trim()))
+							if (!counts.ContainsKey(itemRow[Strings.ResourceDecryptor.DecryptResourceString(197944)].ToString().Trim()))
 							{
-								counts.Add(((object)itemRow[Strings.ResourceDecryptor.DecryptResourceString(197956)]).ToString().Trim(), 1);
+								counts.Add(itemRow[Strings.ResourceDecryptor.DecryptResourceString(197956)].ToString().Trim(), 1);
 							}
 							else
 							{
 								// The count is re-parsed as a short, so more than 32767 tags of
 								// one item would overflow the parse.
-								counts[((object)itemRow[Strings.ResourceDecryptor.DecryptResourceString(197968)]).ToString().Trim()] = short.Parse(counts[((object)itemRow[Strings.ResourceDecryptor.DecryptResourceString(197980)]).ToString().Trim()].ToString()) + 1;
+								counts[itemRow[Strings.ResourceDecryptor.DecryptResourceString(197968)].ToString().Trim()] = short.Parse(counts[itemRow[Strings.ResourceDecryptor.DecryptResourceString(197980)].ToString().Trim()].ToString()) + 1;
 							}
 						}
 						catch

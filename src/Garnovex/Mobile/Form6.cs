@@ -963,7 +963,7 @@ namespace Garnovex.Mobile
             }
             else
             {
-                MessageBox.Show(Form1.Database.MessageShow(Convert.ToByte((int)25), Form1.Language_id), Strings.ResourceDecryptor.DecryptResourceString(61058), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                MessageBox.Show(Form1.Database.MessageShow(Convert.ToByte(25), Form1.Language_id), Strings.ResourceDecryptor.DecryptResourceString(61058), MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return;
             }
         }

@@ -160,7 +160,7 @@ namespace Garnovex.Mobile.Tests
             using (Form11 editor = new Form11())
             {
                 editor.Show();
-                Get<Button>(editor, "BackButton").PerformClick();
+                Get<Button>(editor, "CalculateButton").PerformClick();
                 Get<Button>(editor, "GenerateButton").PerformClick();
                 Assert.True(Get<Panel>(editor, "GridPanel").Visible);
                 Get<Button>(editor, "CopyButton").PerformClick();

@@ -8,7 +8,7 @@ namespace Garnovex.Mobile
 	{
 		private void InitializeComponent()
 		{
-			this.BackButton = new System.Windows.Forms.Button();
+			this.CalculateButton = new System.Windows.Forms.Button();
 			this.CancelButton = new System.Windows.Forms.Button();
 			this.TitleLabel = new System.Windows.Forms.Label();
 			this.StatusLabel = new System.Windows.Forms.Label();
@@ -99,11 +99,11 @@ namespace Garnovex.Mobile
 			this.TypeCombo = new System.Windows.Forms.ComboBox();
 			this.PriorityLabel = new System.Windows.Forms.Label();
 			this.WarehouseBranchCombo = new System.Windows.Forms.ComboBox();
-			this.ClearHistoryButton = new System.Windows.Forms.Button();
+			this.ClientSearchButton = new System.Windows.Forms.Button();
 			this.FromLabel = new System.Windows.Forms.Label();
 			this.ToLabel = new System.Windows.Forms.Label();
 			this.AmountLabel = new System.Windows.Forms.Label();
-			this.AmountBox = new System.Windows.Forms.TextBox();
+			this.ClientSearchBox = new System.Windows.Forms.TextBox();
 			this.AccountCombo = new System.Windows.Forms.ComboBox();
 			this.WarehouseCombo = new System.Windows.Forms.ComboBox();
 			this.DatePicker = new System.Windows.Forms.DateTimePicker();
@@ -216,12 +216,12 @@ namespace Garnovex.Mobile
 			this.OptionsPanel.SuspendLayout();
 			this.SettingsPanel.SuspendLayout();
 			base.SuspendLayout();
-			this.BackButton.Location = new Point(135, 270);
-			this.BackButton.Name = "BtnCalcular";
-			this.BackButton.Size = new Size(50, 21);
-			this.BackButton.TabIndex = 1;
-			this.BackButton.Text = "Calcular";
-			this.BackButton.Click += new System.EventHandler(this.RecalculateRows);
+			this.CalculateButton.Location = new Point(135, 270);
+			this.CalculateButton.Name = "BtnCalcular";
+			this.CalculateButton.Size = new Size(50, 21);
+			this.CalculateButton.TabIndex = 1;
+			this.CalculateButton.Text = "Calcular";
+			this.CalculateButton.Click += new System.EventHandler(this.RecalculateRows);
 			this.CancelButton.Location = new Point(187, 270);
 			this.CancelButton.Name = "BtnSair";
 			this.CancelButton.Size = new Size(50, 21);
@@ -723,11 +723,11 @@ namespace Garnovex.Mobile
 			this.HistoryTab.Controls.Add(this.TypeCombo);
 			this.HistoryTab.Controls.Add(this.PriorityLabel);
 			this.HistoryTab.Controls.Add(this.WarehouseBranchCombo);
-			this.HistoryTab.Controls.Add(this.ClearHistoryButton);
+			this.HistoryTab.Controls.Add(this.ClientSearchButton);
 			this.HistoryTab.Controls.Add(this.FromLabel);
 			this.HistoryTab.Controls.Add(this.ToLabel);
 			this.HistoryTab.Controls.Add(this.AmountLabel);
-			this.HistoryTab.Controls.Add(this.AmountBox);
+			this.HistoryTab.Controls.Add(this.ClientSearchBox);
 			this.HistoryTab.Controls.Add(this.AccountCombo);
 			this.HistoryTab.Controls.Add(this.WarehouseCombo);
 			this.HistoryTab.Controls.Add(this.DatePicker);
@@ -771,13 +771,13 @@ namespace Garnovex.Mobile
 			this.WarehouseBranchCombo.Size = new Size(78, 22);
 			this.WarehouseBranchCombo.TabIndex = 43;
 			this.WarehouseBranchCombo.Visible = false;
-			this.ClearHistoryButton.Font = new Font("Arial", 9f, FontStyle.Regular);
-			this.ClearHistoryButton.Location = new Point(164, 2);
-			this.ClearHistoryButton.Name = "Button8";
-			this.ClearHistoryButton.Size = new Size(34, 21);
-			this.ClearHistoryButton.TabIndex = 37;
-			this.ClearHistoryButton.Text = "Inserir";
-			this.ClearHistoryButton.Click += new System.EventHandler(this.OnSearchClick);
+			this.ClientSearchButton.Font = new Font("Arial", 9f, FontStyle.Regular);
+			this.ClientSearchButton.Location = new Point(164, 2);
+			this.ClientSearchButton.Name = "Button8";
+			this.ClientSearchButton.Size = new Size(34, 21);
+			this.ClientSearchButton.TabIndex = 37;
+			this.ClientSearchButton.Text = "Inserir";
+			this.ClientSearchButton.Click += new System.EventHandler(this.OnSearchClick);
 			this.FromLabel.Location = new Point(7, 117);
 			this.FromLabel.Name = "Label16";
 			this.FromLabel.Size = new Size(100, 23);
@@ -791,12 +791,12 @@ namespace Garnovex.Mobile
 			this.AmountLabel.Name = "Label12";
 			this.AmountLabel.Size = new Size(56, 20);
 			this.AmountLabel.Text = "Emissão";
-			this.AmountBox.Location = new Point(2, 2);
-			this.AmountBox.Name = "TBEndereco";
-			this.AmountBox.Size = new Size(153, 21);
-			this.AmountBox.TabIndex = 24;
-			this.AmountBox.GotFocus += new System.EventHandler(this.EnableInputPanel);
-			this.AmountBox.KeyPress += new KeyPressEventHandler(this.OnSearchKeyPress);
+			this.ClientSearchBox.Location = new Point(2, 2);
+			this.ClientSearchBox.Name = "TBEndereco";
+			this.ClientSearchBox.Size = new Size(153, 21);
+			this.ClientSearchBox.TabIndex = 24;
+			this.ClientSearchBox.GotFocus += new System.EventHandler(this.EnableInputPanel);
+			this.ClientSearchBox.KeyPress += new KeyPressEventHandler(this.OnSearchKeyPress);
 			this.AccountCombo.Location = new Point(113, 187);
 			this.AccountCombo.Name = "cbAdic";
 			this.AccountCombo.Size = new Size(120, 22);
@@ -1316,7 +1316,7 @@ namespace Garnovex.Mobile
 			base.Controls.Add(this.MainTabs);
 			base.Controls.Add(this.RejectButton);
 			base.Controls.Add(this.CancelButton);
-			base.Controls.Add(this.BackButton);
+			base.Controls.Add(this.CalculateButton);
 			base.MinimizeBox = false;
 			base.Name = "FiscalMobile";
 			this.Text = "Fiscal - 2.30.0.0";

@@ -9,7 +9,7 @@ namespace Garnovex.Mobile
 	public partial class Form11
 	{
 		private IContainer components;
-		private Button BackButton;
+		private Button CalculateButton;
 		private Button CancelButton;
 		private Label TitleLabel;
 		private Label StatusLabel;
@@ -63,11 +63,11 @@ namespace Garnovex.Mobile
 		private Button RegisterButton;
 		private ListBox OrderTabsList;
 		private TabPage HistoryTab;
-		private Button ClearHistoryButton;
+		private Button ClientSearchButton;
 		private Label FromLabel;
 		private Label ToLabel;
 		private Label AmountLabel;
-		private TextBox AmountBox;
+		private TextBox ClientSearchBox;
 		private ComboBox AccountCombo;
 		private ComboBox WarehouseCombo;
 		private TextBox ReferenceBox;

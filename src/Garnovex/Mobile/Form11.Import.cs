@@ -399,7 +399,7 @@ namespace Garnovex.Mobile {
         private void CloseOverlay(object sender, EventArgs e)
         {
             ListPanel.Visible = false;
-            BackButton.Enabled = true;
+            CalculateButton.Enabled = true;
         }
 
         private void ShowDefaultModeOptions(object sender, EventArgs e)

@@ -251,11 +251,11 @@ namespace Garnovex.Mobile
 		}
 		private void OnSearchKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == '\r' && AmountBox.TextLength != 0) ApplyRowValue(AmountBox.Text, ResourceDecryptor.DecryptResourceString(181348)) ;
+			if(e.KeyChar == '\r' && ClientSearchBox.TextLength != 0) ApplyRowValue(ClientSearchBox.Text, ResourceDecryptor.DecryptResourceString(181348)) ;
 		}
 		private void OnSearchClick(object sender, System.EventArgs e)
 		{
-			if(AmountBox.TextLength != 0) ApplyRowValue(AmountBox.Text, ResourceDecryptor.DecryptResourceString(181360));
+			if(ClientSearchBox.TextLength != 0) ApplyRowValue(ClientSearchBox.Text, ResourceDecryptor.DecryptResourceString(181360));
 			else MessageBox.Show(Form1.Database.MessageShow(17, Form1.Language_id));
 		}
 		/// <summary>

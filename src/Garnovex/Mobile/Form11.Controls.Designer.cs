@@ -89,7 +89,7 @@ namespace Garnovex.Mobile
 			this.CurrencyTextBox = new System.Windows.Forms.TextBox();
 			this.SearchTermBox = new System.Windows.Forms.TextBox();
 			this.IncludeTotalsCheck = new System.Windows.Forms.CheckBox();
-			this.RunReportButton = new System.Windows.Forms.Button();
+			this.ItemListButton = new System.Windows.Forms.Button();
 			this.ColumnCombo = new System.Windows.Forms.ComboBox();
 			this.MoveUpButton = new System.Windows.Forms.Button();
 			this.HistoryTab = new System.Windows.Forms.TabPage();
@@ -474,7 +474,7 @@ namespace Garnovex.Mobile
 			this.AdvancedTab.Controls.Add(this.CurrencyTextBox);
 			this.AdvancedTab.Controls.Add(this.SearchTermBox);
 			this.AdvancedTab.Controls.Add(this.IncludeTotalsCheck);
-			this.AdvancedTab.Controls.Add(this.RunReportButton);
+			this.AdvancedTab.Controls.Add(this.ItemListButton);
 			this.AdvancedTab.Controls.Add(this.ColumnCombo);
 			this.AdvancedTab.Controls.Add(this.MoveUpButton);
 			this.AdvancedTab.Location = new Point(0, 0);
@@ -696,13 +696,13 @@ namespace Garnovex.Mobile
 			this.IncludeTotalsCheck.Size = new Size(36, 20);
 			this.IncludeTotalsCheck.TabIndex = 84;
 			this.IncludeTotalsCheck.Text = "ST";
-			this.RunReportButton.Font = new Font("Arial", 9f, FontStyle.Regular);
-			this.RunReportButton.Location = new Point(170, 2);
-			this.RunReportButton.Name = "BTNLeCFOPCytania";
-			this.RunReportButton.Size = new Size(15, 21);
-			this.RunReportButton.TabIndex = 89;
-			this.RunReportButton.Text = "C";
-			this.RunReportButton.Click += new System.EventHandler(this.ReloadItemGrid);
+			this.ItemListButton.Font = new Font("Arial", 9f, FontStyle.Regular);
+			this.ItemListButton.Location = new Point(170, 2);
+			this.ItemListButton.Name = "BTNLeCFOPCytania";
+			this.ItemListButton.Size = new Size(15, 21);
+			this.ItemListButton.TabIndex = 89;
+			this.ItemListButton.Text = "C";
+			this.ItemListButton.Click += new System.EventHandler(this.ReloadItemGrid);
 			this.ColumnCombo.Items.Add("OUT");
 			this.ColumnCombo.Items.Add("S");
 			this.ColumnCombo.Location = new Point(2, 116);

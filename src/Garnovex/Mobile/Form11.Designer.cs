@@ -141,7 +141,7 @@ namespace Garnovex.Mobile
 		private Button ExportReportButton;
 		private Button ScheduleButton;
 		private CheckBox IncludeTotalsCheck;
-		private Button RunReportButton;
+		private Button ItemListButton;
 		private ComboBox ReportFormatCombo;
 		private Label ReportFormatLabel;
 		private TextBox ReportRangeBox;
@@ -251,11 +251,11 @@ namespace Garnovex.Mobile
 		private Button MarkUnreadButton;
 		private Panel SearchPanel;
 		private DataGrid SearchGrid;
-		private Button SearchButton;
+		private Button AddItemButton;
 		private Button ClearSearchButton;
-		private Button ApplySearchButton;
+		private Button DeleteItemButton;
 		private System.Windows.Forms.Label SearchLabel;
-		private System.Windows.Forms.Button ExitButton;
+		private System.Windows.Forms.Button LoadItemButton;
 		private System.Windows.Forms.ComboBox SearchScopeCombo;
 		private String ClickedColumnHeader;
 		private Boolean IsDirty;

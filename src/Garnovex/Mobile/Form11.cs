@@ -47,12 +47,12 @@ namespace Garnovex.Mobile {
 
                 SearchPanel = new System.Windows.Forms.Panel();
 				this.SearchScopeCombo = new System.Windows.Forms.ComboBox();
-				this.ExitButton = new System.Windows.Forms.Button();
+				this.LoadItemButton = new System.Windows.Forms.Button();
 				this.SearchLabel = new System.Windows.Forms.Label();
 				this.ClearSearchButton = new System.Windows.Forms.Button();
-				this.ApplySearchButton = new System.Windows.Forms.Button();
+				this.DeleteItemButton = new System.Windows.Forms.Button();
 				this.SearchGrid = new System.Windows.Forms.DataGrid();
-				this.SearchButton = new System.Windows.Forms.Button();  
+				this.AddItemButton = new System.Windows.Forms.Button();  
 				// Layout is held off while children are added and positioned. ResumeLayout(false)
 				// below releases it without forcing an immediate layout pass.
 				SearchPanel.SuspendLayout();
@@ -61,12 +61,12 @@ namespace Garnovex.Mobile {
 				AdvancedTab.Controls.Add(SearchPanel);
                 SearchPanel.BackColor = System.Drawing.SystemColors.Info;
                 SearchPanel.Controls.Add(SearchScopeCombo);
-                SearchPanel.Controls.Add(ExitButton);
+                SearchPanel.Controls.Add(LoadItemButton);
                 SearchPanel.Controls.Add(SearchLabel);
                 SearchPanel.Controls.Add(ClearSearchButton);
-                SearchPanel.Controls.Add(ApplySearchButton);
+                SearchPanel.Controls.Add(DeleteItemButton);
                 SearchPanel.Controls.Add(SearchGrid);
-                SearchPanel.Controls.Add(SearchButton);				
+                SearchPanel.Controls.Add(AddItemButton);				
                 SearchPanel.Location = new System.Drawing.Point(38, 24);
                 SearchPanel.Name = "panel1";
                 SearchPanel.Size = new System.Drawing.Size(197, 213);
@@ -78,17 +78,17 @@ namespace Garnovex.Mobile {
 				// The control name comes from a resource lookup by number rather than a literal.
 				SearchScopeCombo.Name = Strings.ResourceDecryptor.DecryptResourceString(140332);
 				SearchScopeCombo.Size = new System.Drawing.Size(96, 22);
-                // Tab order follows TabIndex: SearchButton (0), the grid (1), then 54, 55, 57 and
+                // Tab order follows TabIndex: AddItemButton (0), the grid (1), then 54, 55, 57 and
                 // 59.
                 SearchScopeCombo.TabIndex = 59;
         			
-			    ExitButton.Font = new System.Drawing.Font("Tahoma", 9f, System.Drawing.FontStyle.Regular);
-                ExitButton.Location = new System.Drawing.Point(4, 189);
-                ExitButton.Name = "btPesquisar";
-                ExitButton.Size = new System.Drawing.Size(36, 21);
-                ExitButton.TabIndex = 57;
-                ExitButton.Text = "Pq.";
-                ExitButton.Click += new System.EventHandler(this.CommitCurrentRow);
+			    LoadItemButton.Font = new System.Drawing.Font("Tahoma", 9f, System.Drawing.FontStyle.Regular);
+                LoadItemButton.Location = new System.Drawing.Point(4, 189);
+                LoadItemButton.Name = "btPesquisar";
+                LoadItemButton.Size = new System.Drawing.Size(36, 21);
+                LoadItemButton.TabIndex = 57;
+                LoadItemButton.Text = "Pq.";
+                LoadItemButton.Click += new System.EventHandler(this.CommitCurrentRow);
                             
 				SearchLabel.Location = new System.Drawing.Point(4, 4);
 				SearchLabel.Name = "label1";
@@ -103,13 +103,13 @@ namespace Garnovex.Mobile {
                 ClearSearchButton.Text = "OK";               
 				ClearSearchButton.Click += new System.EventHandler(this.CloseSearchPanel);
                 
-				ApplySearchButton.Font = new System.Drawing.Font("Tahoma", 9f, System.Drawing.FontStyle.Regular);
-                ApplySearchButton.Location = new System.Drawing.Point(82, 189);
-                ApplySearchButton.Name = "btUpload";
-                ApplySearchButton.Size = new System.Drawing.Size(36, 21);
-                ApplySearchButton.TabIndex = 54;
-                ApplySearchButton.Text = "Upload";
-                ApplySearchButton.Click += new System.EventHandler(this.DeleteItemRow);
+				DeleteItemButton.Font = new System.Drawing.Font("Tahoma", 9f, System.Drawing.FontStyle.Regular);
+                DeleteItemButton.Location = new System.Drawing.Point(82, 189);
+                DeleteItemButton.Name = "btUpload";
+                DeleteItemButton.Size = new System.Drawing.Size(36, 21);
+                DeleteItemButton.TabIndex = 54;
+                DeleteItemButton.Text = "Upload";
+                DeleteItemButton.Click += new System.EventHandler(this.DeleteItemRow);
 
                 // The three-argument FromArgb gives a fully opaque mid gray, with each channel at
                 // 128 of 255.
@@ -121,13 +121,13 @@ namespace Garnovex.Mobile {
                 // A double-click on the grid, not a single tap, triggers OnItemGridClose.
                 SearchGrid.DoubleClick += new System.EventHandler(this.OnItemGridClose);
 
-                SearchButton.Font = new System.Drawing.Font("Tahoma", 9f, System.Drawing.FontStyle.Regular);
-                SearchButton.Location = new System.Drawing.Point(44, 189);
-                SearchButton.Name = "btSync";
-                SearchButton.Size = new System.Drawing.Size(36, 21);
-                SearchButton.TabIndex = 0;
-                SearchButton.Text = "Dn.";                
-			    SearchButton.Click += new System.EventHandler(this.AddItemRow);
+                AddItemButton.Font = new System.Drawing.Font("Tahoma", 9f, System.Drawing.FontStyle.Regular);
+                AddItemButton.Location = new System.Drawing.Point(44, 189);
+                AddItemButton.Name = "btSync";
+                AddItemButton.Size = new System.Drawing.Size(36, 21);
+                AddItemButton.TabIndex = 0;
+                AddItemButton.Text = "Dn.";                
+			    AddItemButton.Click += new System.EventHandler(this.AddItemRow);
 
 	   SearchPanel.ResumeLayout(false);
         }

@@ -890,7 +890,7 @@ namespace Garnovex.Mobile
                 // Form6_Load fills the list with ComboboxItem objects only, so this cast relies on
                 // Load having run.
                 Form1.Dociden = Convert.ToByte(((ComboboxItem)cb_belge_tipi.SelectedItem).Value);
-                byte bfr;
+                byte previousModule;
                 byte previousDocument = 0;
                 int DocExchInfodata = Form1.Database.SQLSingleReturnInt(Strings.ResourceDecryptor.DecryptResourceString(60828) + Form1.Dociden + Strings.ResourceDecryptor.DecryptResourceString(60902) + Form1.AppModule);
 
@@ -927,30 +927,30 @@ namespace Garnovex.Mobile
                         // here, set to 18 and 11 for the follow-up document, and restored after
                         // the dialog closes. Without the restore, the grid refresh below would
                         // query the wrong module.
-                        bfr = Form1.AppModule;
+                        previousModule = Form1.AppModule;
                         previousDocument = Form1.Dociden;
                         Form1.AppModule = 18;
                         Form1.Dociden = 11;
-                        Form form1 = new Form13();
-                        form1.ControlBox = false;
-                        form1.MaximizeBox = false;
-                        form1.MinimizeBox = false;
-                        form1.ShowDialog();
-                        form1.Dispose();
-                        Form1.AppModule = bfr;
+                        Form form13 = new Form13();
+                        form13.ControlBox = false;
+                        form13.MaximizeBox = false;
+                        form13.MinimizeBox = false;
+                        form13.ShowDialog();
+                        form13.Dispose();
+                        Form1.AppModule = previousModule;
                         Form1.Dociden = previousDocument;
                     }
                 }
                 // Modules 18, 19 and 20 open Form13 directly, without the payment follow-up.
                 if (Form1.AppModule == 18 || Form1.AppModule == 19 || Form1.AppModule == 20)
                 {
-                    Form form1 = new Form13();
+                    Form form13 = new Form13();
 
-                    form1.ControlBox = false;
-                    form1.MaximizeBox = false;
-                    form1.MinimizeBox = false;
-                    form1.ShowDialog();
-                    form1.Dispose();
+                    form13.ControlBox = false;
+                    form13.MaximizeBox = false;
+                    form13.MinimizeBox = false;
+                    form13.ShowDialog();
+                    form13.Dispose();
                 }
 
                 // This row index equals the row count before the refresh, so the refresh tries to

@@ -1005,10 +1005,10 @@ namespace Garnovex.Mobile
                             // lookup and deletions.
                             if (Form1.AppModule == 11 || Form1.AppModule == 12)
                             {
-                                byte kl;
+                                byte trCode;
                                 int LogoINTRef;
-                                short DocDate;
-                                kl = 4;
+                                short branch;
+                                trCode = 4;
 
                                 // The linked reference and the document date are read before the
                                 // connection opens, on the shared database helper.
@@ -1017,7 +1017,7 @@ namespace Garnovex.Mobile
                                 // The first column of the first row must be a boxed short. A
                                 // missing row throws IndexOutOfRangeException before the
                                 // transaction starts, so nothing is changed.
-                                DocDate = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(61314), refid)).Rows[0][0];
+                                branch = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(61314), refid)).Rows[0][0];
 
                                 SqlCeConnection conn = new SqlCeConnection(Form1.Database.ConnectionString);
                                 conn.Open();
@@ -1025,15 +1025,15 @@ namespace Garnovex.Mobile
 
                                 try
                                 {
-                                    short ClRef;
+                                    short calcSign;
                                     // The explicit cast to short keeps only the low 16 bits, so a
                                     // value outside -32768..32767 changes sign or wraps.
-                                    ClRef = (short)Form1.Database.SQLSingleReturnInt(Strings.ResourceDecryptor.DecryptResourceString(61412) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(61450), false)
-                                        + Strings.ResourceDecryptor.DecryptResourceString(61468) + kl + Strings.ResourceDecryptor.DecryptResourceString(61534) + refid + Strings.ResourceDecryptor.DecryptResourceString(61574));
+                                    calcSign = (short)Form1.Database.SQLSingleReturnInt(Strings.ResourceDecryptor.DecryptResourceString(61412) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(61450), false)
+                                        + Strings.ResourceDecryptor.DecryptResourceString(61468) + trCode + Strings.ResourceDecryptor.DecryptResourceString(61534) + refid + Strings.ResourceDecryptor.DecryptResourceString(61574));
                                     // The account entry is updated from the grid row's values
                                     // inside the same transaction, before its source rows are
                                     // deleted. A later failure then rolls back this update too.
-                                    Form1.Update_ClTrans((int)dr[Strings.ResourceDecryptor.DecryptResourceString(61580)], ClRef, 0, (double)dr[Strings.ResourceDecryptor.DecryptResourceString(61602)], DocDate, conn, tr);
+                                    Form1.Update_ClTrans((int)dr[Strings.ResourceDecryptor.DecryptResourceString(61580)], calcSign, 0, (double)dr[Strings.ResourceDecryptor.DecryptResourceString(61602)], branch, conn, tr);
 
                                     string ACILIS_TRANSFER_condition = Strings.ResourceDecryptor.DecryptResourceString(61622) + refid + Strings.ResourceDecryptor.DecryptResourceString(61650) + LogoINTRef + Strings.ResourceDecryptor.DecryptResourceString(61688);
 
@@ -1055,9 +1055,9 @@ namespace Garnovex.Mobile
 
                                     cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(61906) + LogoINTRef;
                                     cmd.ExecuteNonQuery();
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(61972) + kl + Strings.ResourceDecryptor.DecryptResourceString(62038) + refid + Strings.ResourceDecryptor.DecryptResourceString(62078);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(61972) + trCode + Strings.ResourceDecryptor.DecryptResourceString(62038) + refid + Strings.ResourceDecryptor.DecryptResourceString(62078);
                                     cmd.ExecuteNonQuery();
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(62084) + kl + Strings.ResourceDecryptor.DecryptResourceString(62152) + refid + Strings.ResourceDecryptor.DecryptResourceString(62188);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(62084) + trCode + Strings.ResourceDecryptor.DecryptResourceString(62152) + refid + Strings.ResourceDecryptor.DecryptResourceString(62188);
                                     cmd.ExecuteNonQuery();
                                     cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(62194)  + refid  + Strings.ResourceDecryptor.DecryptResourceString(62330);
                                     cmd.ExecuteNonQuery();
@@ -1089,16 +1089,16 @@ namespace Garnovex.Mobile
 
                                 try
                                 {
-                                    byte kl;
+                                    byte trCode;
                                     // The document kind is read inside the try, so a failed lookup
                                     // rolls back too. The byte cast keeps only the low 8 bits of
                                     // the result.
-                                    kl = (byte)Form1.Database.SQLSingleReturnInt(Strings.ResourceDecryptor.DecryptResourceString(62336) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(62378), false)
+                                    trCode = (byte)Form1.Database.SQLSingleReturnInt(Strings.ResourceDecryptor.DecryptResourceString(62336) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(62378), false)
                                         + Strings.ResourceDecryptor.DecryptResourceString(62396) + refid);
 
                                     string ACILIS_TRANSFER_condition = Strings.ResourceDecryptor.DecryptResourceString(62464) + refid + Strings.ResourceDecryptor.DecryptResourceString(62492);
 
-                                    Form1.Delete_SlTrans(ACILIS_TRANSFER_condition, kl, 99, conn, tr);
+                                    Form1.Delete_SlTrans(ACILIS_TRANSFER_condition, trCode, 99, conn, tr);
 
                                     SqlCeCommand cmd = new SqlCeCommand(Strings.ResourceDecryptor.DecryptResourceString(62498) + refid, conn, tr);
                                     cmd.ExecuteNonQuery();
@@ -1138,9 +1138,9 @@ namespace Garnovex.Mobile
                             // 6. Each branch reverses the account entry before deleting.
                             if (Form1.AppModule == 18)
                             {
-                                short DocDate;
-                                DocDate = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(63062), refid)).Rows[0][0];
-                                byte kl = 10;
+                                short branch;
+                                branch = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(63062), refid)).Rows[0][0];
+                                byte trCode = 10;
 
                                 SqlCeConnection conn = new SqlCeConnection(Form1.Database.ConnectionString);
                                 conn.Open();
@@ -1148,23 +1148,23 @@ namespace Garnovex.Mobile
 
                                 try
                                 {
-                                    DataRow dr1 = default(DataRow);
+                                    DataRow accountRow = default(DataRow);
 
                                     // The account row must exist; Rows[0] throws otherwise.
                                     // Because that exception is not a SqlCeException, the catch
                                     // below does not handle it.
-                                    dr1 = Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(63160) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(63232), false) + Strings.ResourceDecryptor.DecryptResourceString(63250)
-                                        + kl + Strings.ResourceDecryptor.DecryptResourceString(63316) + refid + Strings.ResourceDecryptor.DecryptResourceString(63356)).Rows[0];
-                                    Form1.Update_ClTrans((int)dr1[Strings.ResourceDecryptor.DecryptResourceString(63362)], (short)dr1[Strings.ResourceDecryptor.DecryptResourceString(63384)],
-                                        0, (double)dr1[Strings.ResourceDecryptor.DecryptResourceString(63396)],
-                                        DocDate, conn, tr);
+                                    accountRow = Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(63160) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(63232), false) + Strings.ResourceDecryptor.DecryptResourceString(63250)
+                                        + trCode + Strings.ResourceDecryptor.DecryptResourceString(63316) + refid + Strings.ResourceDecryptor.DecryptResourceString(63356)).Rows[0];
+                                    Form1.Update_ClTrans((int)accountRow[Strings.ResourceDecryptor.DecryptResourceString(63362)], (short)accountRow[Strings.ResourceDecryptor.DecryptResourceString(63384)],
+                                        0, (double)accountRow[Strings.ResourceDecryptor.DecryptResourceString(63396)],
+                                        branch, conn, tr);
                                     SqlCeCommand cmd = new SqlCeCommand(Strings.ResourceDecryptor.DecryptResourceString(63412) + refid, conn, tr);
                                     cmd.ExecuteNonQuery();
 
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(63480) + kl + Strings.ResourceDecryptor.DecryptResourceString(63546) + refid + Strings.ResourceDecryptor.DecryptResourceString(63586);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(63480) + trCode + Strings.ResourceDecryptor.DecryptResourceString(63546) + refid + Strings.ResourceDecryptor.DecryptResourceString(63586);
                                     cmd.ExecuteNonQuery();
 
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(63592) + kl + Strings.ResourceDecryptor.DecryptResourceString(63660) + refid + Strings.ResourceDecryptor.DecryptResourceString(63696);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(63592) + trCode + Strings.ResourceDecryptor.DecryptResourceString(63660) + refid + Strings.ResourceDecryptor.DecryptResourceString(63696);
                                     cmd.ExecuteNonQuery();
                                     cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(63702) + refid + Strings.ResourceDecryptor.DecryptResourceString(63838);
                                     cmd.ExecuteNonQuery();
@@ -1184,32 +1184,32 @@ namespace Garnovex.Mobile
                             }
                             if (Form1.AppModule == 19)
                             {
-                                byte kl = 5;
+                                byte trCode = 5;
                                 // Module 19 reads its linked reference before the transaction and
                                 // uses it in the third delete.
-                                int LogoINTRef = Form1.Database.SQLSingleReturnInt(Strings.ResourceDecryptor.DecryptResourceString(63844) + kl + Strings.ResourceDecryptor.DecryptResourceString(63970) + refid + Strings.ResourceDecryptor.DecryptResourceString(64010));
-                                short DocDate = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(64016), refid)).Rows[0][0];
+                                int LogoINTRef = Form1.Database.SQLSingleReturnInt(Strings.ResourceDecryptor.DecryptResourceString(63844) + trCode + Strings.ResourceDecryptor.DecryptResourceString(63970) + refid + Strings.ResourceDecryptor.DecryptResourceString(64010));
+                                short branch = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(64016), refid)).Rows[0][0];
 
                                 SqlCeConnection conn = new SqlCeConnection(Form1.Database.ConnectionString);
                                 conn.Open();
                                 SqlCeTransaction tr = conn.BeginTransaction();
                                 try
                                 {
-                                    DataRow dr1 = default(DataRow);
+                                    DataRow accountRow = default(DataRow);
 
-                                    dr1 = Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(64114) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(64186), false) + Strings.ResourceDecryptor.DecryptResourceString(64204)
-                                        + kl + Strings.ResourceDecryptor.DecryptResourceString(64270) + refid + Strings.ResourceDecryptor.DecryptResourceString(64310)).Rows[0];
-                                    Form1.Update_ClTrans((int)dr1[Strings.ResourceDecryptor.DecryptResourceString(64316)], (short)dr1[Strings.ResourceDecryptor.DecryptResourceString(64338)], 0,
-                                        (double)dr1[Strings.ResourceDecryptor.DecryptResourceString(64350)],
-                                        DocDate, conn, tr);
+                                    accountRow = Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(64114) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(64186), false) + Strings.ResourceDecryptor.DecryptResourceString(64204)
+                                        + trCode + Strings.ResourceDecryptor.DecryptResourceString(64270) + refid + Strings.ResourceDecryptor.DecryptResourceString(64310)).Rows[0];
+                                    Form1.Update_ClTrans((int)accountRow[Strings.ResourceDecryptor.DecryptResourceString(64316)], (short)accountRow[Strings.ResourceDecryptor.DecryptResourceString(64338)], 0,
+                                        (double)accountRow[Strings.ResourceDecryptor.DecryptResourceString(64350)],
+                                        branch, conn, tr);
                                     SqlCeCommand cmd = new SqlCeCommand(Strings.ResourceDecryptor.DecryptResourceString(64366) + refid, conn, tr);
 
                                     cmd.ExecuteNonQuery();
 
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(64434) + kl + Strings.ResourceDecryptor.DecryptResourceString(64500) + refid + Strings.ResourceDecryptor.DecryptResourceString(64540);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(64434) + trCode + Strings.ResourceDecryptor.DecryptResourceString(64500) + refid + Strings.ResourceDecryptor.DecryptResourceString(64540);
                                     cmd.ExecuteNonQuery();
 
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(64546) + kl + Strings.ResourceDecryptor.DecryptResourceString(64614) + LogoINTRef + Strings.ResourceDecryptor.DecryptResourceString(64650);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(64546) + trCode + Strings.ResourceDecryptor.DecryptResourceString(64614) + LogoINTRef + Strings.ResourceDecryptor.DecryptResourceString(64650);
                                     cmd.ExecuteNonQuery();
                                     cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(64656) + refid + Strings.ResourceDecryptor.DecryptResourceString(64792);
                                     cmd.ExecuteNonQuery();
@@ -1230,8 +1230,8 @@ namespace Garnovex.Mobile
                             }
                             if (Form1.AppModule == 20)
                             {
-                                byte kl = 6;
-                                short DocDate = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(64798), refid)).Rows[0][0];
+                                byte trCode = 6;
+                                short branch = (short)Form1.Database.GetDataTable(string.Format(Strings.ResourceDecryptor.DecryptResourceString(64798), refid)).Rows[0][0];
 
 
                                 SqlCeConnection conn = new SqlCeConnection(Form1.Database.ConnectionString);
@@ -1239,13 +1239,13 @@ namespace Garnovex.Mobile
                                 SqlCeTransaction tr = conn.BeginTransaction();
                                 try
                                 {
-                                    DataRow dr1 = default(DataRow);
+                                    DataRow accountRow = default(DataRow);
 
-                                    dr1 = Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(64894) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(64966), false) + Strings.ResourceDecryptor.DecryptResourceString(64984)
-                                        + kl + Strings.ResourceDecryptor.DecryptResourceString(65050) + refid + Strings.ResourceDecryptor.DecryptResourceString(65090)).Rows[0];
-                                    Form1.Update_ClTrans((int)dr1[Strings.ResourceDecryptor.DecryptResourceString(65096)], (short)dr1[Strings.ResourceDecryptor.DecryptResourceString(65118)], 0,
-                                        (double)dr1[Strings.ResourceDecryptor.DecryptResourceString(65130)],
-                                        DocDate, conn, tr);
+                                    accountRow = Form1.Database.GetDataTable(Strings.ResourceDecryptor.DecryptResourceString(64894) + Form1.Database.tableName(Strings.ResourceDecryptor.DecryptResourceString(64966), false) + Strings.ResourceDecryptor.DecryptResourceString(64984)
+                                        + trCode + Strings.ResourceDecryptor.DecryptResourceString(65050) + refid + Strings.ResourceDecryptor.DecryptResourceString(65090)).Rows[0];
+                                    Form1.Update_ClTrans((int)accountRow[Strings.ResourceDecryptor.DecryptResourceString(65096)], (short)accountRow[Strings.ResourceDecryptor.DecryptResourceString(65118)], 0,
+                                        (double)accountRow[Strings.ResourceDecryptor.DecryptResourceString(65130)],
+                                        branch, conn, tr);
                                     SqlCeCommand cmd = new SqlCeCommand(Strings.ResourceDecryptor.DecryptResourceString(65146) + refid, conn, tr);
                                     cmd.ExecuteNonQuery();
 
@@ -1255,10 +1255,10 @@ namespace Garnovex.Mobile
 
                                     cmd.ExecuteNonQuery();
 
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(65494) + kl + Strings.ResourceDecryptor.DecryptResourceString(65560) + refid + Strings.ResourceDecryptor.DecryptResourceString(65600);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(65494) + trCode + Strings.ResourceDecryptor.DecryptResourceString(65560) + refid + Strings.ResourceDecryptor.DecryptResourceString(65600);
                                     cmd.ExecuteNonQuery();
 
-                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(65606) + kl + Strings.ResourceDecryptor.DecryptResourceString(65674) + refid + Strings.ResourceDecryptor.DecryptResourceString(65710);
+                                    cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(65606) + trCode + Strings.ResourceDecryptor.DecryptResourceString(65674) + refid + Strings.ResourceDecryptor.DecryptResourceString(65710);
                                     cmd.ExecuteNonQuery();
                                     cmd.CommandText = Strings.ResourceDecryptor.DecryptResourceString(65716) + refid + Strings.ResourceDecryptor.DecryptResourceString(65850);
                                     cmd.ExecuteNonQuery();

@@ -10,8 +10,8 @@ namespace Garnovex.Mobile
 	{
 		private System.ComponentModel.IContainer components;
 
-		private System.Windows.Forms.Button btnOk;
 		private System.Windows.Forms.Button btnCancel;
+		private System.Windows.Forms.Button btnOk;
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -30,8 +30,8 @@ namespace Garnovex.Mobile
 
 		private void InitializeComponent()
 		{
-            this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
+            this.btnOk = new System.Windows.Forms.Button();
             this.Order_dgrd = new System.Windows.Forms.DataGrid();
             this.DataGridTableStyle1 = new System.Windows.Forms.DataGridTableStyle();
             this.SuspendLayout();
@@ -43,21 +43,21 @@ namespace Garnovex.Mobile
             this.Order_dgrd.TabIndex = 28;
             this.Order_dgrd.TableStyles.Add(this.DataGridTableStyle1);
 
-			this.btnOk.Location = new System.Drawing.Point(178, 270);
-			this.btnOk.Name = "btnOk";
-			this.btnOk.Size = new System.Drawing.Size(56, 21);
-			this.btnOk.TabIndex = 4;
-			this.btnOk.Text = "Cancel";
-			this.btnOk.DialogResult = DialogResult.Cancel;
-			this.btnOk.Click += new System.EventHandler(this.OnClickOk);
-
-			this.btnCancel.Location = new System.Drawing.Point(119, 270);
+			this.btnCancel.Location = new System.Drawing.Point(178, 270);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(56, 21);
-			this.btnCancel.TabIndex = 3;
-			this.btnCancel.Text = "OK";
-            this.btnCancel.DialogResult = DialogResult.OK;
+			this.btnCancel.TabIndex = 4;
+			this.btnCancel.Text = "Cancel";
+			this.btnCancel.DialogResult = DialogResult.Cancel;
 			this.btnCancel.Click += new System.EventHandler(this.OnClickCancel);
+
+			this.btnOk.Location = new System.Drawing.Point(119, 270);
+			this.btnOk.Name = "btnOk";
+			this.btnOk.Size = new System.Drawing.Size(56, 21);
+			this.btnOk.TabIndex = 3;
+			this.btnOk.Text = "OK";
+            this.btnOk.DialogResult = DialogResult.OK;
+			this.btnOk.Click += new System.EventHandler(this.OnClickOk);
 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
@@ -65,8 +65,8 @@ namespace Garnovex.Mobile
 			this.ClientSize = new System.Drawing.Size(240, 294);
 			this.ControlBox = false;
             this.Controls.Add(this.Order_dgrd);
-			this.Controls.Add(this.btnOk);
 			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.btnOk);
 			this.MinimizeBox = false;
 			this.Name = "Add";
 			this.Text = "Sales Order";

@@ -313,8 +313,8 @@ namespace Garnovex.Mobile
 
         private void DeleteSourceRows(object sender, EventArgs e)
         {
-            DataRow[] array = this.ItemsTable.Select("COLTYPE=2");
-            foreach (DataRow dataRow in array)
+            DataRow[] adjustRows = this.ItemsTable.Select("COLTYPE=2");
+            foreach (DataRow dataRow in adjustRows)
             {
                 dataRow.Delete();
             }
@@ -378,11 +378,11 @@ namespace Garnovex.Mobile
                 DataRow dataRow = ((DataTable)this.DetailGrid.DataSource).Rows[this.DetailGrid.CurrentCell.RowNumber];
                 // Single quotes are doubled so a scanned code holding a quote cannot break the
                 // Select filter.
-                DataRow[] array = this.ItemTable.Select(string.Format("ITMBARC='{0}' AND COLRIDN={1} AND UNASIDN={2}", (Convert.ToString(this.ArchivedGrid[this.ArchivedGrid.CurrentCell.RowNumber, 1]) ?? string.Empty).Replace("'", "''"), (int)dataRow["MCOLRID"], (int)dataRow["UNASIDN"]));
+                DataRow[] matches = this.ItemTable.Select(string.Format("ITMBARC='{0}' AND COLRIDN={1} AND UNASIDN={2}", (Convert.ToString(this.ArchivedGrid[this.ArchivedGrid.CurrentCell.RowNumber, 1]) ?? string.Empty).Replace("'", "''"), (int)dataRow["MCOLRID"], (int)dataRow["UNASIDN"]));
                 // Only the first match is removed; if nothing matches, the index throws and the
                 // catch leaves the table as it was.
-                array[0].Delete();
-                array = null;
+                matches[0].Delete();
+                matches = null;
                 dataRow = null;
                 short position = 1;
                 // After a removal, positions are rewritten 1..n in row order, so with 5 rows and
@@ -401,12 +401,12 @@ namespace Garnovex.Mobile
         {
             this.ArchivePanel.Visible = false;
             DataRow dataRow = ((DataTable)this.DetailGrid.DataSource).Rows[this.DetailGrid.CurrentCell.RowNumber];
-            DataRow[] array = this.ItemTable.Select(string.Format("COLRIDN={0} AND UNASIDN={1}", (int)dataRow["MCOLRID"], (int)dataRow["UNASIDN"]));
+            DataRow[] entries = this.ItemTable.Select(string.Format("COLRIDN={0} AND UNASIDN={1}", (int)dataRow["MCOLRID"], (int)dataRow["UNASIDN"]));
             // PIECES becomes the number of codes entered for this line's colour and size pair, one
             // piece per code.
-            dataRow["PIECES"] = array.Length;
+            dataRow["PIECES"] = entries.Length;
             this.RefreshItemGrid(0);
-            array = null;
+            entries = null;
             dataRow = null;
         }
 
